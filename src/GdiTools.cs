@@ -1,0 +1,54 @@
+using System.Drawing;
+using System.Runtime.CompilerServices;
+
+namespace Obremex.LuckyDraw
+{
+    public static class GdiTools
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static PointF AddX(this PointF point, float offset)
+        {
+            return new PointF(point.X + offset, point.Y);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static PointF AddY(this PointF point, float offset)
+        {
+            return new PointF(point.X, point.Y + offset);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool IsIn(this Point point, System.Drawing.Rectangle rect)
+        {
+            // The comparisons are strict, so points on any edge are outside. For X=0, Width=10,
+            // only x from 1 to 9 match.
+            return point.X < rect.Right && point.X > rect.Left && point.Y > rect.Top && point.Y < rect.Bottom;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static bool IsIn(this Point point, System.Drawing.Rectangle rect, int offset)
+        {
+            // The band starts one pixel before the edge and is 1+2*offset wide. For Left=10,
+            // offset 2, x from 10 to 13 match. With offset 0, nothing matches.
+            var rect1 = new System.Drawing.Rectangle(rect.Left - 1, rect.Top, 1 + offset * 2, rect.Height);
+            if (point.IsIn(rect1)) {
+                return true;
+            }
+            var rect2 = new System.Drawing.Rectangle(rect.Right - 1, rect.Top, 1 + offset * 2, rect.Height);
+            if (point.IsIn(rect2)) {
+                return true;
+            }
+            // Same for the top edge. Corners are excluded because the band spans only the
+            // rectangle's width.
+            var rect3 = new System.Drawing.Rectangle(rect.Left, rect.Top - 1, rect.Width, 1 + offset * 2);
+            if (point.IsIn(rect3)) {
+                return true;
+            }
+            var rect4 = new System.Drawing.Rectangle(rect.Left, rect.Bottom - 1, rect.Width, 1 + offset * 2);
+            if (point.IsIn(rect4)) {
+                return true;
+            }
+            return false;
+        }
+    }
+}
