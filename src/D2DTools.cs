@@ -1,6 +1,5 @@
 using System.Drawing;
 using Obremex.LuckyDraw.UI;
-using Obremex.LuckyDraw.UI.Graphics;
 
 namespace Obremex.LuckyDraw
 {

@@ -1,5 +1,4 @@
 using Obremex.CommonLib.App;
-using Obremex.Framework.Utils;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

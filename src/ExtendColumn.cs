@@ -1,5 +1,7 @@
 using System;
 using Obremex.LuckyDraw.Model;
+using Goal = Obremex.LuckyDraw.Model.Goal;
+using Setting = Obremex.LuckyDraw.BLL.Setting;
 using Obremex.CommonLib.IO;
 using System.Xml;
 using Obremex.CommonLib.Util;

@@ -1,11 +1,6 @@
 using Obremex.CommonLib.App;
 using Obremex.CommonLib.App.Cryptography;
-using Obremex.CommonLib.Databases;
-using Obremex.LuckyDraw.Domino;
-using Obremex.LuckyDraw.Net.Entity;
 using Obremex.LuckyDraw.Schema;
-using Obremex.LuckyDraw.Schema.Core;
-using Obremex.LuckyDraw.Threads.Controller;
 using Obremex.LuckyDraw.UI;
 using System;
 using System.Collections.Concurrent;

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Obremex.CommonLib.App;
-using Obremex.CommonLib.Types;
-using Obremex.CommonLib.Win;
 
 namespace Obremex.LuckyDraw
 {

@@ -16,7 +16,7 @@ namespace Obremex.LuckyDraw
             // Name "Init" and Number 1 identify this scene to the base Scene class; both are set
             // after the base constructor has run.
             this.Name = "Init";
-            Number = 1;
+            Number = "1";
         }
 
         /// <summary>

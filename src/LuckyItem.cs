@@ -16,7 +16,6 @@ using Goal = Obremex.LuckyDraw.Model.Goal;
 using CheatMan = Obremex.LuckyDraw.Model.CheatMan;
 using LuckyName = Obremex.LuckyDraw.BLL.LuckyName;
 using System.Runtime.CompilerServices;
-using Obremex.LuckyDraw.MiddleView;
 
 namespace Obremex.LuckyDraw
 {

@@ -1,6 +1,5 @@
 using System.Xml;
 using System.Drawing;
-using Obremex.LuckyDraw.Const.LuckDraw;
 using Obremex.LuckyDraw.Const;
 
 namespace Obremex.LuckyDraw

@@ -11,6 +11,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Obremex.LuckyDraw.BLL;
 using Obremex.LuckyDraw.Model;
+using Setting = Obremex.LuckyDraw.BLL.Setting;
 using Obremex.CommonLib.App;
 using Obremex.CommonLib.Util;
 using Obremex.CommonLib.IO;
@@ -20,12 +21,10 @@ using Obremex.LuckyDraw.Name;
 using Obremex.Framework.UI.WinForm;
 using Obremex.Framework.WebServiceCaller;
 using System.Diagnostics;
-using Obremex.CommonLib.Db;
 using Obremex.CommonLib.MultiMedia;
 using Obremex.CommonLib.Model;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
-using Obremex.CommonLib.Model.Tables;
 
 namespace Obremex.LuckyDraw
 {

@@ -55,7 +55,7 @@ namespace Obremex.LuckyDraw
         /// </summary>
         /// <param name="filepath"></param>
         /// <param name="isLoop">是否循环</param>
-        public void AsynPlay(string filepath, bool isLoop)
+        public void AsynPlay(string filepath, bool isLoop = false)
         {
             // When the sound switch holds this value, requests are dropped before being queued.
             if (Global.config.getValue(EncryptedStrings.Get(414)) == EncryptedStrings.Get(444))

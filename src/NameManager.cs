@@ -9,6 +9,7 @@ using Obremex.CommonLib.App;
 
 using Obremex.LuckyDraw.Model;
 using Obremex.LuckyDraw.BLL;
+using Log = Obremex.CommonLib.App.Log;
 using Obremex.LuckyDraw.UI;
 
 using Obremex.CommonLib.Util;

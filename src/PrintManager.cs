@@ -1,6 +1,9 @@
 using Obremex.CommonLib.App;
 using Obremex.LuckyDraw.BLL;
 using Obremex.LuckyDraw.Model;
+using Goal = Obremex.LuckyDraw.Model.Goal;
+using Setting = Obremex.LuckyDraw.BLL.Setting;
+using Log = Obremex.CommonLib.App.Log;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -5,16 +5,12 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Obremex.Framework.Log;
-using Obremex.CommonLib.Common;
 
 using Obremex.CommonLib.UI.WinForm;
 using Obremex.CommonLib.App;
-using Obremex.CommonLib.Database;
 using Obremex.CommonLib.Model;
 
 using Obremex.CommonLib.IO;
-using Obremex.CommonLib.User;
 
 using Obremex.CommonLib.Image;
 using Obremex.LuckyDraw.Model;

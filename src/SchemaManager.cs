@@ -12,10 +12,7 @@ using Obremex.CommonLib.IO;
 using Obremex.LuckyDraw.Model;
 using Obremex.LuckyDraw.BLL;
 using System.Drawing;
-using Obremex.CommonLib.Data.DB.PetaPoco;
 using Newtonsoft.Json.Linq;
-using Obremex.LuckyDraw.Utility;
-using Obremex.CommonLib.Audio;
 using Log = Obremex.CommonLib.App.Log;
 using Goal = Obremex.LuckyDraw.BLL.Goal;
 

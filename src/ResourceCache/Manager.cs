@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Drawing;
 using Obremex.LuckyDraw.Const;
-using Obremex.LuckyDraw.OpenGL.Tools;
 using Obremex.LuckyDraw.UI;
 using Obremex.CommonLib.Image;
 

@@ -7,11 +7,12 @@ using System.Xml;
 using Obremex.CommonLib.App;
 using Obremex.CommonLib.Image;
 using Obremex.CommonLib.IO;
-using Obremex.CommonLib.Win32Api;
 using Obremex.LuckyDraw.BLL;
 using Obremex.LuckyDraw.Const;
 using Obremex.LuckyDraw.Model;
 using Obremex.LuckyDraw.UI;
+using Log = Obremex.CommonLib.App.Log;
+using File = System.IO.File;
 
 namespace Obremex.LuckyDraw.Schema
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Obremex.LuckyDraw;
-using Obremex.LuckyDraw.Misc.Ui;
 using Obremex.CommonLib.App;
 namespace Obremex.LuckyDraw.Schema
 {

@@ -4,15 +4,15 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Obremex.CommonLib.Data;
 using Obremex.CommonLib.UI.WinForm;
 using Obremex.LuckyDraw.Model;
 using Obremex.LuckyDraw.UI;
 using Obremex.LuckyDraw.BLL;
-using Obremex.LuckyDraw.DBAccess;
 using Obremex.LuckyDraw.Name;
 using Obremex.CommonLib.App;
 using CheatMan = Obremex.LuckyDraw.Model.CheatMan;
+using Log = Obremex.LuckyDraw.BLL.Log;
+using Goal = Obremex.LuckyDraw.BLL.Goal;
 
 namespace Obremex.LuckyDraw.UI
 {

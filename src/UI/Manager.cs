@@ -1,6 +1,5 @@
 using Obremex.CommonLib.App;
 using Obremex.LuckyDraw.ResourceCache;
-using Obremex.LuckyDraw.Utils;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

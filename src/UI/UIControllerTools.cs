@@ -1,7 +1,4 @@
 using Obremex.CommonLib.App.Cryptography;
-using Obremex.LuckyDraw.Schema.Core;
-using Obremex.LuckyDraw.UI.LuckyCore;
-using Obremex.LuckyDraw.UI.LuckyEntry;
 using System.Drawing;
 
 namespace Obremex.LuckyDraw.UI
