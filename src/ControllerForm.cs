@@ -88,7 +88,7 @@ namespace Obremex.LuckyDraw
             }
             // Stored as "1" when paused and "0" when playing. Load treats only "1" as paused, so a
             // missing key means playing.
-            CommonGlobal.config.setValue("music_is_pause", cbxMusicPause.Checked ? "1" : "0", true);
+            CommonGlobal.config.setValue("MediaState", cbxMusicPause.Checked ? "1" : "0", true);
         }
 
         private void tbVolume_Scroll(object sender, EventArgs e)
@@ -155,7 +155,7 @@ namespace Obremex.LuckyDraw
             cbxScreen.SelectedIndexChanged += new EventHandler(cbxScreen_SelectedIndexChanged);
 
             // 背景音乐暂停状态
-            cbxMusicPause.Checked = (CommonGlobal.config.getValue("music_is_pause") == "1");
+            cbxMusicPause.Checked = (CommonGlobal.config.getValue("MediaState") == "1");
 
             this.setTitle();
 
@@ -631,7 +631,7 @@ namespace Obremex.LuckyDraw
 
         private void tsmiExportExcel_Click(object sender, EventArgs e)
         {
-            this.ParentForm.ExportResult("xls", true);
+            this.ParentForm.ExportResult("Excel", true);
         }
 
         private void btnSetPassword_Click(object sender, EventArgs e)
@@ -639,9 +639,9 @@ namespace Obremex.LuckyDraw
             ModifyPasswordForm form = new ModifyPasswordForm();
             if (form.ShowDialog() == DialogResult.OK)
             {
-                // The password from the dialog goes into config under security_password. The third
+                // The password from the dialog goes into config under AdminPassword. The third
                 // argument is false here, unlike the music and volume settings.
-                CommonGlobal.config.setValue("security_password", form.Password, false);
+                CommonGlobal.config.setValue("AdminPassword", form.Password, false);
                 MessageBox.Show("修改成功");
             }
         }

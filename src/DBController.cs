@@ -68,95 +68,126 @@ namespace Obremex.LuckyDraw
             List<string> sqls = new List<string>();
             string sql = string.Format(@"CREATE TABLE [{0}] (
 	                            [id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
-	                            [key] VARCHAR NOT NULL,
-	                            [value] VARCHAR,
-	                            [groupCode] VARCHAR,
-	                            [remark] VARCHAR
+	                            [code_key] VARCHAR NOT NULL,
+	                            [code_value] VARCHAR default(''),
+	                            [group_code] VARCHAR default(''),
+	                            [remark] VARCHAR default('')
  )", Model.Setting.TableName);
             sqls.Add(sql);
 
             sql = string.Format(@"CREATE TABLE [{0}] (
 	                            [id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
-	                            [num] int NOT NULL default(0),
-	                            [status] int DEFAULT(0),
-	                            [hasLucked] int DEFAULT(0),
-	                            [lot] int,
-	                            [poollot] int
+	                            [group_id] int NOT NULL default(-1),
+	                            [Col1] VARCHAR default(''),
+	                            [Col2] VARCHAR default(''),
+	                            [Col3] VARCHAR default(''),
+	                            [Col4] VARCHAR default(''),
+	                            [Col5] VARCHAR default(''),
+	                            [Col6] VARCHAR default(''),
+	                            [Col7] VARCHAR default(''),
+	                            [Col8] VARCHAR default(''),
+	                            [Col9] VARCHAR default(''),
+	                            [Col10] VARCHAR default(''),
+	                            [ShowOrder] int default(0)
  )", Model.Number.TableName);
             sqls.Add(sql);
 
             sql = string.Format(@"CREATE TABLE [{0}] (
-	                            [id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
-	                            [groupCode] varchar(50) NOT NULL,
-	                            [groupName] varchar(225) default(null),
-	                            [groupUnit] varchar(225) default(null),
-	                            [groupCount] int default(0),
-	                            [isDefault] int default(0), 
-	                            [params] TEXT default(null)
+	                            [Id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
+	                            [GroupName] VARCHAR NOT NULL
  )", Model.NameGroup.TableName);
             sqls.Add(sql);
 
+            // Time is kept as text and Flag holds the GoalStatus name, as BLL.Goal writes them.
             sql = string.Format(@"  CREATE TABLE [{0}] (
-	                        [id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
-	                        [luckyItemNumber] int NOT NULL default(0),
-	                        [numberId] int NOT NULL default(0),
-	                        [showNumber] varchar default(0),
-	                        [name] varchar default(0),
-	                        [NameType] int DEFAULT(0),
-	                        [index] int NOT NULL,
-	                        [luckyTime] datetime default(null),
-                            [luckyTimeIndex] INTEGER default(0),
-	                        [status] int DEFAULT(0)
+	                        [Id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
+	                        [ConfigNumber] VARCHAR NOT NULL,
+	                        [Prompt] int default(0),
+	                        [No] int default(0),
+	                        [Number] VARCHAR default(''),
+	                        [NumberId] int default(0),
+	                        [Time] VARCHAR,
+	                        [Flag] VARCHAR,
+	                        [Col1] VARCHAR default(''),
+	                        [Col2] VARCHAR default(''),
+	                        [Col3] VARCHAR default(''),
+	                        [Col4] VARCHAR default(''),
+	                        [Col5] VARCHAR default(''),
+	                        [Col6] VARCHAR default(''),
+	                        [Col7] VARCHAR default(''),
+	                        [Col8] VARCHAR default(''),
+	                        [Col9] VARCHAR default(''),
+	                        [Col10] VARCHAR default(''),
+	                        [deleted] int default(0)
  )", Model.Goal.TableName);
             sqls.Add(sql);
 
             sql = string.Format(@"  CREATE TABLE [{0}] (
-	                            [id] INTEGER NOT NULL ON CONFLICT FAIL AUTOINCREMENT,
-	                            [type] INTEGER DEFAULT 0,
-	                            [log] VARCHAR,
-	                            [logTime] DATE
+	                            [Id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
+	                            [Type] int default(0),
+	                            [Message] VARCHAR,
+	                            [Time] VARCHAR
  )", Model.Log.TableName);
+            sqls.Add(sql);
+
+            sql = string.Format(@"  CREATE TABLE [{0}] (
+	                            [Id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
+	                            [LuckyItemNumber] VARCHAR NOT NULL,
+	                            [NumberId] int default(0),
+	                            [ShowNumber] VARCHAR default(''),
+	                            [Type] int default(0),
+	                            [Index] int default(0),
+	                            [GroupIndex] int default(0)
+ )", Model.CheatMan.TableName);
             sqls.Add(sql);
 
 
             // Create shortkey table
             sql = string.Format(@"CREATE TABLE [{0}] (
-	                                        [id] int NOT NULL ON CONFLICT FAIL AUTOINCREMENT,
-	                                        [name] VARCHAR,
-	                                        [key] INTEGER,
-	                                        [ctrl] INTEGER,
-	                                        [alt] INTEGER,
-	                                        [shift] INTEGER
+	                                        [id] INTEGER PRIMARY KEY AUTOINCREMENT NOT NULL,
+	                                        [bizcode] VARCHAR,
+	                                        [keycode] VARCHAR,
+	                                        [control] INTEGER default(0),
+	                                        [alt] INTEGER default(0),
+	                                        [shift] INTEGER default(0)
  )", Model.ShortKey.TableName);
             sqls.Add(sql);
 
-            // Key holds the integer value of the Keys enum, and ctrl/alt/shift hold 1 or 0. For
-            // example, refresh and refresh_all share F5 and differ only in ctrl = 1.
-            string template = @"INSERT INTO [{0}] ([name], [key], [ctrl], [alt], [shift]) VALUES ('{1}', {2}, {3}, {4}, {5})";
+            // keycode holds the name of the Keys value, and control/alt/shift hold 1 or 0. For
+            // example, refresh and refresh_all share F5 and differ only in control = 1.
+            string template = @"INSERT INTO [{0}] ([bizcode], [keycode], [control], [alt], [shift]) VALUES ('{1}', '{2}', {3}, {4}, {5})";
             // Space
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "start_stop", (int)Keys.Space, 0, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "start_stop", Keys.Space.ToString(), 0, 0, 0));
             // Next
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "next_item", (int)Keys.Next, 0, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "next_item", Keys.Next.ToString(), 0, 0, 0));
             // Enter
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "confirm", (int)Keys.Return, 0, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "confirm", Keys.Return.ToString(), 0, 0, 0));
             // F5
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "refresh", (int)Keys.F5, 0, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "refresh", Keys.F5.ToString(), 0, 0, 0));
             // ctrl+F5
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "refresh_all", (int)Keys.F5, 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "refresh_all", Keys.F5.ToString(), 1, 0, 0));
             // ctrl+Q
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "quit", (int)Keys.Q, 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "quit", Keys.Q.ToString(), 1, 0, 0));
             // ctrl+R
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "result", (int)Keys.R, 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "result", Keys.R.ToString(), 1, 0, 0));
             // ctrl+M
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "manage", (int)Keys.M, 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "manage", Keys.M.ToString(), 1, 0, 0));
             // ctrl+S
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "setting", (int)Keys.S, 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "setting", Keys.S.ToString(), 1, 0, 0));
             // F4
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "fullscreen", (int)Keys.F4, 0, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "fullscreen", Keys.F4.ToString(), 0, 0, 0));
+
+            // Settings read by BLL.LuckyName.query_random: each fragment is string.Format-ed and
+            // appended to "select * from number where 1=1". DBKey is the number of the key column.
+            template = @"INSERT INTO [{0}] ([code_key], [code_value], [group_code], [remark]) VALUES ('{1}', '{2}', '{3}', '{4}')";
+            sqls.Add(string.Format(template, Model.Setting.TableName, "sql_except_id_format", " and id not in ({0}) ", "system", "ids left out of a draw"));
+            sqls.Add(string.Format(template, Model.Setting.TableName, "sql_include_id_format", " and id in ({0}) ", "system", "ids a draw is limited to"));
+            sqls.Add(string.Format(template, Model.Setting.TableName, "sql_group_format", " and group_id in (select Id from {0} where GroupName=''{1}'') ", "system", "group table and group name a draw is limited to"));
+            sqls.Add(string.Format(template, Model.Setting.TableName, "DBKey", "1", "system", "key column number"));
 
             // Create index
-            template = @"CREATE INDEX IF NOT EXISTS [{0}] ON [{0}] ({1})";
-            sqls.Add(string.Format(template, Model.NameGroup.TableName,"'groupCode ASC'"));
+            template = @"CREATE INDEX IF NOT EXISTS [idx_{0}_{1}] ON [{0}] ([{1}] ASC)";
+            sqls.Add(string.Format(template, Model.NameGroup.TableName, "GroupName"));
             SqlLiteHelper.Instance.batch_execute(sqls);
             return true;
         }

@@ -135,7 +135,7 @@ namespace Obremex.LuckyDraw
             // Answering No returns before the flag is stored or the bar hidden.
             if (MessageBox.Show("隐藏工具栏后，可以在系统托盘上双击：TXSB图标 显示工具栏" + "\r\n" + "确认要隐藏工具栏吗？","警告", MessageBoxButtons.YesNo) == DialogResult.No)
             { return; }
-            Obremex.CommonLib.App.Global.config.setBoolValue("hide_bar", true, false);
+            Obremex.CommonLib.App.Global.config.setBoolValue("isHideDesignForm", true, false);
             this.Hide();
             if (ParentForm != null)
             {

@@ -35,6 +35,7 @@ namespace Obremex.LuckyDraw
         Cancel = 3,
         Append = 4,
         Deleted = 5,
+        Winning = 10,
     }
 
     public enum LIShowType : int

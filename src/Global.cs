@@ -27,6 +27,7 @@ namespace Obremex.LuckyDraw
         public bool IsOEM;
         public DateTime gDateTime;
         public bool gTestFlag;
+        public bool IsRunCheatMode;
         public Obremex.CommonLib.App.SmartCache<string> mqDebug;
 
         public Global()
@@ -88,6 +89,18 @@ namespace Obremex.LuckyDraw
         }
 
         // Properties
+        // The library's settings and debug flag, reached as Global.config and Global.IsDebugMode
+        // from inside Obremex.LuckyDraw.
+        public static Obremex.CommonLib.App.Config config
+        {
+            get { return Obremex.CommonLib.App.Global.config; }
+        }
+
+        public static bool IsDebugMode
+        {
+            get { return Obremex.CommonLib.App.Global.IsDebugMode; }
+        }
+
         public static Global Instance
         {
             get

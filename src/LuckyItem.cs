@@ -681,7 +681,7 @@ namespace Obremex.LuckyDraw
             TaskManager.Instance.Action = TaskAction.SaveResult;
 
             // Unlike generateNames, this plays without first checking that a music name is set.
-            string musicPath = string.Format(@"{0}\Resources\{1}", Application.StartupPath, Global.CurSchema.GoalMusic.Name);
+            string musicPath = string.Format(@"{0}\config\music\goal\{1}", Application.StartupPath, Global.CurSchema.GoalMusic.Name);
             Mp3Manager.Instance.AsynPlay(musicPath, false);
 
             // transferGoal always holds the goals of the latest transfer only.
@@ -770,7 +770,7 @@ namespace Obremex.LuckyDraw
                         ShowGoals.AddRange(showGoals);
                     }
 
-                    string musicPath = string.Format(@"{0}\Resources\{1}", Application.StartupPath, Global.CurSchema.GoalMusic.Name);
+                    string musicPath = string.Format(@"{0}\config\music\goal\{1}", Application.StartupPath, Global.CurSchema.GoalMusic.Name);
                     if (!string.IsNullOrEmpty(Global.CurSchema.GoalMusic.Name))
                     {
                         Mp3Manager.Instance.AsynPlay(musicPath, false);

@@ -91,8 +91,8 @@ namespace Obremex.LuckyDraw
             }
             else
             {
-                area.CaptionFont = LuckyFont.LoadFromXml(baseNode, "LuckyFont");
-                area.NameFont = LuckyFont.LoadFromXml(baseNode, "LuckyFont");
+                area.CaptionFont = LuckyFont.LoadFromXml(baseNode, "CaptionFont");
+                area.NameFont = LuckyFont.LoadFromXml(baseNode, "NameFont");
                 area.Layout = LuckyLayout.LoadFromXml(baseNode, "LuckyLayout");
                 // These attribute fallbacks (50, 10) apply only when the node exists but lacks the
                 // attribute; they differ from the 10 and 5 above.
@@ -110,10 +110,10 @@ namespace Obremex.LuckyDraw
             // three attributes.
             XmlNode areaNode = document.CreateElement(name);
 
-            XmlNode captionFontNode = this.CaptionFont.SaveToXml(document, "LuckyFont");
+            XmlNode captionFontNode = this.CaptionFont.SaveToXml(document, "CaptionFont");
             areaNode.AppendChild(captionFontNode);
 
-            XmlNode nameFontNode = this.NameFont.SaveToXml(document, "LuckyFont");
+            XmlNode nameFontNode = this.NameFont.SaveToXml(document, "NameFont");
             areaNode.AppendChild(nameFontNode);
 
             XmlNode layoutNode = this.Layout.SaveToXml(document, "LuckyLayout");

@@ -1223,7 +1223,7 @@ namespace Obremex.LuckyDraw
             {
                 case LuckyRunStatus.Plan:
 
-                    string musicFile1 = string.Format(@"{0}\{1}", Application.StartupPath,
+                    string musicFile1 = string.Format(@"{0}\config\music\scroll\{1}", Application.StartupPath,
                                                     Global.CurSchema.ScrollStartMusic.Name);
                     Mp3Manager.Instance.AsynPlay(musicFile1, true);
                     cur_li.Status = LuckyRunStatus.Running;
@@ -1241,13 +1241,13 @@ namespace Obremex.LuckyDraw
                             SchemaManager.Instance.Next();
                             if (SchemaManager.Instance.CurrentSchema.CurrentLuckyItem != null)
                             {
-                                string musicFile = string.Format(@"{0}\{1}", Application.StartupPath,
+                                string musicFile = string.Format(@"{0}\config\music\scroll\{1}", Application.StartupPath,
                                                                 Global.CurSchema.ScrollStartMusic.Name);
                                 Mp3Manager.Instance.AsynPlay(musicFile, true);
                             }
                             else
                             {
-                                string musicFile = string.Format(@"{0}\{1}", Application.StartupPath,
+                                string musicFile = string.Format(@"{0}\config\music\scroll\{1}", Application.StartupPath,
                                                       Global.CurSchema.ScrollStartMusic.Name);
 
                                 Mp3Manager.Instance.AsynPlay(musicFile, true);
@@ -1300,7 +1300,7 @@ namespace Obremex.LuckyDraw
         private void export_excel(bool isShowResult)
         {
 
-            string file = string.Format(@"{0}{1}.xlsx", Global.Instance.ResultFolder, System.DateTime.Now.ToString("yyyy年MM月dd日 HH_mm_ss"));
+            string file = string.Format(@"{0}\{1}.xlsx", Global.Instance.ResultFolder, System.DateTime.Now.ToString("yyyy年MM月dd日 HH_mm_ss"));
 
 
             List<Model.Goal> goals = BLL.Goal.query_all("");
@@ -1347,12 +1347,11 @@ namespace Obremex.LuckyDraw
                         continue;
                     }
                     string text = col_h.getGoalText(goal);
-                    int per_width = (int)(col_h.Width * 1.0f / total_width * total_percent_width);
-                    table.add_column(cur_col, cur_row, text, per_width, CellResultState.Read);
+                    table.add_cell(cur_col, cur_row, text, CellStyle.Default, CellFormat.Default);
                     cur_col++;
                 }
                 table.add_cell(cur_col, cur_row, li.Title.Caption, CellStyle.Default, CellFormat.Default);
-                table.add_cell(cur_col + 1, cur_row, li.LuckyCount.ToString(), CellStyle.Default, CellFormat.Default);
+                table.add_cell(cur_col + 1, cur_row, li.PrizeName, CellStyle.Default, CellFormat.Default);
                 table.add_cell(cur_col + 2, cur_row, goal.Time.ToString("yyyy-MM-dd HH:mm"), CellStyle.Default, CellFormat.Default);
             }
 
@@ -1378,7 +1377,7 @@ namespace Obremex.LuckyDraw
         private void export_txt(bool isShowResult)
         {
 
-            string file = string.Format(@"{0}{1}.txt", Global.Instance.ResultFolder,
+            string file = string.Format(@"{0}\{1}.txt", Global.Instance.ResultFolder,
                                                     System.DateTime.Now.ToString("yyyy年MM月dd日 HH_mm_ss"));
 
 
@@ -1579,36 +1578,46 @@ namespace Obremex.LuckyDraw
             {
                 case "action_key_start":
                 case "action_key_next":
+                case "ShortKeyStartScroll1":
+                case "ShortKeyStartScroll2":
                     this.DoAction1();
                     break;
                 case "action_key_stop":
+                case "ShortKeyEndScroll":
                     this.Stop();
                     break;
                 case "action_key_show_hide_result":
+                case "ShortKeyBeginScrollResult":
                     this.ShowOrHideResult(true);
                     break;
                 case "action_key_show_winners":
+                case "ShortKeyEndScrollResult":
                     this.ShowOrHideResult();
                     break;
                 case "action_key_show_controller":
+                case "ShortKeyCallController":
                     if (e.Control)
                     {
                         ShowControllForm();
                     }
                     break;
                 case "action_key_restart":
+                case "ShortKeyRestart":
                     if (e.Control)
                     {
                         this.Restart();
                     }
                     break;
                 case "action_key_music":
+                case "ShortKeyMuteSwitch":
                     this.MusicPauseOrStart();
                     break;
                 case "action_key_setting":
+                case "ShortKeyCallSetting":
                     ShowSettingForm();
                     break;
                 case "action_key_ban_jiang":
+                case "ShortKeyBanJiang":
                     PlayBanJiang();
                     break;
 
@@ -1930,7 +1939,7 @@ namespace Obremex.LuckyDraw
         }
         private void ShowOrHideResult(bool isAll = false)
         {
-            if (!Manager.Instance.IsDesignMode && BLL.Goal.get_goal_count("", Model.Goal.get_list_status(GoalStatus.Winning)) <= 0)
+            if (!Manager.Instance.IsDesignMode && BLL.Goal.get_goal_count("", Model.Goal.get_list_status((int)GoalStatus.Winning)) <= 0)
             {
                 return;
             }
@@ -2173,6 +2182,9 @@ namespace Obremex.LuckyDraw
 
         public void ShowInnerFixForm()
         {
+            Obremex.LuckyDraw.UI.InnerFixForm form = new Obremex.LuckyDraw.UI.InnerFixForm();
+            form.ParentForm = this;
+            form.ShowDialog(this);
         }
 
 
@@ -2602,7 +2614,7 @@ namespace Obremex.LuckyDraw
         {
 
             cmsButtonStyle.Items.Clear();
-            DirectoryInfo folder = new DirectoryInfo(string.Format(@"{0}\Skins\bstyle", Application.StartupPath));
+            DirectoryInfo folder = new DirectoryInfo(string.Format(@"{0}\Resources\Images\Buttons", Application.StartupPath));
             DirectoryInfo[] folders = folder.GetDirectories();
             foreach (DirectoryInfo fileinfo in folders)
             {
@@ -2775,7 +2787,7 @@ namespace Obremex.LuckyDraw
 
         private void PlayBanJiang()
         {
-            string banJiangFile = string.Format(@"{0}\{1}", Application.StartupPath, SchemaManager.Instance.CurrentSchema.BanJiangMusic.Name);
+            string banJiangFile = string.Format(@"{0}\config\music\banjiang\{1}", Application.StartupPath, SchemaManager.Instance.CurrentSchema.BanJiangMusic.Name);
             Mp3Manager.Instance.AsynPlay(banJiangFile, true);
         }
         public void DoCmd(string cmd, object param1 = null)
@@ -2787,12 +2799,16 @@ namespace Obremex.LuckyDraw
                     break;
 
                 case "CmdBuyOffical":
+                case "BuyByWeb":
+                case "系统升级购买":
                     this.buy();
                     break;
                 case "CmdRestart":
+                case "重新启动系统":
                     this.Restart();
                     break;
                 case "CmdChangeFullScreen":
+                case "ChangeScreen":
                     {
                         Screen screen = param1 as Screen;
                         this.ResizeForm(screen);
@@ -2801,39 +2817,52 @@ namespace Obremex.LuckyDraw
 
                     }
                 case "CmdSystemSetting":
+                case "ShowSystemSettingForm":
+                case "基础设置":
                     this.ShowForm(formSystemSetting);
                     break;
 
                 case "CmdResultManager":
+                case "ShowNameListForm":
+                case "名单管理":
                     this.ShowNameForm();
                     break;
 
                 case "CmdShowControllForm":
+                case "播放界面":
                     this.ShowControllForm();
                     break;
                 case "CmdShowSchemaSettingForm":
+                case "ShowSettingForm":
+                case "设计":
                     this.ShowSettingForm();
                     break;
                 case "CmdDesignMode":
+                case "ShowDesignForm":
                     Manager.Instance.IsDesignMode = !Manager.Instance.IsDesignMode;
+                    this.btnExitDesignMode.Visible = Manager.Instance.IsDesignMode;
                     this.Cursor = Cursors.Default;
                     break;
                 case "CmdLuckyName":
+                case "表格设计":
                     NameTableDesignForm ntdf = new NameTableDesignForm();
                     ntdf.ShowDialog();
                     break;
 
                 case "CmdAutoLayout":
+                case "自动布局设计面板":
                     Obremex.LuckyDraw.Global.CurSchema.AutoLayout(this.Width, this.Height);
                     Obremex.LuckyDraw.Global.CurSchema.Save();
 
                     break;
 
                 case "CmdBanJiang":
+                case "PlayBanJiang":
                     this.PlayBanJiang();
                     break;
 
                 case "CmdPrint":
+                case "PrintResult":
                     {
                         List<Model.Goal> goals = BLL.Goal.query_all("");
                         List<Model.Goal> listGoal = new List<Model.Goal>();
@@ -2859,6 +2888,7 @@ namespace Obremex.LuckyDraw
                     break;
 
                 case "CmdProgramOver":
+                case "退出程序":
                     this.Close();
                     break;
 

@@ -181,7 +181,7 @@ namespace Obremex.LuckyDraw
         public int GetVolume()
         {
             // The result is clamped to 0 to 10.
-            int vol = MediaPlayer.Instance.GetAppVolume() * 1000;
+            int vol = MediaPlayer.Instance.GetAppVolume() / 1000;
             if (vol < 0)
             {
                 vol = 0;

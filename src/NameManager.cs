@@ -191,6 +191,7 @@ namespace Obremex.LuckyDraw
                 msg = string.Format("有重复姓名：\r\n {0} 你确定要加载吗？",msg);
                 if (MessageBox.Show(msg, "", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
+                    form.progress.IsOver = true;
                     return new List<Number>();
                 }
             }
@@ -208,13 +209,15 @@ namespace Obremex.LuckyDraw
         private static List<Number> _LoadNamesFromExcelFile(string filepath, out List<Number> repeatNames, ProgressInfo progressInfo, int groupId)
         {
             // The configured sheet name is read, and "Sheet1" is used when it is absent. The
-            // parsed value is what goes to the loaders as the maximum column count.
+            // parsed value is what goes to the loaders as the maximum column count (0, all
+            // columns, when it is not a number).
             string sheetname = Obremex.CommonLib.App.Global.config.getValue("default_load_excel_sheetname");
             if (string.IsNullOrEmpty(sheetname))
             {
                 sheetname = "Sheet1";
             }
-            int maxColumnCount = int.Parse(sheetname);
+            int maxColumnCount = 0;
+            int.TryParse(sheetname, out maxColumnCount);
 
             string defaultValue = "";
             string emptyRowCountString = Obremex.CommonLib.App.Global.config.getValue("default_load_excel_emptyRowCount");

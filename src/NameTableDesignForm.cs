@@ -264,7 +264,7 @@ namespace Obremex.LuckyDraw
         private void btnFont_Click(object sender, EventArgs e)
         {
 			var font = new FontForm(Global.CurSchema.ColumnHeaders.Font);
-			if (font.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
+			if (font.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				// The new font goes into the schema at once and is saved only by Apply or the
 				// background dialog.
@@ -275,7 +275,7 @@ namespace Obremex.LuckyDraw
         private void btnCellFont_Click(object sender, EventArgs e)
         {
 			var font = new FontForm(Global.CurSchema.ScrollArea.Font);
-			if (font.ShowDialog() == System.Windows.Forms.DialogResult.Yes)
+			if (font.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				Global.CurSchema.ScrollArea.Font = font.luckyFont;
 			}

@@ -568,7 +568,7 @@ namespace Obremex.LuckyDraw
 
         private void btnLuckyItemFont_Click(object sender, EventArgs e)
         {
-            UI.FontForm ff = new UI.FontForm(Global.CurSchema.ScrollArea.Font);
+            UI.FontForm ff = new UI.FontForm(Global.CurSchema.LuckyItemFont);
             if (ff.ShowDialog() == DialogResult.OK)
             {
                 Global.CurSchema.LuckyItemFont = ff.luckyFont;
@@ -771,12 +771,12 @@ namespace Obremex.LuckyDraw
                         curPath = string.Format("{0}\\{1}", path, file);
                         if (!System.IO.File.Exists(curPath))
                         {
-                            size = ImageHelper.getImageSize(file);
+                            size = ImageHelper.getImageSize(s);
                             // Images wider than 4096 or taller than 2048 are passed to Zoom with a
                             // width of 4096 and a height of 0. Smaller ones are copied unchanged.
                             if (size.Width > 4096 || size.Height > 2048)
                             {
-                                ImageHelper.Zoom(file, curPath, 4096, 0);
+                                ImageHelper.Zoom(s, curPath, 4096, 0);
                             }
                             else
                             {
@@ -1345,10 +1345,10 @@ namespace Obremex.LuckyDraw
                         curPath = string.Format("{0}\\{1}", path, file);
                         if (!System.IO.File.Exists(curPath))
                         {
-                            size = ImageHelper.getImageSize(file);
+                            size = ImageHelper.getImageSize(s);
                             if (size.Width > 4096 || size.Height > 2048)
                             {
-                                ImageHelper.Zoom(file, curPath, 4096, 0);
+                                ImageHelper.Zoom(s, curPath, 4096, 0);
                             }
                             else
                             {
@@ -1464,10 +1464,10 @@ namespace Obremex.LuckyDraw
                         curPath = string.Format("{0}\\{1}", path, file);
                         if (!System.IO.File.Exists(curPath))
                         {
-                            size = ImageHelper.getImageSize(file);
+                            size = ImageHelper.getImageSize(s);
                             if (size.Width > 4096 || size.Height > 2048)
                             {
-                                ImageHelper.Zoom(file, curPath, 4096, 0);
+                                ImageHelper.Zoom(s, curPath, 4096, 0);
                             }
                             else
                             {

@@ -212,10 +212,10 @@ namespace Obremex.LuckyDraw
         public void ReLoad(string SchemaName = "系统默认.xml")
         {
             NameManager.Reload();
-            string file = string.Format(@"{0}\抽奖方案\{1}", Application.StartupPath, SchemaName);
+            string file = string.Format(@"{0}\config\schema\{1}", Application.StartupPath, SchemaName);
             if (!System.IO.File.Exists(file))
             {
-                string default_schema_file = string.Format(@"{0}\抽奖方案\{1}", Application.StartupPath, "系统默认.xml");
+                string default_schema_file = string.Format(@"{0}\config\schema\{1}", Application.StartupPath, "系统默认.xml");
                 if (System.IO.File.Exists(default_schema_file))
                 {
                     System.IO.File.Copy(default_schema_file, file, true);

@@ -100,8 +100,8 @@ namespace Obremex.LuckyDraw
 
 
             List<Obremex.CommonLib.Model.Dictionary> listPrintMode = new List<CommonLib.Model.Dictionary>();
-            listPrintMode.Add(new CommonLib.Model.Dictionary { Name = "发奖结果", Value = "发奖结果" });
-            listPrintMode.Add(new CommonLib.Model.Dictionary { Name = "抽奖结果", Value = "抽奖结果" });
+            listPrintMode.Add(new CommonLib.Model.Dictionary { Name = "发奖结果", Value = "printAfterAllLucky" });
+            listPrintMode.Add(new CommonLib.Model.Dictionary { Name = "抽奖结果", Value = "true" });
 
             // Unhooked while the data source and stored value are applied, so loading the form
             // does not write PrintMode back to settings; it is hooked again afterwards.

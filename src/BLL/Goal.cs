@@ -59,7 +59,7 @@ namespace Obremex.LuckyDraw.BLL
         public static List<Obremex.LuckyDraw.Model.Goal> query_by_sql(string sql)
         {
             List<Hashtable> list = SqlLiteHelper.Instance.query(sql);
-            Log.OutputInfo(sql + " size =" + list.Count);
+            Obremex.CommonLib.App.Log.OutputInfo(sql + " size =" + list.Count);
             List<Obremex.LuckyDraw.Model.Goal> listGoal = new List<Obremex.LuckyDraw.Model.Goal>();
             Obremex.LuckyDraw.Model.Goal goal;
             foreach (Hashtable hash in list)
@@ -67,7 +67,7 @@ namespace Obremex.LuckyDraw.BLL
                 goal = Goal.hash2model(hash);
                 listGoal.Add(goal);
             }
-            Log.OutputInfo(sql + " count =" + listGoal.Count);
+            Obremex.CommonLib.App.Log.OutputInfo(sql + " count =" + listGoal.Count);
             return listGoal;
         }
 
@@ -209,7 +209,7 @@ namespace Obremex.LuckyDraw.BLL
         //清除
         public static bool clear_prepare(string LIName)
         {
-            string sql = string.Format(@"delete from {0} where ConfigNumber = '{1}' ", Model.Goal.TableName, Escape(LIName));
+            string sql = string.Format(@"delete from {0} where ConfigNumber = '{1}' and Flag = 'Prepare' ", Model.Goal.TableName, Escape(LIName));
             return SqlLiteHelper.Instance.executeNonQuery(sql);
         }
         #endregion
@@ -278,15 +278,11 @@ namespace Obremex.LuckyDraw.BLL
             return !(hash == null);
         }
 
-        /// <summary>
-        /// Every row of the item is set to Confirm first, so the second statement, which only
-        /// touches rows still flagged Prepare, finds none of them, and their Time is not refreshed.
-        /// </summary>
         public static bool confirm(string LuckyItemNumber)
         {
             string sql = string.Format(@"update {0} " + "set " +
-              "Flag ='Confirm' " +
-              "where ConfigNumber ='{1}' "
+              "Time =datetime('now','localtime') " +
+              "where ConfigNumber ='{1}' and Flag = 'Prepare' "
               , Model.Goal.TableName, Escape(LuckyItemNumber));
             if (!SqlLiteHelper.Instance.executeNonQuery(sql))
             {
@@ -294,8 +290,8 @@ namespace Obremex.LuckyDraw.BLL
             }
 
             sql = string.Format(@"update {0} " + "set " +
-              "Time =datetime('now','localtime') " +
-              "where ConfigNumber ='{1}' and Flag = 'Prepare'  "
+              "Flag ='Confirm' " +
+              "where ConfigNumber ='{1}' and Flag in ('Prepare','New')  "
               , Model.Goal.TableName
               , Escape(LuckyItemNumber)
               );

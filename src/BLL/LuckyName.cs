@@ -163,12 +163,12 @@ namespace Obremex.LuckyDraw.BLL
             if (isIncludePrepare)
             {
                 // Counts entrants with no goal row at all. The other branch excludes only goals
-                // with state=1, so rows in any other state count as not yet won.
-                sql = string.Format("select count(*) as cnt from {0} where id not in (select numberId from {1})", Number.TableName,Goal.TableName);
+                // with Flag New, so rows in any other state count as not yet won.
+                sql = string.Format("select count(*) as cnt from {0} where id not in (select numberId from {1})", Number.TableName,Model.Goal.TableName);
             }
             else
             {
-                sql = string.Format("select count(*) as cnt from {0} where id not in (select numberId from {1} where state=1)", Number.TableName,Goal.TableName);
+                sql = string.Format("select count(*) as cnt from {0} where id not in (select numberId from {1} where Flag='New')", Number.TableName,Model.Goal.TableName);
             }
             List<Hashtable> hts = SqlLiteHelper.Instance.query(sql);
             int count = 0;
@@ -300,7 +300,7 @@ namespace Obremex.LuckyDraw.BLL
         }
         /// <summary>
         /// Returns up to count random entrants. With isAllowRepeat false, winners are excluded.
-        /// isPrepare widens this to any goal row, not only state=1.
+        /// isPrepare widens this to any goal row, not only Flag New.
         /// </summary>
         public static List<Number> query_random(int count,bool isAllowRepeat,bool isPrepare,string except_ids="",string include_ids="",string group_name="")
         {
@@ -311,11 +311,11 @@ namespace Obremex.LuckyDraw.BLL
             {
                 if (isPrepare)
                 {
-                    sql += string.Format(" and id not in (select numberId from {0})", Goal.TableName);
+                    sql += string.Format(" and id not in (select numberId from {0})", Model.Goal.TableName);
                 }
                 else
                 {
-                    sql += string.Format(" and id not in (select numberId from {0} where state=1)",Goal.TableName);
+                    sql += string.Format(" and id not in (select numberId from {0} where Flag='New')",Model.Goal.TableName);
                 }
             }
             if (!string.IsNullOrEmpty(except_ids))
@@ -355,9 +355,9 @@ namespace Obremex.LuckyDraw.BLL
             }
             // count goes straight into LIMIT. A negative value means no limit in SQLite.
             sql += string.Format(" order by random() limit {0}", count);
-            if (Global.IsDebugMode)
+            if (Obremex.CommonLib.App.Global.IsDebugMode)
             {
-                Log.OutputInfo(sql);
+                Obremex.CommonLib.App.Log.OutputInfo(sql);
             }
             return query_by_sql(sql);
         }

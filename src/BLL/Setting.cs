@@ -17,6 +17,7 @@ namespace Obremex.LuckyDraw.BLL
     public class Setting
     {
         static Hashtable htCache = new Hashtable();
+        public const string KEY_RESOLUTION = "last_resolution";
 
         /// <summary>
         /// 获得配置值，优先从缓存获取

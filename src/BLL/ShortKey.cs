@@ -44,11 +44,9 @@ namespace Obremex.LuckyDraw.BLL
         {
             string strSql = "";
 
-            // The existence check goes by bizcode, but the update row is chosen by model.Id, so
-            // the model must carry the Id of that same row.
             if (hasRecord(model.BizCode))
             {
-                strSql = string.Format("update {0} set bizcode='{2}', keycode='{3}', control={4}, alt={5}, shift={6} WHERE id={1}",
+                strSql = string.Format("update {0} set bizcode='{2}', keycode='{3}', control={4}, alt={5}, shift={6} WHERE bizcode='{2}'",
                LuckyDraw.Model.ShortKey.TableName,
                model.Id,
                escape(model.BizCode),

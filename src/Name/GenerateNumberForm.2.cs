@@ -6,6 +6,8 @@ using Obremex.CommonLib.App;
 
 namespace Obremex.LuckyDraw.Name
 {
+    using Global = Obremex.CommonLib.App.Global;
+
     public partial class GenerateNumberForm : Form
     {
         /// <summary>

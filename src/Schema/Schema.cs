@@ -303,14 +303,14 @@ namespace Obremex.LuckyDraw.Schema
         {
             if (SchemaManager.Instance.IsShowResult)
             {
-                var strFilePath = String.Format("{0}\\Resources\\Musics\\{1}", Application.StartupPath, ResultMusic.Name);
+                var strFilePath = String.Format("{0}\\config\\music\\result\\{1}", Application.StartupPath, ResultMusic.Name);
                 Mp3Manager.Instance.AsynPlay(strFilePath, true);
             }
             else
             {
                 if(CurrentLuckyItem == null)
                 {
-                    var strFilePath = String.Format("{0}\\Resources\\Musics\\{1}", Application.StartupPath, BackgroundMusic.Name);
+                    var strFilePath = String.Format("{0}\\config\\music\\background\\{1}", Application.StartupPath, BackgroundMusic.Name);
                     Mp3Manager.Instance.AsynPlay(strFilePath, true);
                 }
 
@@ -322,7 +322,7 @@ namespace Obremex.LuckyDraw.Schema
                         case LuckyRunStatus.Plan:
                             break;
                         case LuckyRunStatus.Running:
-                            strFilePath = String.Format("{0}\\Resources\\Musics\\{1}", Application.StartupPath,
+                            strFilePath = String.Format("{0}\\config\\music\\scroll\\{1}", Application.StartupPath,
                                 Global.CurSchema.ScrollStartMusic.Name);
                             Mp3Manager.Instance.AsynPlay(strFilePath, true);
                             break;
@@ -391,7 +391,7 @@ namespace Obremex.LuckyDraw.Schema
             {
                 return;
             }
-            var strImagePath = String.Format("{0}\\Resources\\Images\\Logo\\{1}", Global.Instance.RootPath,
+            var strImagePath = String.Format("{0}\\logo\\image\\{1}", Global.Instance.RootPath,
                 Logo.Image.Name);
             if(!File.Exists(strImagePath))
             {
@@ -411,11 +411,11 @@ namespace Obremex.LuckyDraw.Schema
             var strFilePath = "";
             if (SchemaManager.Instance.IsShowResult||SchemaManager.Instance.CurrentSchema.CurrentLuckyItem==null)
             {
-                strFilePath =String.Format("{0}\\Resources\\Images\\Backgrounds\\{1}", Application.StartupPath,BackgroundResult!=null&&!string.IsNullOrEmpty(BackgroundResult.Name)?BackgroundResult.Name:BackgroundImage.Name);
+                strFilePath =String.Format("{0}\\picture\\{1}", Application.StartupPath,BackgroundResult!=null&&!string.IsNullOrEmpty(BackgroundResult.Name)?BackgroundResult.Name:BackgroundImage.Name);
             }
             else
             {
-                strFilePath = String.Format("{0}\\Resources\\Images\\Backgrounds\\{1}", Application.StartupPath,BackgroundImage.Name);
+                strFilePath = String.Format("{0}\\picture\\{1}", Application.StartupPath,BackgroundImage.Name);
             }
             if(!File.Exists(strFilePath))
             {
@@ -443,7 +443,7 @@ namespace Obremex.LuckyDraw.Schema
                 return;
             }
             
-            var strImagePath = String.Format("{0}\\Resources\\Images\\Custom\\{1}", Global.Instance.RootPath,
+            var strImagePath = String.Format("{0}\\custom_picture\\{1}", Global.Instance.RootPath,
                 CustomImage.Image.Name);
             if (!File.Exists(strImagePath))
             {
@@ -601,7 +601,7 @@ namespace Obremex.LuckyDraw.Schema
                     // separately. This runs only while the item is in Plan, and it reads
                     // CurrentLuckyItem.Image.
                     var imgKey = String.Format("{0}_luckyitem_background", CurrentLuckyItem.Image.Name);
-                    var strPath = String.Format("{0}\\Resources\\Images\\Prizes\\{1}", Global.Instance.RootPath,
+                    var strPath = String.Format("{0}\\picture\\{1}", Global.Instance.RootPath,
                         CurrentLuckyItem.Image.Name);
                     Manager.Instance.Controller.DrawImageByKey(imgKey, Description.Image.Layout.RectOccupy, strPath,
                         GdiScence.Cache);
@@ -1625,14 +1625,14 @@ namespace Obremex.LuckyDraw.Schema
         }
         
         /// <summary>
-        /// The file name comes from the "startupSchema" config key. The scheme saved is
+        /// The file name comes from the "LastSchemaFile" config key, the scheme that was loaded. The scheme saved is
         /// SchemaManager's current one, which is not necessarily this instance.
         /// </summary>
         public bool Save()
         {
             //保存启动方案文件
-            var schemaFileName = Obremex.CommonLib.App.Global.config.getValue("startupSchema");
-            var filePath = String.Format(@"{0}\Resources\Schemas\{1}", Application.StartupPath, schemaFileName);
+            var schemaFileName = Obremex.CommonLib.App.Global.config.getValue("LastSchemaFile");
+            var filePath = String.Format(@"{0}\config\schema\{1}", Application.StartupPath, schemaFileName);
             return SchemaManager.Instance.CurrentSchema.SaveToXml(filePath);
         }
 
@@ -1699,7 +1699,7 @@ namespace Obremex.LuckyDraw.Schema
             schema.Button = LuckyButton.LoadFromXml(schemaNode, "Button");
             var existFolder =
                 String.Format(@"{0}\Resources\Images\Buttons\{1}", Global.Instance.RootPath, schema.Button.FolderName);
-            if(!File.Exists(existFolder))
+            if(!Directory.Exists(existFolder))
             {
                 schema.Button.FolderName = "default";
             }
@@ -1853,10 +1853,12 @@ namespace Obremex.LuckyDraw.Schema
                 var prizeShowMusicNode = PrizeShowMusic.SaveToXml(xmlDoc, "PrizeShowMusic");
                 schemaNode.AppendChild(prizeShowMusicNode);
 
+                var itemsNode = xmlDoc.CreateElement("LuckyItems");
+                schemaNode.AppendChild(itemsNode);
                 foreach (var item in LuckyItems)
                 {
-                    var itemNode = item.SaveToXml(xmlDoc, "LuckyItems/LuckyItem");
-                    schemaNode.AppendChild(itemNode);
+                    var itemNode = item.SaveToXml(xmlDoc, "LuckyItem");
+                    itemsNode.AppendChild(itemNode);
                 }
 
                 Xml.WriteStringAttributeValue(xmlDoc, schemaNode, "LuckyItemUnit", LuckyItemUnit);
@@ -2023,7 +2025,7 @@ namespace Obremex.LuckyDraw.Schema
             {
                 return;
             }
-            var strImagePath = String.Format("{0}\\Resources\\Images\\Custom\\{1}", Global.Instance.RootPath,
+            var strImagePath = String.Format("{0}\\custom_picture\\{1}", Global.Instance.RootPath,
                 CustomImage.Image.Name);
             if(!File.Exists(strImagePath))
             {
@@ -2046,7 +2048,7 @@ namespace Obremex.LuckyDraw.Schema
         public void AutoButtonLayout(int scrWidth, int scrHeight)
         {
             var size = new Size(0, Default.Layout.ButtonHeight);
-            var strFolderPath = String.Format("{0}\\Resources\\Images\\Buttons\\{1}", Global.Instance.RootPath,
+            var strFolderPath = String.Format("{0}\\Resources\\Images\\Buttons\\{1}\\start_.png", Global.Instance.RootPath,
                 SchemaManager.Instance.CurrentSchema.Button.FolderName);
             var bmp = Manager.Instance.Controller.GetResourceValue<Bitmap>(strFolderPath, size);
             if (bmp == null)

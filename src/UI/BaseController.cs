@@ -232,7 +232,7 @@ namespace Obremex.LuckyDraw.UI
         { 
             // The bitmap is copied so the file handle held by Image.FromFile is released when org
             // is disposed.
-            Image org = Image.FromFile(filepath);
+            Image org = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(filepath)));
             Bitmap bmpDest = new Bitmap(org);
             org.Dispose();
             return bmpDest;

@@ -110,7 +110,7 @@ namespace Obremex.LuckyDraw.UI
                 return null;
             }
             //添加释放托管资源代码
-            Image image = Image.FromFile(filepath);
+            Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(filepath)));
             Bitmap bmp = new Bitmap(image);
             image.Dispose();
 

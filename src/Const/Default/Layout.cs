@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Obremex.LuckyDraw.Const.Default
+namespace Obremex.LuckyDraw.Default
 {
     /// <summary>
     /// Default layout values. The fields are public static and writable, so an assignment changes
