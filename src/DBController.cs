@@ -154,26 +154,26 @@ namespace Obremex.LuckyDraw
             sqls.Add(sql);
 
             // keycode holds the name of the Keys value, and control/alt/shift hold 1 or 0. For
-            // example, refresh and refresh_all share F5 and differ only in control = 1.
+            // example, refresh and ShortKeyRestart share F5 and differ only in control = 1.
             string template = @"INSERT INTO [{0}] ([bizcode], [keycode], [control], [alt], [shift]) VALUES ('{1}', '{2}', {3}, {4}, {5})";
             // Space
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "start_stop", Keys.Space.ToString(), 0, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "ShortKeyStartScroll1", Keys.Space.ToString(), 0, 0, 0));
             // Next
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "next_item", Keys.Next.ToString(), 0, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "ShortKeyStartScroll2", Keys.Next.ToString(), 0, 0, 0));
             // Enter
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "confirm", Keys.Return.ToString(), 0, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "ShortKeyEndScroll", Keys.Return.ToString(), 0, 0, 0));
             // F5
             sqls.Add(string.Format(template, Model.ShortKey.TableName, "refresh", Keys.F5.ToString(), 0, 0, 0));
             // ctrl+F5
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "refresh_all", Keys.F5.ToString(), 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "ShortKeyRestart", Keys.F5.ToString(), 1, 0, 0));
             // ctrl+Q
             sqls.Add(string.Format(template, Model.ShortKey.TableName, "quit", Keys.Q.ToString(), 1, 0, 0));
             // ctrl+R
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "result", Keys.R.ToString(), 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "ShortKeyBeginScrollResult", Keys.R.ToString(), 1, 0, 0));
             // ctrl+M
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "manage", Keys.M.ToString(), 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "ShortKeyCallController", Keys.M.ToString(), 1, 0, 0));
             // ctrl+S
-            sqls.Add(string.Format(template, Model.ShortKey.TableName, "setting", Keys.S.ToString(), 1, 0, 0));
+            sqls.Add(string.Format(template, Model.ShortKey.TableName, "ShortKeyCallSetting", Keys.S.ToString(), 1, 0, 0));
             // F4
             sqls.Add(string.Format(template, Model.ShortKey.TableName, "fullscreen", Keys.F4.ToString(), 0, 0, 0));
 
