@@ -802,6 +802,8 @@ namespace Obremex.LuckyDraw
                             //准备要入临时表的对象
                             foreach (Goal goal in showGoals)
                             {
+                                // The prepared row is taken out; SaveResult stores the winner as a new row.
+                                Obremex.LuckyDraw.BLL.Goal.delete(goal.Id);
                                 goal.Index = index + idx;
                                 goal.BatchId = goal_batch + 1;
                                 goal.Time = DateTime.Now;

@@ -2480,6 +2480,7 @@ namespace Obremex.LuckyDraw
         private void tsmiTitleToDefaultLayout_Click(object sender, EventArgs e)
         {
             Obremex.LuckyDraw.Global.CurSchema.AutoTitleLayout(this.Width, this.Height);
+            Global.CurSchema.Save();
         }
 
         private void tsmiTitleFont_Click(object sender, EventArgs e)
@@ -2489,6 +2490,7 @@ namespace Obremex.LuckyDraw
             {
                 Global.CurSchema.Title.Font = frm.luckyFont;
                 Global.CurSchema.AutoTitleLayout(this.ScreenWidth, this.ScreenHeight);
+                Global.CurSchema.Save();
             }
         }
 
@@ -2501,6 +2503,7 @@ namespace Obremex.LuckyDraw
         private void tsmiSubTitleToDefaultLayout_Click(object sender, EventArgs e)
         {
             Obremex.LuckyDraw.Global.CurSchema.AutoSubTitleLayout(this.ScreenWidth, this.ScreenHeight);
+            Global.CurSchema.Save();
         }
 
         private void tsmiSubTitleFont_Click(object sender, EventArgs e)
@@ -2510,6 +2513,7 @@ namespace Obremex.LuckyDraw
             {
                 Global.CurSchema.SubTitle.Font = frm.luckyFont;
                 Global.CurSchema.AutoSubTitleLayout(this.ScreenWidth, this.ScreenHeight);
+                Global.CurSchema.Save();
             }
         }
 
@@ -2524,6 +2528,7 @@ namespace Obremex.LuckyDraw
         {
             Global.CurSchema.SubTitle.IsScroll = !Global.CurSchema.SubTitle.IsScroll;
             Global.CurSchema.SwitchSubTitleRect(this.ScreenWidth, this.ScreenHeight);
+            Global.CurSchema.Save();
         }
 
         private void cmsSubTitle_Opening(object sender, CancelEventArgs e)
@@ -2541,6 +2546,7 @@ namespace Obremex.LuckyDraw
         private void tsmiLuckyItemTitleAutoLayout_Click(object sender, EventArgs e)
         {
             Global.CurSchema.AutoLuckyItemTitleLayout(this.Width, this.Height);
+            Global.CurSchema.Save();
         }
 
         private int ScreenWidth
@@ -2577,6 +2583,7 @@ namespace Obremex.LuckyDraw
             {
                 Global.CurSchema.LuckyItemTitle.Font = frm.luckyFont;
                 Global.CurSchema.AutoLuckyItemTitleLayout(this.ScreenWidth, this.ScreenHeight);
+                Global.CurSchema.Save();
             }
         }
 
@@ -2595,6 +2602,7 @@ namespace Obremex.LuckyDraw
         private void tsmiButtonAutoLayout_Click(object sender, EventArgs e)
         {
             Global.CurSchema.AutoButtonLayout(this.Width, this.Height);
+            Global.CurSchema.Save();
         }
 
         private void tsmiButtonStyleItem_Click(object sender, EventArgs e)
@@ -2634,6 +2642,7 @@ namespace Obremex.LuckyDraw
         private void tsmiLuckyItemPictureAutoLayout_Click(object sender, EventArgs e)
         {
             Obremex.LuckyDraw.Global.CurSchema.AutoLuckyItemDescriptionImage(this.Width, this.Height);
+            Global.CurSchema.Save();
         }
 
         private void tsmiScrollAreaFont_Click(object sender, EventArgs e)
@@ -2655,6 +2664,7 @@ namespace Obremex.LuckyDraw
         private void tsmiScrollAreaAutoLayout_Click(object sender, EventArgs e)
         {
             Obremex.LuckyDraw.Global.CurSchema.AutoLuckyScrollArea(this.ScreenWidth, this.ScreenHeight);
+            Global.CurSchema.Save();
         }
 
         private void tsmiResultAreaLayout_Click(object sender, EventArgs e)
@@ -2698,6 +2708,7 @@ namespace Obremex.LuckyDraw
         private void tsmiTimeAreaAutoLayout_Click(object sender, EventArgs e)
         {
             Obremex.LuckyDraw.Global.CurSchema.AutoTimeArea(this.Width, this.Height);
+            Global.CurSchema.Save();
 
         }
 

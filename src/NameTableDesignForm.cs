@@ -69,12 +69,12 @@ namespace Obremex.LuckyDraw
                 dgvr.Cells[4].Value = (ec.IsSetPrivacy()?"已设置":"未设置");
                 dgvr.Cells[5].Value = ec.IsShow;
 
-                // The key checkbox is ticked only when DataFrom holds "#Txt_F" + DBKey + "#"; with
+                // The key checkbox is ticked only when DataFrom holds "#Txt_F" + DBKey + ".Text#"; with
                 // no DBKey set, cell 6 stays null and the cast to bool on apply throws for that
                 // row.
                 if (!string.IsNullOrEmpty(Setting.DBKey))
                 {
-                     dgvr.Cells[6].Value = ec.DataFrom.Contains("#Txt_F" + Setting.DBKey + "#");
+                     dgvr.Cells[6].Value = ec.DataFrom.Contains("#Txt_F" + Setting.DBKey + ".Text#");
                 }
                 dgvColumn.Rows.Add(dgvr);
             }
@@ -141,10 +141,10 @@ namespace Obremex.LuckyDraw
                     ec.Privacy = Privacy;
                     if (IsDBKey)
                     {
-                        // The key is the text between "#Txt_F" and the next "#" in DataFrom, e.g.
-                        // "#Txt_F3.Text#" gives "3.Text". DBKey is kept from the previous setting
+                        // The key is the column number after "#Txt_F" in DataFrom, e.g.
+                        // "#Txt_F3.Text#" gives "3". DBKey is kept from the previous setting
                         // unless a ticked row overwrites it.
-                        Setting.DBKey = RegexHelper.MatchOnceMultiLine(DataFrom, @"(?<=\#Txt_F)(.*?)(?=\#)");
+                        Setting.DBKey = RegexHelper.MatchOnceMultiLine(DataFrom, @"(?<=\#Txt_F)(\d+)");
                     }
                 }
                 catch (Exception) { }

@@ -281,8 +281,8 @@ namespace Obremex.LuckyDraw.BLL
         public static bool confirm(string LuckyItemNumber)
         {
             string sql = string.Format(@"update {0} " + "set " +
-              "Time =datetime('now','localtime') " +
-              "where ConfigNumber ='{1}' and Flag = 'Prepare' "
+              "Flag ='Confirm' " +
+              "where ConfigNumber ='{1}' and Flag = 'New' "
               , Model.Goal.TableName, Escape(LuckyItemNumber));
             if (!SqlLiteHelper.Instance.executeNonQuery(sql))
             {
@@ -290,8 +290,8 @@ namespace Obremex.LuckyDraw.BLL
             }
 
             sql = string.Format(@"update {0} " + "set " +
-              "Flag ='Confirm' " +
-              "where ConfigNumber ='{1}' and Flag in ('Prepare','New')  "
+              "Time =datetime('now','localtime') " +
+              "where ConfigNumber ='{1}' and Flag = 'Prepare'  "
               , Model.Goal.TableName
               , Escape(LuckyItemNumber)
               );
@@ -405,7 +405,7 @@ namespace Obremex.LuckyDraw.BLL
 
         public static int get_last_index(string LuckyItemNumber)
         {
-            string sql = string.Format(@"select * from {0} where ConfigNumber = '{1}' order by No desc limit 1", Model.Goal.TableName, Escape(LuckyItemNumber));
+            string sql = string.Format(@"select * from {0} where ConfigNumber = '{1}' and Flag <> 'Prepare' order by No desc limit 1", Model.Goal.TableName, Escape(LuckyItemNumber));
             Hashtable hash = SqlLiteHelper.Instance.query_first(sql);
             Obremex.LuckyDraw.Model.Goal goal = hash2model(hash);
             if (goal == null)//0至少不为 null 了，若为null, 则index只能 = 1
