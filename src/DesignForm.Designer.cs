@@ -259,6 +259,7 @@ namespace Obremex.LuckyDraw
             this.Controls.Add(this.btnHideTaskBar);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "DesignForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Opacity = 0.9D;
             this.Text = "DesignForm";
             this.Load += new System.EventHandler(this.DesignForm_Load);

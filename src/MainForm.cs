@@ -949,7 +949,7 @@ namespace Obremex.LuckyDraw
 
             if (string.IsNullOrEmpty(Setting.DBKey))
             {
-                Setting.DBKey = "DB_KEY_PLACEHOLDER";
+                Setting.DBKey = "1";
             }
 
             string lastSchemaFile = Obremex.CommonLib.App.Global.config.getValue("LastSchemaFile");
@@ -2749,6 +2749,7 @@ namespace Obremex.LuckyDraw
         private void tsmiResultInOverAreaAutoLayout_Click(object sender, EventArgs e)
         {
             Obremex.LuckyDraw.Global.CurSchema.AutoLuckyResultInOverArea(this.Width, this.Height);
+            Global.CurSchema.Save();
         }
 
         private void tsmiResultInOverEffect_Click(object sender, EventArgs e)
@@ -2782,6 +2783,7 @@ namespace Obremex.LuckyDraw
         private void tsmiLogoAutoLayout_Click(object sender, EventArgs e)
         {
             Obremex.LuckyDraw.Global.CurSchema.AutoLogoLayout(this.Width, this.Height);
+            Global.CurSchema.Save();
         }
 
         private void tsmiExitDesignMode_Click(object sender, EventArgs e)
@@ -2917,6 +2919,7 @@ namespace Obremex.LuckyDraw
         private void tsmiCustomAutoLayout_Click(object sender, EventArgs e)
         {
             Obremex.LuckyDraw.Global.CurSchema.AutoCustomImageLayout(this.Width, this.Height);
+            Global.CurSchema.Save();
         }
 
         private void tsmiScrollAreaNameEffect_Click(object sender, EventArgs e)
@@ -2938,6 +2941,7 @@ namespace Obremex.LuckyDraw
             {
                 Global.CurSchema.LuckyItemFont = frm.luckyFont;
                 Global.CurSchema.AutoLuckyItemDescriptionImage(this.ScreenWidth, this.ScreenHeight);
+                Global.CurSchema.Save();
             }
         }
 
@@ -2960,6 +2964,7 @@ namespace Obremex.LuckyDraw
         private void tsmiDescriptionTitleAutoLayout_Click(object sender, EventArgs e)
         {
             Global.CurSchema.AutoLuckyItemDescriptionTitle(this.ScreenWidth, this.ScreenHeight);
+            Global.CurSchema.Save();
         }
 
         protected override void WndProc(ref Message m)

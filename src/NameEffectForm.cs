@@ -46,6 +46,9 @@ namespace Obremex.LuckyDraw
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // Mono's NumericUpDown keeps typed digits in Text until Enter or an arrow commits them.
+            decimal typed;
+            if (decimal.TryParse(nudHideCount.Text, out typed)) nudHideCount.Value = Math.Max(nudHideCount.Minimum, Math.Min(nudHideCount.Maximum, typed));
             if (lns == null)
             {
                 lns = new LuckyNameShow();

@@ -184,6 +184,25 @@ namespace Obremex.LuckyDraw
                 return;
             }
             int groupId = this.CurGroupId;
+            List<Number> names = generate_names(form, groupId);
+            if (names.Count == 0)
+            {
+                MessageBox.Show("没有生成任何编号！");
+                return;
+            }
+            if (!confirm_replace())
+            {
+                return;
+            }
+            names_changed(NameManager.SaveNamesToDB(names, groupId));
+        }
+
+        /// <summary>
+        /// The tickets an accepted GenerateNumberForm asks for: numbers begin..end, zero-filled to
+        /// fill_num when isFill0, skipping any containing an excluded digit, each prefix + number + suffix.
+        /// </summary>
+        private static List<Number> generate_names(GenerateNumberForm form, int groupId)
+        {
             bool isReg = Global.Instance.IsReg("LoadNames");
             List<Number> names = new List<Number>();
             for (int i = form.begin; i <= form.end; i++)
@@ -217,16 +236,7 @@ namespace Obremex.LuckyDraw
                 name.GroupId = groupId;
                 names.Add(name);
             }
-            if (names.Count == 0)
-            {
-                MessageBox.Show("没有生成任何编号！");
-                return;
-            }
-            if (!confirm_replace())
-            {
-                return;
-            }
-            names_changed(NameManager.SaveNamesToDB(names, groupId));
+            return names;
         }
 
         private void btnRefresh_Click(object sender, EventArgs e)

@@ -65,7 +65,7 @@ namespace Obremex.LuckyDraw
             // With no stored mode, the first list entry is preselected.
             if (String.IsNullOrEmpty(printMode))
             {
-                printMode = "发奖结果";
+                printMode = "printAfterAllLucky";
             }
             //打印名称
             String printTitle = Obremex.LuckyDraw.BLL.Setting.get_setting_value("PrintTitle");

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Concurrent;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,19 +10,46 @@ using Xunit;
 namespace LuckyDraw.Tests
 {
     /// <summary>
-    /// A fresh data.dat beside the test host, opened the way Program.Main opens it.
+    /// A fresh data.dat beside the runner (Application.StartupPath), opened the way Program.Main opens it.
     /// </summary>
     public static class TestDb
     {
         public static void Fresh()
         {
             string file = Path.Combine(Application.StartupPath, "data.dat");
-            Obremex.CommonLib.Util.SqlLiteHelper.Instance.connectToDatabase(Path.Combine(Path.GetTempPath(), "unused.dat"));
             if (File.Exists(file))
             {
                 File.Delete(file);
             }
             Assert.True(Obremex.LuckyDraw.DBController.connect_db());
+        }
+    }
+
+    /// <summary>
+    /// Mono's Windows Forms talks to X from one thread only, so every test runs its body on this one thread.
+    /// </summary>
+    public static class Ui
+    {
+        static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            var thread = new Thread(() => { foreach (Action a in queue.GetConsumingEnumerable()) a(); });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            var done = new ManualResetEventSlim();
+            queue.Add(() => { try { body(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+            done.Wait();
+            if (error != null)
+            {
+                throw new Exception(error.Message, error);
+            }
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Obremex.LuckyDraw.BLL
             }
             else
             {
-                add(model);
+                return add(model);
             }
 
             return SqlLiteHelper.Instance.executeNonQuery(strSql);

@@ -50,6 +50,9 @@ namespace Obremex.LuckyDraw.UI
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // Mono's NumericUpDown keeps typed digits in Text until Enter or an arrow commits them.
+            decimal typed;
+            if (decimal.TryParse(nudAlpha.Text, out typed)) nudAlpha.Value = Math.Max(nudAlpha.Minimum, Math.Min(nudAlpha.Maximum, typed));
             if (Global.CurSchema.BGEffect == null)
             {
                 Global.CurSchema.BGEffect = new LuckyBGEffect();

@@ -1,0 +1,112 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Obremex.LuckyDraw;
+using Xunit;
+using AppGlobal = Obremex.CommonLib.App.Global;
+
+namespace LuckyDraw.Tests
+{
+    /// <summary>
+    /// The controller panel, the bottom toolbar, the system settings' hot keys and the admin password,
+    /// each reaching the draw screen (a MainForm built as Program.Main builds it, not shown).
+    /// </summary>
+    public class CommandTests
+    {
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Handler(object o, string name, EventArgs e = null)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, e ?? EventArgs.Empty });
+        }
+
+        static MainForm Fresh()
+        {
+            TestDb.Fresh();
+            AppGlobal.config.setValue("AdminPassword", "", false);
+            return new MainForm();
+        }
+
+        // Plays the user at each modal dialog the action opens: fills its text boxes and presses its
+        // OK button, or closes it when it has none (message boxes).
+        static void Answer(string text, Action action)
+        {
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    f.Controls.OfType<TextBox>().ToList().ForEach(t => t.Text = text);
+                    if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void ControllerMenuSwitchesDesignMode()
+        {
+            MainForm main = Fresh();
+            bool before = Obremex.LuckyDraw.UI.Manager.Instance.IsDesignMode;
+            Handler(Field<ControllerForm>(main, "formController"), "tsmiDesignMode_Click");
+            Assert.Equal(!before, Obremex.LuckyDraw.UI.Manager.Instance.IsDesignMode);
+        }
+
+        [Fact]
+        public void ToolbarButtonOpensControllerPanel()
+        {
+            MainForm main = Fresh();
+            DesignForm bar = Field<DesignForm>(main, "formDesign");
+            bar.ParentForm = main;
+            Handler(bar, "btnControl_Click");
+            Assert.True(Field<ControllerForm>(main, "formController").Visible);
+        }
+
+        [Fact]
+        public void SeededCtrlMOpensControllerPanel()
+        {
+            MainForm main = Fresh();
+            main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.M));
+            Assert.True(Field<ControllerForm>(main, "formController").Visible);
+        }
+
+        [Fact]
+        public void HotKeySetInSystemSettingsFiresOnDrawScreen()
+        {
+            MainForm main = Fresh();
+            SystemSettingForm settings = Field<SystemSettingForm>(main, "formSystemSetting");
+            settings.ActiveControl = Field<TextBox>(settings, "txtShortKeyMuteSwitch");
+            foreach (Keys key in new[] { Keys.Control | Keys.F7, Keys.Control | Keys.F6 })
+            {
+                Handler(settings, "txtShortKeyMuteSwitch_KeyDown", new KeyEventArgs(key));
+                Handler(settings, "txtShortKeyMuteSwitch_KeyUp", new KeyEventArgs(key));
+            }
+            AppGlobal.config.setValue("MediaState", "0", false);
+
+            main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.F7));
+            Assert.Equal("0", AppGlobal.config.getValue("MediaState"));
+            main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.F6));
+            Assert.Equal("1", AppGlobal.config.getValue("MediaState"));
+        }
+
+        [Fact]
+        public void PasswordSetInPanelIsAskedBeforeAdminForm()
+        {
+            MainForm main = Fresh();
+            Answer("pw1", () => Handler(Field<ControllerForm>(main, "formController"), "btnSetPassword_Click"));
+            Form admin = new Form();
+
+            Answer("wrong", () => main.ShowForm(admin, true));
+            Assert.False(admin.Visible);
+            Answer("pw1", () => main.ShowForm(admin, true));
+            Assert.True(admin.Visible);
+            admin.Dispose();
+        }
+    }
+}

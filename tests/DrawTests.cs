@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using System.Linq;
+using Obremex.LuckyDraw;
+using Obremex.LuckyDraw.Model;
+using Xunit;
+
+namespace LuckyDraw.Tests
+{
+    public class DrawTests
+    {
+        // The start path of MainForm_Load: a fresh database with names, then the scheme loaded by name.
+        internal static void StartWithNames(int count, string schemeName)
+        {
+            TestDb.Fresh();
+            System.IO.File.Delete(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "cache.json"));
+            Obremex.CommonLib.App.Global.config.loadConfig();
+            var names = new List<Number>();
+            for (int i = 1; i <= count; i++)
+            {
+                names.Add(new Number { Col1 = i.ToString("000"), Col2 = "Name" + i });
+            }
+            Assert.True(NameManager.SaveNamesToDB(names, -1));
+            SchemaManager.Instance.ReLoad(schemeName);
+            TaskManager.Instance.EnableRunTask = true;
+        }
+
+        // What MainForm.Stop and the draw thread do, then the task worker's save.
+        internal static void StopAndSave(LuckyItem li)
+        {
+            li.StopStepCount = 0;
+            li.IsGenerateResult = true;
+            li.Status = LuckyRunStatus.Stop;
+            li.generateNames();
+            TaskManager.Instance.execute_task(null);
+        }
+
+        [Fact]
+        public void StartLoadsDatabaseSchemeAndNames()
+        {
+            Ui.Run(() =>
+            {
+                StartWithNames(10, "start_test.xml");
+
+                Assert.Equal("年会抽奖", Global.CurSchema.Title.Caption);
+                Assert.Equal(new[] { "一等奖", "二等奖" }, Global.CurSchema.LuckyItems.Select(li => li.Title.Caption));
+                Assert.Equal(10, Obremex.LuckyDraw.BLL.LuckyName.get_all_count());
+            });
+        }
+
+        [Fact]
+        public void WholeDrawGivesDistinctWinnersSavedAsGoals()
+        {
+            Ui.Run(() =>
+            {
+                StartWithNames(10, "draw_test.xml");
+                Assert.True(SchemaManager.Instance.BeginLucky());
+                Assert.True(SchemaManager.Instance.Next());
+                foreach (LuckyItem li in Global.CurSchema.LuckyItems)
+                {
+                    Assert.Same(li, Global.CurSchema.CurrentLuckyItem);
+                    Assert.Equal(LuckyRunStatus.Running, li.Status);
+                    StopAndSave(li);
+                    Obremex.LuckyDraw.BLL.Goal.confirm(li.Title.Caption);
+                    if (SchemaManager.Instance.HasNextLuckyItem())
+                    {
+                        li.Status = LuckyRunStatus.Over;
+                        SchemaManager.Instance.Next();
+                    }
+                }
+
+                List<Goal> winners = Obremex.LuckyDraw.BLL.Goal.query_all("").Where(g => g.Status != GoalStatus.Prepare).ToList();
+                Assert.Equal(8, winners.Count);
+                Assert.All(winners, g => Assert.Equal(GoalStatus.Confirm, g.Status));
+                Assert.Equal(8, winners.Select(g => g.NumberId).Distinct().Count());
+                Assert.Equal(3, winners.Count(g => g.LuckyItemNumber == "一等奖"));
+            });
+        }
+
+        [Fact]
+        public void DrawAskingForMoreWinnersThanNamesNeverGivesMore()
+        {
+            Ui.Run(() =>
+            {
+                StartWithNames(4, "short_test.xml");
+                LuckyItem li = Global.CurSchema.LuckyItems[1];
+                Global.CurSchema.CurrentLuckyItem = li;
+                li.CountCurLuckyCount();
+                li.pre_generate_goal_names(true);
+                StopAndSave(li);
+
+                List<Goal> goals = Obremex.LuckyDraw.BLL.Goal.query_all("");
+                Assert.True(goals.Count <= 4);
+                Assert.Equal(goals.Count, goals.Select(g => g.NumberId).Distinct().Count());
+                Assert.Empty(goals.Where(g => g.Status == GoalStatus.New));
+            });
+        }
+    }
+}
