@@ -791,6 +791,11 @@ namespace Obremex.LuckyDraw
                                 logContent.Add(replaced);
                             }
                             Obremex.LuckyDraw.BLL.Log.batch_add(LogType.Result, logContent);
+                            // The replacements join this prize's results on screen and in the cache.
+                            LuckyResult appended = new LuckyResult();
+                            appended.LuckyItem = this;
+                            appended.AddLuckyNames(showGoals);
+                            SchemaManager.Instance.GenerateResult(appended);
                         }
                     }
                     else

@@ -1334,7 +1334,7 @@ namespace Obremex.LuckyDraw
                 {
                     continue;
                 }
-                if (goal.Status == GoalStatus.Deleted || goal.Status == GoalStatus.Cancel)
+                if (goal.Status == GoalStatus.Deleted || goal.Status == GoalStatus.Cancel || goal.Status == GoalStatus.Prepare)
                 {
                     continue;
                 }
@@ -1401,7 +1401,7 @@ namespace Obremex.LuckyDraw
                     text += string.Format("中奖人级别：{0}  {1}名({2})\r\n", li.Title.Caption, li.LuckyCount.ToString(), Global.CurSchema.LuckyItemUnit);
                     current_prize_number = goal.LuckyItemNumber;
                 }
-                if (goal.Status == GoalStatus.Deleted || goal.Status == GoalStatus.Cancel)
+                if (goal.Status == GoalStatus.Deleted || goal.Status == GoalStatus.Cancel || goal.Status == GoalStatus.Prepare)
                 {
                     continue;
                 }
@@ -2396,7 +2396,7 @@ namespace Obremex.LuckyDraw
             }
             foreach (LuckyItem li in Global.CurSchema.LuckyItems)
             {
-                if (si.item != null && li.Number == si.item.Number && li.PrizeName == si.item.PrizeName && li.LuckyCount == si.item.LuckyCount)
+                if (si.item == null || li.Number == si.item.Number && li.PrizeName == si.item.PrizeName && li.LuckyCount == si.item.LuckyCount)
                 {
                     break;
                 }
@@ -2886,7 +2886,7 @@ namespace Obremex.LuckyDraw
                             {
                                 continue;
                             }
-                            if (goal.Status == GoalStatus.Deleted || goal.Status == GoalStatus.Cancel)
+                            if (goal.Status == GoalStatus.Deleted || goal.Status == GoalStatus.Cancel || goal.Status == GoalStatus.Prepare)
                             {
                                 continue;
                             }

@@ -473,6 +473,13 @@ namespace Obremex.LuckyDraw
         /// </summary>
         public bool CancelResult(LuckyItem li, List<Model.Goal> mans)
         {
+            foreach (LuckyResult lr in Results)
+            {
+                if (lr.LuckyItem.Number == li.Number)
+                {
+                    lr.LuckyMans.RemoveAll(g => mans.Exists(m => m.NumberId == g.NumberId));
+                }
+            }
             this.update_cache();
             Global.CurSchema.ResetResult(true);
             return true;

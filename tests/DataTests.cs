@@ -26,6 +26,7 @@ namespace LuckyDraw.Tests
         public void NamesAddedToAGroupAreCountedUndrawn()
         {
             TestDb.Fresh();
+            Setting.DBKey = "1";
             Assert.True(NameGroup.add_group(new Obremex.LuckyDraw.Model.NameGroup { GroupName = "G1" }));
             int groupId = NameGroup.get_group().Single(g => g.GroupName == "G1").Id;
             Assert.True(LuckyName.batch_add(new[] { "A", "B", "C" }.Select(n => new Number { Col1 = n, GroupId = groupId }).ToList()));

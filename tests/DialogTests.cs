@@ -11,6 +11,7 @@ using Obremex.LuckyDraw.Model;
 using Obremex.LuckyDraw.Name;
 using Obremex.LuckyDraw.UI;
 using Xunit;
+using Setting = Obremex.LuckyDraw.BLL.Setting;
 
 namespace LuckyDraw.Tests
 {
@@ -33,103 +34,121 @@ namespace LuckyDraw.Tests
         [Fact]
         public void PrizeIsEditedThroughItsAcceptButton()
         {
-            LuckyItem li = new LuckyItem { LuckyCount = 1 };
-            li.Title.Caption = "一等奖";
-            SchemaManager.Instance.CurrentSchema = new Obremex.LuckyDraw.Schema.Schema();
-            SchemaManager.Instance.CurrentSchema.LuckyItems.Add(li);
-            LuckyItemEditForm form = new LuckyItemEditForm { item = li };
-            Handler(form, "LuckyItemEditForm_Load");
-            Field<TextBox>(form, "tbxCaption").Text = "特等奖";
-            Field<TextBox>(form, "tbxPrizeName").Text = "电脑";
-            Field<TextBox>(form, "tbxLuckyCount").Text = "3";
-            Handler(form, "btnOK_Click");
+            Ui.Run(() =>
+            {
+                LuckyItem li = new LuckyItem { LuckyCount = 1 };
+                li.Title.Caption = "一等奖";
+                SchemaManager.Instance.CurrentSchema = new Obremex.LuckyDraw.Schema.Schema();
+                SchemaManager.Instance.CurrentSchema.LuckyItems.Add(li);
+                LuckyItemEditForm form = new LuckyItemEditForm { item = li };
+                Handler(form, "LuckyItemEditForm_Load");
+                Field<TextBox>(form, "tbxCaption").Text = "特等奖";
+                Field<TextBox>(form, "tbxPrizeName").Text = "电脑";
+                Field<TextBox>(form, "tbxLuckyCount").Text = "3";
+                Handler(form, "btnOK_Click");
 
-            Assert.Equal(DialogResult.OK, form.DialogResult);
-            Assert.Equal(new object[] { "特等奖", "电脑", 3 }, new object[] { li.Title.Caption, li.PrizeName, li.LuckyCount });
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(new object[] { "特等奖", "电脑", 3 }, new object[] { li.Title.Caption, li.PrizeName, li.LuckyCount });
+            });
         }
 
         [Fact]
         public void BatchCopyMakesNUniquelyNamedPrizes()
         {
-            LuckyItem li = new LuckyItem { LuckyCount = 2 };
-            li.Title.Caption = "三等奖";
-            SceneSettingForm2 settings = new SceneSettingForm2();
-            settings.GetType().GetMethod("UpdateDGVR", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { li, null });
-            DataGridView grid = Field<DataGridView>(settings, "dgvLuckyItem");
-            grid.Rows[0].Selected = true;
-            Timer answer = new Timer { Interval = 50 };
-            answer.Tick += (s, e) =>
+            Ui.Run(() =>
             {
-                BatchCopyForm copy = Application.OpenForms.OfType<BatchCopyForm>().FirstOrDefault();
-                if (copy != null)
+                LuckyItem li = new LuckyItem { LuckyCount = 2 };
+                li.Title.Caption = "三等奖";
+                SceneSettingForm2 settings = new SceneSettingForm2();
+                settings.GetType().GetMethod("UpdateDGVR", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(settings, new object[] { li, null });
+                DataGridView grid = Field<DataGridView>(settings, "dgvLuckyItem");
+                grid.Rows[0].Selected = true;
+                Timer answer = new Timer { Interval = 50 };
+                answer.Tick += (s, e) =>
                 {
-                    answer.Stop();
-                    Field<TextBox>(copy, "tbxCount").Text = "3";
-                    Handler(copy, "btnOK_Click");
-                }
-            };
-            answer.Start();
-            Handler(settings, "btnBatchCopy_Click");
+                    BatchCopyForm copy = Application.OpenForms.OfType<BatchCopyForm>().FirstOrDefault();
+                    if (copy != null)
+                    {
+                        answer.Stop();
+                        Field<TextBox>(copy, "tbxCount").Text = "3";
+                        Handler(copy, "btnOK_Click");
+                    }
+                };
+                answer.Start();
+                Handler(settings, "btnBatchCopy_Click");
 
-            Assert.Equal(new[] { "三等奖", "三等奖-1", "三等奖-2", "三等奖-3" },
-                grid.Rows.Cast<DataGridViewRow>().Select(r => ((LuckyItem)r.Tag).Title.Caption));
+                Assert.Equal(new[] { "三等奖", "三等奖-1", "三等奖-2", "三等奖-3" },
+                    grid.Rows.Cast<DataGridViewRow>().Select(r => ((LuckyItem)r.Tag).Title.Caption));
+            });
         }
 
         [Fact]
         public void NamesAreImportedFromAnXlsx()
         {
-            TestDb.Fresh();
-            string file = Path.Combine(Path.GetTempPath(), "names_import_test.xlsx");
-            XSSFWorkbook book = new XSSFWorkbook();
-            var sheet = book.CreateSheet("Sheet1");
-            string[][] rows = { new[] { "编号", "姓名" }, new[] { "E01", "张三" }, new[] { "E02", "李四" } };
-            for (int i = 0; i < rows.Length; i++)
+            Ui.Run(() =>
             {
-                var row = sheet.CreateRow(i);
-                row.CreateCell(0).SetCellValue(rows[i][0]);
-                row.CreateCell(1).SetCellValue(rows[i][1]);
-            }
-            using (FileStream fs = File.Create(file))
-            {
-                book.Write(fs);
-            }
+                TestDb.Fresh();
+                // Repeats are found by the key column; Setting caches it past a fresh database.
+                Setting.DBKey = "1";
+                string file = Path.Combine(Path.GetTempPath(), "names_import_test.xlsx");
+                XSSFWorkbook book = new XSSFWorkbook();
+                var sheet = book.CreateSheet("Sheet1");
+                string[][] rows = { new[] { "编号", "姓名" }, new[] { "E01", "张三" }, new[] { "E02", "李四" } };
+                for (int i = 0; i < rows.Length; i++)
+                {
+                    var row = sheet.CreateRow(i);
+                    row.CreateCell(0).SetCellValue(rows[i][0]);
+                    row.CreateCell(1).SetCellValue(rows[i][1]);
+                }
+                using (FileStream fs = File.Create(file))
+                {
+                    book.Write(fs);
+                }
 
-            Assert.True(NameManager.ImportExcelNamesToDB(file, -1));
-            Assert.Equal(new[] { "E01 张三", "E02 李四" }, NameManager.LoadNamesFromDB().Select(n => n.Col1 + " " + n.Col2));
+                Assert.True(NameManager.ImportExcelNamesToDB(file, -1));
+                Assert.Equal(new[] { "E01 张三", "E02 李四" }, NameManager.LoadNamesFromDB().Select(n => n.Col1 + " " + n.Col2));
+            });
         }
 
         [Fact]
         public void NamesAreImportedFromATextFileWithRepeatsSetAside()
         {
-            TestDb.Fresh();
-            string file = Path.Combine(Path.GetTempPath(), "names_import_test.txt");
-            File.WriteAllText(file, "Alice\r\nBob\r\n\r\nAlice\r\n");
-            List<Number> repeats;
-            List<Number> names = NameManager.LoadNamesFromTxtFile(file, out repeats, null, -1);
+            Ui.Run(() =>
+            {
+                TestDb.Fresh();
+                Setting.DBKey = "1";
+                string file = Path.Combine(Path.GetTempPath(), "names_import_test.txt");
+                File.WriteAllText(file, "Alice\r\nBob\r\n\r\nAlice\r\n");
+                List<Number> repeats;
+                List<Number> names = NameManager.LoadNamesFromTxtFile(file, out repeats, null, -1);
 
-            Assert.Equal("Alice_1", repeats.Single().Col1);
-            Assert.True(NameManager.SaveNamesToDB(names, -1));
-            Assert.Equal(new[] { "Alice", "Bob" }, NameManager.LoadNamesFromDB().Select(n => n.Col1));
+                Assert.Equal("Alice_1", repeats.Single().Col1);
+                Assert.True(NameManager.SaveNamesToDB(names, -1));
+                Assert.Equal(new[] { "Alice", "Bob" }, NameManager.LoadNamesFromDB().Select(n => n.Col1));
+            });
         }
 
         [Fact]
         public void TicketsAreGeneratedWithPrefixZeroFillAndAnExcludedDigit()
         {
-            GenerateNumberForm form = new GenerateNumberForm();
-            Field<ComboBox>(form, "cbxNumBegin").Text = "1";
-            Field<ComboBox>(form, "cbxNumEnd").Text = "20";
-            Field<CheckBox>(form, "cbxFill0").Checked = true;
-            Field<ComboBox>(form, "cbxFillNumber").Text = "3";
-            Field<TextBox>(form, "tbxPrefix").Text = "A";
-            Field<ComboBox>(form, "cbxExpectNumber").Text = "4";
-            Handler(form, "btnGenerateNumber_Click");
-            List<Number> names = (List<Number>)typeof(NameManageForm).GetMethod("generate_names", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { form, -1 });
+            Ui.Run(() =>
+            {
+                GenerateNumberForm form = new GenerateNumberForm();
+                Field<ComboBox>(form, "cbxNumBegin").Text = "1";
+                Field<ComboBox>(form, "cbxNumEnd").Text = "20";
+                Field<CheckBox>(form, "cbxFill0").Checked = true;
+                Field<ComboBox>(form, "cbxFillNumber").Text = "3";
+                Field<TextBox>(form, "tbxPrefix").Text = "A";
+                Field<ComboBox>(form, "cbxExpectNumber").Text = "4";
+                Handler(form, "btnGenerateNumber_Click");
+                List<Number> names = (List<Number>)typeof(NameManageForm).GetMethod("generate_names", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { form, -1 });
 
-            Assert.Equal(18, names.Count);
-            Assert.Equal(new[] { "A001", "A002", "A003", "A005" }, names.Take(4).Select(n => n.Col1));
-            Assert.DoesNotContain(names, n => n.Col1.Contains("4"));
-            Assert.Equal("A020", names.Last().Col1);
+                Assert.Equal(18, names.Count);
+                Assert.Equal(new[] { "A001", "A002", "A003", "A005" }, names.Take(4).Select(n => n.Col1));
+                Assert.DoesNotContain(names, n => n.Col1.Contains("4"));
+                Assert.Equal("A020", names.Last().Col1);
+            });
         }
     }
 }

@@ -22,6 +22,9 @@ namespace LuckyDraw.Tests
                 File.Delete(file);
             }
             Assert.True(Obremex.LuckyDraw.DBController.connect_db());
+            // Settings and name lookups are cached in memory for the life of the program.
+            ((System.Collections.Hashtable)typeof(Obremex.LuckyDraw.BLL.Setting).GetField("htCache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            Obremex.LuckyDraw.BLL.LuckyName.ClearCahce();
         }
     }
 
