@@ -52,61 +52,76 @@ namespace LuckyDraw.Tests
         [Fact]
         public void ControllerMenuSwitchesDesignMode()
         {
-            MainForm main = Fresh();
-            bool before = Obremex.LuckyDraw.UI.Manager.Instance.IsDesignMode;
-            Handler(Field<ControllerForm>(main, "formController"), "tsmiDesignMode_Click");
-            Assert.Equal(!before, Obremex.LuckyDraw.UI.Manager.Instance.IsDesignMode);
+            Ui.Run(() =>
+            {
+                MainForm main = Fresh();
+                bool before = Obremex.LuckyDraw.UI.Manager.Instance.IsDesignMode;
+                Handler(Field<ControllerForm>(main, "formController"), "tsmiDesignMode_Click");
+                Assert.Equal(!before, Obremex.LuckyDraw.UI.Manager.Instance.IsDesignMode);
+            });
         }
 
         [Fact]
         public void ToolbarButtonOpensControllerPanel()
         {
-            MainForm main = Fresh();
-            DesignForm bar = Field<DesignForm>(main, "formDesign");
-            bar.ParentForm = main;
-            Handler(bar, "btnControl_Click");
-            Assert.True(Field<ControllerForm>(main, "formController").Visible);
+            Ui.Run(() =>
+            {
+                MainForm main = Fresh();
+                DesignForm bar = Field<DesignForm>(main, "formDesign");
+                bar.ParentForm = main;
+                Handler(bar, "btnControl_Click");
+                Assert.True(Field<ControllerForm>(main, "formController").Visible);
+            });
         }
 
         [Fact]
         public void SeededCtrlMOpensControllerPanel()
         {
-            MainForm main = Fresh();
-            main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.M));
-            Assert.True(Field<ControllerForm>(main, "formController").Visible);
+            Ui.Run(() =>
+            {
+                MainForm main = Fresh();
+                main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.M));
+                Assert.True(Field<ControllerForm>(main, "formController").Visible);
+            });
         }
 
         [Fact]
         public void HotKeySetInSystemSettingsFiresOnDrawScreen()
         {
-            MainForm main = Fresh();
-            SystemSettingForm settings = Field<SystemSettingForm>(main, "formSystemSetting");
-            settings.ActiveControl = Field<TextBox>(settings, "txtShortKeyMuteSwitch");
-            foreach (Keys key in new[] { Keys.Control | Keys.F7, Keys.Control | Keys.F6 })
+            Ui.Run(() =>
             {
-                Handler(settings, "txtShortKeyMuteSwitch_KeyDown", new KeyEventArgs(key));
-                Handler(settings, "txtShortKeyMuteSwitch_KeyUp", new KeyEventArgs(key));
-            }
-            AppGlobal.config.setValue("MediaState", "0", false);
+                MainForm main = Fresh();
+                SystemSettingForm settings = Field<SystemSettingForm>(main, "formSystemSetting");
+                settings.ActiveControl = Field<TextBox>(settings, "txtShortKeyMuteSwitch");
+                foreach (Keys key in new[] { Keys.Control | Keys.F7, Keys.Control | Keys.F6 })
+                {
+                    Handler(settings, "txtShortKeyMuteSwitch_KeyDown", new KeyEventArgs(key));
+                    Handler(settings, "txtShortKeyMuteSwitch_KeyUp", new KeyEventArgs(key));
+                }
+                AppGlobal.config.setValue("MediaState", "0", false);
 
-            main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.F7));
-            Assert.Equal("0", AppGlobal.config.getValue("MediaState"));
-            main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.F6));
-            Assert.Equal("1", AppGlobal.config.getValue("MediaState"));
+                main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.F7));
+                Assert.Equal("0", AppGlobal.config.getValue("MediaState"));
+                main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.F6));
+                Assert.Equal("1", AppGlobal.config.getValue("MediaState"));
+            });
         }
 
         [Fact]
         public void PasswordSetInPanelIsAskedBeforeAdminForm()
         {
-            MainForm main = Fresh();
-            Answer("pw1", () => Handler(Field<ControllerForm>(main, "formController"), "btnSetPassword_Click"));
-            Form admin = new Form();
+            Ui.Run(() =>
+            {
+                MainForm main = Fresh();
+                Answer("pw1", () => Handler(Field<ControllerForm>(main, "formController"), "btnSetPassword_Click"));
+                Form admin = new Form();
 
-            Answer("wrong", () => main.ShowForm(admin, true));
-            Assert.False(admin.Visible);
-            Answer("pw1", () => main.ShowForm(admin, true));
-            Assert.True(admin.Visible);
-            admin.Dispose();
+                Answer("wrong", () => main.ShowForm(admin, true));
+                Assert.False(admin.Visible);
+                Answer("pw1", () => main.ShowForm(admin, true));
+                Assert.True(admin.Visible);
+                admin.Dispose();
+            });
         }
     }
 }

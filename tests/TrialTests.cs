@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using NPOI.XSSF.UserModel;
+using Obremex.Framework.WebServiceCaller;
+using Obremex.LuckyDraw;
+using Obremex.LuckyDraw.Model;
+using Xunit;
+using AppGlobal = Obremex.CommonLib.App.Global;
+
+namespace LuckyDraw.Tests
+{
+    public class TrialTests
+    {
+        // Closes the message boxes a path shows on its worker thread (here the 30-name notice).
+        static System.Threading.Timer CloseMessageBoxes()
+        {
+            return new System.Threading.Timer(_ =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        f.BeginInvoke(new Action(f.Close));
+                    }
+                }
+            }, null, 500, 500);
+        }
+
+        [Fact]
+        public void LicenceCheckWithRefusingStandInsLeavesATrial()
+        {
+            Ui.Run(() =>
+            {
+                // Program.Main's order: trial first, the sign-in service fails, then the licence check.
+                AppGlobal.IsTrial = true;
+                Assert.False(User.Instance.Init());
+                Obremex.LuckyDraw.Global.Instance.LicIsChecked = false;
+                Assert.False(Obremex.LuckyDraw.Global.Instance.IsReg("sn"));
+                Assert.True(AppGlobal.IsTrial);
+
+                ControllerForm form = new ControllerForm();
+                form.setTitle();
+                Assert.Contains("(试用版)", form.Text);
+            });
+        }
+
+        [Fact]
+        public void ExcelImportOfFortyNamesKeepsThirtyInTrial()
+        {
+            Ui.Run(() =>
+            {
+                TestDb.Fresh();
+                string file = Path.Combine(Path.GetTempPath(), "trial_40.xlsx");
+                XSSFWorkbook wb = new XSSFWorkbook();
+                var sheet = wb.CreateSheet("Sheet1");
+                sheet.CreateRow(0).CreateCell(0).SetCellValue("编号");
+                for (int i = 1; i <= 40; i++)
+                {
+                    sheet.CreateRow(i).CreateCell(0).SetCellValue(i.ToString("000"));
+                }
+                using (FileStream fs = File.Create(file))
+                {
+                    wb.Write(fs);
+                }
+
+                using (CloseMessageBoxes())
+                {
+                    Assert.True(NameManager.ImportExcelNamesToDB(file, -1));
+                }
+                Assert.Equal(30, Obremex.LuckyDraw.BLL.LuckyName.get_all_count());
+            });
+        }
+
+        [Fact]
+        public void FixedListIsRefusedByPreVerifyInTrial()
+        {
+            Ui.Run(() =>
+            {
+                TestDb.Fresh();
+                AppGlobal.config.loadConfig();
+                NameManager.SaveNamesToDB(Enumerable.Range(1, 10).Select(i => new Number { Col1 = i.ToString("000") }).ToList(), -1);
+                SchemaManager.Instance.ReLoad("系统默认.xml");
+                LuckyItem li = Global.CurSchema.LuckyItems.First(i => i.LuckyCount > 1);
+                List<Number> picks = Obremex.LuckyDraw.BLL.LuckyName.query_random(li.LuckyCount, false, false);
+                MethodInfo verify = typeof(LuckyItem).GetMethod("pre_verify_results", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.True((bool)verify.Invoke(li, new object[] { picks }));
+
+                Number fixedName = picks[0];
+                Obremex.LuckyDraw.BLL.CheatMan.batch_add(new List<CheatMan> { new CheatMan { LuckyItemNumber = li.Title.Caption, NumberId = fixedName.Id, ShowNumber = fixedName.KeyValue, Type = CheatType.Fix } });
+                Assert.True(AppGlobal.IsTrial);
+                Assert.False((bool)verify.Invoke(li, new object[] { picks }));
+            });
+        }
+
+        [Fact]
+        public void BackupCopiesTheFolderWithItsFiles()
+        {
+            string source = Path.Combine(Path.GetTempPath(), "trial_backup_src");
+            string target = Path.Combine(Path.GetTempPath(), "trial_backup_dest");
+            Directory.CreateDirectory(Path.Combine(source, "config"));
+            File.WriteAllText(Path.Combine(source, "data.dat"), "db");
+            File.WriteAllText(Path.Combine(source, "config", "config.xml"), "<config />");
+
+            // As ControllerForm.tsmiBak_Click names and copies it.
+            string destFolder = string.Format("{0}\\软件备份_{1}", target, DateTime.Now.ToString("yyyy年MM月dd日hh时mm分"));
+            Obremex.CommonLib.IO.Folder.Copy(source, destFolder);
+
+            Assert.Equal("db", File.ReadAllText(Path.Combine(destFolder, "data.dat")));
+            Assert.Equal("<config />", File.ReadAllText(Path.Combine(destFolder, "config", "config.xml")));
+        }
+    }
+}
