@@ -137,12 +137,20 @@ namespace LuckyDraw.Tests
             grid.Rows[0].Cells[6].Value = false;
             grid.Rows[2].Cells[6].Value = true;
 
-            Call(form, "btnApply_Click", form, System.EventArgs.Empty);
+            try
+            {
+                Call(form, "btnApply_Click", form, System.EventArgs.Empty);
 
-            Assert.Equal("3", Setting.DBKey);
-            NameTableDesignForm again = new NameTableDesignForm();
-            Call(again, "NameEffectForm_Load", again, System.EventArgs.Empty);
-            Assert.True((bool)Field<DataGridView>(again, "dgvColumn").Rows[2].Cells[6].Value);
+                Assert.Equal("3", Setting.DBKey);
+                NameTableDesignForm again = new NameTableDesignForm();
+                Call(again, "NameEffectForm_Load", again, System.EventArgs.Empty);
+                Assert.True((bool)Field<DataGridView>(again, "dgvColumn").Rows[2].Cells[6].Value);
+            }
+            finally
+            {
+                // Setting keeps values in memory across TestDb.Fresh, so the seeded key is put back.
+                Setting.DBKey = "1";
+            }
         }
     }
 }
