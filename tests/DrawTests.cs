@@ -91,7 +91,7 @@ namespace LuckyDraw.Tests
                 List<Goal> goals = Obremex.LuckyDraw.BLL.Goal.query_all("");
                 Assert.True(goals.Count <= 4);
                 Assert.Equal(goals.Count, goals.Select(g => g.NumberId).Distinct().Count());
-                Assert.Empty(goals.Where(g => g.Status == GoalStatus.New));
+                Assert.DoesNotContain(goals, g => g.Status == GoalStatus.New);
             });
         }
     }
