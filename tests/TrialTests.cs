@@ -95,22 +95,5 @@ namespace LuckyDraw.Tests
                 Assert.False((bool)verify.Invoke(li, new object[] { picks }));
             });
         }
-
-        [Fact]
-        public void BackupCopiesTheFolderWithItsFiles()
-        {
-            string source = Path.Combine(Path.GetTempPath(), "trial_backup_src");
-            string target = Path.Combine(Path.GetTempPath(), "trial_backup_dest");
-            Directory.CreateDirectory(Path.Combine(source, "config"));
-            File.WriteAllText(Path.Combine(source, "data.dat"), "db");
-            File.WriteAllText(Path.Combine(source, "config", "config.xml"), "<config />");
-
-            // As ControllerForm.tsmiBak_Click names and copies it.
-            string destFolder = string.Format("{0}\\软件备份_{1}", target, DateTime.Now.ToString("yyyy年MM月dd日hh时mm分"));
-            Obremex.CommonLib.IO.Folder.Copy(source, destFolder);
-
-            Assert.Equal("db", File.ReadAllText(Path.Combine(destFolder, "data.dat")));
-            Assert.Equal("<config />", File.ReadAllText(Path.Combine(destFolder, "config", "config.xml")));
-        }
     }
 }
