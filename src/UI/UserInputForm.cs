@@ -7,7 +7,7 @@ namespace Obremex.LuckyDraw.UI
     {
         private System.ComponentModel.IContainer components = null;
         private Label lblInput;
-        private TextBox tbxValue;
+        protected TextBox tbxValue;
         private Button btnOK;
         private Button btnClose;
 
