@@ -6,8 +6,6 @@ using Obremex.CommonLib.App;
 
 namespace Obremex.LuckyDraw.Name
 {
-    using Global = Obremex.CommonLib.App.Global;
-
     public partial class GenerateNumberForm : Form
     {
         /// <summary>
