@@ -91,9 +91,6 @@ namespace Obremex.LuckyDraw.UI
             }
             gCache.Clear(Color.Black);
         }
-        /// <summary>
-        /// The buffer allocated from BufferedGraphicsContext is never disposed here.
-        /// </summary>
         public override void EndDraw()
         {
             Rectangle rectDest = new Rectangle(0, 0, (Int32)gScreen.VisibleClipBounds.Width, (Int32)gScreen.VisibleClipBounds.Height);
@@ -102,6 +99,7 @@ namespace Obremex.LuckyDraw.UI
             Graphics g_main = bgrfx.Graphics;
             g_main.DrawImage(_bmpBackground, 0, 0);
             bgrfx.Render(gScreen);
+            bgrfx.Dispose();
         }
         public override IDisposable CreateBitmap(string filepath)
         {
