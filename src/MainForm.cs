@@ -1231,7 +1231,7 @@ namespace Obremex.LuckyDraw
                     break;
 
                 case LuckyRunStatus.Stop:
-                    Obremex.CommonLib.App.Log.OutputInfo("获奖人确认:" + cur_li.Title);
+                    Obremex.CommonLib.App.Log.OutputInfo("获奖人确认:" + cur_li.Title.Caption);
                     BLL.Goal.confirm(cur_li.Title.Caption);
                     if (cur_li.IsOver)
                     {
@@ -1415,7 +1415,7 @@ namespace Obremex.LuckyDraw
                     string col_text = col_h.getGoalText(goal);
                     text += string.Format("{0};", col_text);
                 }
-                text += string.Format(" 得奖时间:{0};", goal.Time.ToString("yyyy-MM-dd HH:mm"));
+                text += string.Format(" 得奖时间:{0};\r\n", goal.Time.ToString("yyyy-MM-dd HH:mm"));
                 choujiangbanci++;
             }
 

@@ -123,7 +123,10 @@ namespace Obremex.LuckyDraw
                 Log.OutputInfo(ResourceTools.GetString("$NameCore_2") + names.Count);
             }
 
-            // Saving replaces the group's stored list, even when the Excel load returned nothing.
+            if (names.Count == 0)
+            {
+                return false;
+            }
             return SaveNamesToDB(names,groupId);
         }
 
@@ -165,8 +168,8 @@ namespace Obremex.LuckyDraw
         }
 
         /// <summary>
-        /// Duplicates are listed in one Yes/No prompt. Answering No returns an empty list, which
-        /// the callers then save.
+        /// Duplicates are listed in one Yes/No prompt. Answering No returns an empty list, as
+        /// when nothing is found.
         /// </summary>
         private static object CallbackFunction_ImportExcel(WaitForm form)
         {            

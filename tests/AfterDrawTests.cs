@@ -81,7 +81,7 @@ namespace LuckyDraw.Tests
 
                 string txt = File.ReadAllText(Directory.GetFiles(Global.Instance.ResultFolder, "*.txt").Single(), System.Text.Encoding.GetEncoding("GB2312"));
                 Assert.Contains("中奖人级别：一等奖  3名(个)", txt);
-                Assert.Equal(3, txt.Split(new[] { "得奖时间:" }, StringSplitOptions.None).Length - 1);
+                Assert.Equal(3, txt.Split('\n').Count(l => l.Contains("得奖时间:")));
             });
         }
 

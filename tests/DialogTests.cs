@@ -111,6 +111,29 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void ImportOfASheetWithNoNamesKeepsTheList()
+        {
+            Ui.Run(() =>
+            {
+                TestDb.Fresh();
+                Assert.True(NameManager.SaveNamesToDB(new List<Number> { new Number { Col1 = "E01" }, new Number { Col1 = "E02" } }, -1));
+                string file = Path.Combine(Path.GetTempPath(), "names_import_empty.xlsx");
+                XSSFWorkbook book = new XSSFWorkbook();
+                book.CreateSheet("Sheet1").CreateRow(0).CreateCell(0).SetCellValue("编号");
+                using (FileStream fs = File.Create(file))
+                {
+                    book.Write(fs);
+                }
+
+                using (TrialTests.CloseMessageBoxes())
+                {
+                    Assert.False(NameManager.ImportExcelNamesToDB(file, -1));
+                }
+                Assert.Equal(2, Obremex.LuckyDraw.BLL.LuckyName.get_all_count());
+            });
+        }
+
+        [Fact]
         public void NamesAreImportedFromATextFileWithRepeatsSetAside()
         {
             Ui.Run(() =>

@@ -72,6 +72,8 @@ namespace LuckyDraw.Tests
                 Assert.Equal(8, winners.Count);
                 Assert.All(winners, g => Assert.Equal(GoalStatus.Confirm, g.Status));
                 Assert.Equal(8, winners.Select(g => g.NumberId).Distinct().Count());
+                // Winner numbers count on across prizes.
+                Assert.Equal(8, winners.Select(g => g.Index).Distinct().Count());
                 Assert.Equal(3, winners.Count(g => g.LuckyItemNumber == "一等奖"));
             });
         }

@@ -16,7 +16,7 @@ namespace LuckyDraw.Tests
     public class TrialTests
     {
         // Closes the message boxes a path shows on its worker thread (here the 30-name notice).
-        static System.Threading.Timer CloseMessageBoxes()
+        internal static System.Threading.Timer CloseMessageBoxes()
         {
             return new System.Threading.Timer(_ =>
             {

@@ -390,8 +390,7 @@ namespace Obremex.LuckyDraw.BLL
         public static int get_last_index(bool isPrepare)
         {
             string sql = @" 1 = 1 ";
-            // These compare Flag to numbers, while rows store Flag as an enum name.
-            sql += isPrepare ? @" and Flag = 5 " : @" and Flag in (0,2,4) ";
+            sql += isPrepare ? @" and Flag = 'Deleted' " : @" and Flag in ('Prepare','Confirm','Append') ";
 
             sql = string.Format(@"select * from {0} where {1} order by No desc limit 1", Model.Goal.TableName, sql);
             Hashtable hash = SqlLiteHelper.Instance.query_first(sql);
