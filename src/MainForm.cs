@@ -1569,6 +1569,12 @@ namespace Obremex.LuckyDraw
                             MessageBox.Show(Encoding.UTF8.GetString(rsa.Decrypt(Convert.FromBase64String(msg), false)), "公网钥解密");
                         }
                         break;
+                    case Keys.F:
+                        if (e.Control && e.Shift)
+                        {
+                            ShowInnerFixForm();
+                        }
+                        break;
                 }
                 return;
             }

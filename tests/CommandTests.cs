@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -33,13 +34,15 @@ namespace LuckyDraw.Tests
 
         // Plays the user at each modal dialog the action opens: fills its text boxes and presses its
         // OK button, or closes it when it has none (message boxes).
-        static void Answer(string text, Action action)
+        static List<Form> Answer(string text, Action action)
         {
+            var answered = new List<Form>();
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
+                    answered.Add(f);
                     f.Controls.OfType<TextBox>().ToList().ForEach(t => t.Text = text);
                     if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.Close();
                 }
@@ -47,6 +50,7 @@ namespace LuckyDraw.Tests
             timer.Start();
             action();
             timer.Dispose();
+            return answered;
         }
 
         [Fact]
@@ -82,6 +86,17 @@ namespace LuckyDraw.Tests
                 MainForm main = Fresh();
                 main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.M));
                 Assert.True(Field<ControllerForm>(main, "formController").Visible);
+            });
+        }
+
+        [Fact]
+        public void CtrlShiftFOpensTheFixedRangeAndBlackLists()
+        {
+            Ui.Run(() =>
+            {
+                DrawTests.StartWithNames(3, "lists_test.xml");
+                MainForm main = new MainForm();
+                Assert.Contains(Answer("", () => main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F))), f => f is Obremex.LuckyDraw.UI.InnerFixForm);
             });
         }
 
