@@ -175,7 +175,7 @@ namespace Obremex.LuckyDraw
 
                 var json = Newtonsoft.Json.JsonConvert.SerializeObject(cache);
 
-                string file = string.Format(@"{0}\data\cache.json", System.Windows.Forms.Application.StartupPath);
+                string file = string.Format(@"{0}\cache.json", System.Windows.Forms.Application.StartupPath);
                 // The file is written in GBK so Chinese captions keep that encoding; failures are
                 // only logged.
                 Obremex.CommonLib.IO.File.WriteFileContent(file, json, Encoding.GetEncoding("GBK"), false);

@@ -9,9 +9,10 @@ namespace Obremex.CommonLib.IO
 {
     public static class File
     {
+        // GBK, the encoding the program names where it writes the same file with an explicit one.
         public static bool WriteFileContent(string path, string content)
         {
-            return WriteFileContent(path, content, new UTF8Encoding(false), false);
+            return WriteFileContent(path, content, Encoding.GetEncoding("GBK"), false);
         }
 
         // Creates the folder when missing; false when the file can't be written.
@@ -40,10 +41,10 @@ namespace Obremex.CommonLib.IO
             }
         }
 
-        // UTF-8 unless the file starts with another byte order mark; "" when the file is missing.
+        // GBK unless the file starts with a byte order mark; "" when the file is missing.
         public static string readEntireFileContent(string path)
         {
-            return readEntireFileContent(path, Encoding.UTF8);
+            return readEntireFileContent(path, Encoding.GetEncoding("GBK"));
         }
 
         public static string readEntireFileContent(string path, Encoding encoding)

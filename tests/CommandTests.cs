@@ -34,7 +34,7 @@ namespace LuckyDraw.Tests
 
         // Plays the user at each modal dialog the action opens: fills its text boxes and presses its
         // OK button, or closes it when it has none (message boxes).
-        static List<Form> Answer(string text, Action action)
+        internal static List<Form> Answer(string text, Action action)
         {
             var answered = new List<Form>();
             Timer timer = new Timer { Interval = 100 };

@@ -1518,6 +1518,17 @@ namespace Obremex.LuckyDraw.Schema
                     // appended to the item's existing Luckys rather than replacing them.
                     foreach (var luck in cache.LuckyItems)
                     {
+                        // A prize not yet begun (None, as after 重置) stays in Plan.
+                        if (luck.Status == LuckyRunStatus.None)
+                        {
+                            luck.Status = LuckyRunStatus.Plan;
+                        }
+                        // A prize inserted during the event is not in the scheme file: it comes back at its place.
+                        if (luck.IsTemp && !LuckyItems.Exists(li => li.Number == luck.Number))
+                        {
+                            LuckyItems.Insert(Math.Min(cache.LuckyItems.IndexOf(luck), LuckyItems.Count), luck);
+                            continue;
+                        }
                         foreach (var scheamLuckyItem in LuckyItems)
                         {
                             if (luck.Number == scheamLuckyItem.Number)
