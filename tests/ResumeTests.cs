@@ -11,16 +11,6 @@ namespace LuckyDraw.Tests
     /// </summary>
     public class ResumeTests
     {
-        // What MainForm.Next does on a confirmed, full prize, then the task worker's cache write.
-        static void ConfirmAndGoOn(LuckyItem li)
-        {
-            Obremex.LuckyDraw.BLL.Goal.confirm(li.Title.Caption);
-            li.Status = LuckyRunStatus.Over;
-            SchemaManager.Instance.Next();
-            TaskManager.Instance.call_update_cache();
-            TaskManager.Instance.execute_task(null);
-        }
-
         static void Restart(string schemeName)
         {
             SchemaManager.Instance.Results.Clear();
@@ -42,7 +32,8 @@ namespace LuckyDraw.Tests
                 Assert.True(SchemaManager.Instance.BeginLucky());
                 Assert.True(SchemaManager.Instance.Next());
                 DrawTests.StopAndSave(Global.CurSchema.CurrentLuckyItem);
-                ConfirmAndGoOn(Global.CurSchema.CurrentLuckyItem);
+                main.Next();
+                TaskManager.Instance.execute_task(null);
                 Assert.Equal("加奖", Global.CurSchema.CurrentLuckyItem.Title.Caption);
                 DrawTests.StopAndSave(Global.CurSchema.CurrentLuckyItem);
 

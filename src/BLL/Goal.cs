@@ -380,10 +380,7 @@ namespace Obremex.LuckyDraw.BLL
 
         public static List<Obremex.LuckyDraw.Model.Goal> query_lastest_batch(string LuckyItemNumber)
         {
-            string sql = string.Format(@"select * from {0}
-            where ConfigNumber ='{1}' and Prompt = (select Prompt from {0} where ConfigNumber ='{1}' order by No desc limit 1)
-             ", Model.Goal.TableName, Escape(LuckyItemNumber));
-            return query_by_sql(sql);
+            return query_by_batch(LuckyItemNumber, get_last_batch(LuckyItemNumber));
         }
 
         //最大index
