@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using NPOI.XSSF.UserModel;
 using Obremex.LuckyDraw;
 using Obremex.LuckyDraw.BLL;
 using Obremex.LuckyDraw.Model;
@@ -90,20 +89,7 @@ namespace LuckyDraw.Tests
                 TestDb.Fresh();
                 // Repeats are found by the key column; Setting caches it past a fresh database.
                 Setting.DBKey = "1";
-                string file = Path.Combine(Path.GetTempPath(), "names_import_test.xlsx");
-                XSSFWorkbook book = new XSSFWorkbook();
-                var sheet = book.CreateSheet("Sheet1");
-                string[][] rows = { new[] { "编号", "姓名" }, new[] { "E01", "张三" }, new[] { "E02", "李四" } };
-                for (int i = 0; i < rows.Length; i++)
-                {
-                    var row = sheet.CreateRow(i);
-                    row.CreateCell(0).SetCellValue(rows[i][0]);
-                    row.CreateCell(1).SetCellValue(rows[i][1]);
-                }
-                using (FileStream fs = File.Create(file))
-                {
-                    book.Write(fs);
-                }
+                string file = TestDb.Xlsx("names_import_test.xlsx", new[] { "编号", "姓名" }, new[] { "E01", "张三" }, new[] { "E02", "李四" });
 
                 Assert.True(NameManager.ImportExcelNamesToDB(file, -1));
                 Assert.Equal(new[] { "E01 张三", "E02 李四" }, NameManager.LoadNamesFromDB().Select(n => n.Col1 + " " + n.Col2));
@@ -117,13 +103,7 @@ namespace LuckyDraw.Tests
             {
                 TestDb.Fresh();
                 Assert.True(NameManager.SaveNamesToDB(new List<Number> { new Number { Col1 = "E01" }, new Number { Col1 = "E02" } }, -1));
-                string file = Path.Combine(Path.GetTempPath(), "names_import_empty.xlsx");
-                XSSFWorkbook book = new XSSFWorkbook();
-                book.CreateSheet("Sheet1").CreateRow(0).CreateCell(0).SetCellValue("编号");
-                using (FileStream fs = File.Create(file))
-                {
-                    book.Write(fs);
-                }
+                string file = TestDb.Xlsx("names_import_empty.xlsx", new[] { "编号" });
 
                 using (TrialTests.CloseMessageBoxes())
                 {

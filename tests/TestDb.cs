@@ -26,6 +26,27 @@ namespace LuckyDraw.Tests
             ((System.Collections.Hashtable)typeof(Obremex.LuckyDraw.BLL.Setting).GetField("htCache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             Obremex.LuckyDraw.BLL.LuckyName.ClearCahce();
         }
+
+        // An .xlsx in the temp folder: one sheet, Sheet1, with a row for each array of cells.
+        public static string Xlsx(string name, params string[][] rows)
+        {
+            string file = Path.Combine(Path.GetTempPath(), name);
+            var book = new NPOI.XSSF.UserModel.XSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            for (int i = 0; i < rows.Length; i++)
+            {
+                var row = sheet.CreateRow(i);
+                for (int j = 0; j < rows[i].Length; j++)
+                {
+                    row.CreateCell(j).SetCellValue(rows[i][j]);
+                }
+            }
+            using (FileStream fs = File.Create(file))
+            {
+                book.Write(fs);
+            }
+            return file;
+        }
     }
 
     /// <summary>

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using NPOI.XSSF.UserModel;
 using Obremex.Framework.WebServiceCaller;
 using Obremex.LuckyDraw;
 using Obremex.LuckyDraw.Model;
@@ -54,18 +52,7 @@ namespace LuckyDraw.Tests
             Ui.Run(() =>
             {
                 TestDb.Fresh();
-                string file = Path.Combine(Path.GetTempPath(), "trial_40.xlsx");
-                XSSFWorkbook wb = new XSSFWorkbook();
-                var sheet = wb.CreateSheet("Sheet1");
-                sheet.CreateRow(0).CreateCell(0).SetCellValue("编号");
-                for (int i = 1; i <= 40; i++)
-                {
-                    sheet.CreateRow(i).CreateCell(0).SetCellValue(i.ToString("000"));
-                }
-                using (FileStream fs = File.Create(file))
-                {
-                    wb.Write(fs);
-                }
+                string file = TestDb.Xlsx("trial_40.xlsx", new[] { new[] { "编号" } }.Concat(Enumerable.Range(1, 40).Select(i => new[] { i.ToString("000") })).ToArray());
 
                 using (CloseMessageBoxes())
                 {
