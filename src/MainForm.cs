@@ -2190,7 +2190,7 @@ namespace Obremex.LuckyDraw
         {
             Obremex.LuckyDraw.UI.InnerFixForm form = new Obremex.LuckyDraw.UI.InnerFixForm();
             form.ParentForm = this;
-            form.ShowDialog(this);
+            form.Show(this);
         }
 
 

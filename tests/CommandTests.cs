@@ -96,7 +96,19 @@ namespace LuckyDraw.Tests
             {
                 DrawTests.StartWithNames(3, "lists_test.xml");
                 MainForm main = new MainForm();
-                Assert.Contains(Answer("", () => main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F))), f => f is Obremex.LuckyDraw.UI.InnerFixForm);
+                main.Show(); // Mono disables only shown owners while a screen is modal
+                foreach (int time in new[] { 1, 2 })
+                {
+                    Answer("", () => main.KeyEvent(new KeyEventArgs(Keys.Control | Keys.Shift | Keys.F)));
+                    Assert.True(main.Enabled);
+                    Form lists = main.OwnedForms.OfType<Obremex.LuckyDraw.UI.InnerFixForm>().Single(f => f.Visible);
+                    Assert.Equal(SchemaManager.Instance.CurrentSchema.LuckyItems.Count, Field<DataGridView>(lists, "dgvLuckyItem").Rows.Count);
+                    lists.Close();
+                    Assert.False(lists.Visible);
+                    Assert.True(main.Enabled);
+                }
+                SchemaManager.Instance.stop();
+                main.Dispose();
             });
         }
 
