@@ -24,6 +24,7 @@ using System.Diagnostics;
 using Obremex.CommonLib.MultiMedia;
 using Obremex.CommonLib.Model;
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 
 namespace Obremex.LuckyDraw
@@ -1531,7 +1532,7 @@ namespace Obremex.LuckyDraw
             string downloadUrl = string.Format("{0}/update/抽奖机.exe", Obremex.CommonLib.App.Global.DownloadDomain);
             string saveFile = string.Format(@"{0}\抽奖机.exe", System.Windows.Forms.Application.StartupPath);
             PIWebRequest pwr = new PIWebRequest();
-            if (pwr.Download2File(downloadUrl, saveFile, 2))
+            if (pwr.Download2File(downloadUrl, saveFile, 2) && IsSignedByThisPublisher(saveFile))
             {
                 System.Diagnostics.Process.Start(saveFile);
                 return false;
@@ -1539,6 +1540,58 @@ namespace Obremex.LuckyDraw
             MessageBox.Show(string.Format("更新失败。请联系客服人员协助您更新抽奖机。您也可以自助到官网 {0} 下载。", Global.Instance.OfficalSiteUrl));
 
             return false;
+        }
+
+        [DllImport("wintrust.dll", CharSet = CharSet.Unicode)]
+        static extern int WinVerifyTrust(IntPtr hwnd, [MarshalAs(UnmanagedType.LPStruct)] Guid pgActionID, WinTrustData pWVTData);
+
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+        class WinTrustFileInfo
+        {
+            public int cbStruct = Marshal.SizeOf(typeof(WinTrustFileInfo));
+            public string pcwszFilePath;
+            public IntPtr hFile;
+            public IntPtr pgKnownSubject;
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        class WinTrustData
+        {
+            public int cbStruct = Marshal.SizeOf(typeof(WinTrustData));
+            public IntPtr pPolicyCallbackData;
+            public IntPtr pSIPClientData;
+            public int dwUIChoice = 2;      // WTD_UI_NONE
+            public int fdwRevocationChecks; // WTD_REVOKE_NONE
+            public int dwUnionChoice = 1;   // WTD_CHOICE_FILE
+            public IntPtr pFile;
+            public int dwStateAction;       // WTD_STATEACTION_IGNORE
+            public IntPtr hWVTStateData;
+            public IntPtr pwszURLReference;
+            public int dwProvFlags;
+            public int dwUIContext;
+        }
+
+        // The download runs only when its Authenticode signature is intact, chains to a trusted root
+        // (WINTRUST_ACTION_GENERIC_VERIFY_V2) and names the publisher that signed this program.
+        private static bool IsSignedByThisPublisher(string file)
+        {
+            WinTrustData data = new WinTrustData { pFile = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(WinTrustFileInfo))) };
+            Marshal.StructureToPtr(new WinTrustFileInfo { pcwszFilePath = file }, data.pFile, false);
+            try
+            {
+                return WinVerifyTrust(IntPtr.Zero, new Guid("00AAC56B-CD44-11d0-8CC2-00C04FC295EE"), data) == 0
+                    && X509Certificate.CreateFromSignedFile(file).Subject == X509Certificate.CreateFromSignedFile(Application.ExecutablePath).Subject;
+            }
+            catch (Exception)
+            {
+                // No wintrust.dll (not Windows), or this program carries no signature to match.
+                return false;
+            }
+            finally
+            {
+                Marshal.DestroyStructure(data.pFile, typeof(WinTrustFileInfo));
+                Marshal.FreeHGlobal(data.pFile);
+            }
         }
 
         #endregion

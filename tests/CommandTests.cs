@@ -150,5 +150,44 @@ namespace LuckyDraw.Tests
                 admin.Dispose();
             });
         }
+
+        [Fact]
+        public void UpdateDownloadWithoutThisPublishersSignatureIsNotRun()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            var server = new System.Net.HttpListener();
+            server.Prefixes.Add(string.Format("http://localhost:{0}/", port));
+            server.Start();
+            server.BeginGetContext(r =>
+            {
+                var context = server.EndGetContext(r);
+                byte[] body = System.Text.Encoding.ASCII.GetBytes("MZ unsigned");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }, null);
+            string saved = System.IO.Path.Combine(Application.StartupPath, "抽奖机.exe");
+            System.IO.File.Delete(saved);
+            string domain = AppGlobal.DownloadDomain;
+            AppGlobal.DownloadDomain = string.Format("http://localhost:{0}", port);
+            try
+            {
+                Ui.Run(() =>
+                {
+                    MainForm main = Fresh();
+                    // The update thread's body, run as MainForm_FormClosed starts it after 检查更新.
+                    List<Form> shown = Answer("", () => main.GetType().GetMethod("ExecuteCallbackFunction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null }));
+                    Assert.True(System.IO.File.Exists(saved));
+                    Assert.Single(shown); // the 更新失败 message, and the download is not started
+                });
+            }
+            finally
+            {
+                AppGlobal.DownloadDomain = domain;
+                server.Close();
+            }
+        }
     }
 }
