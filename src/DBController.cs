@@ -193,8 +193,8 @@ namespace Obremex.LuckyDraw
         }
 
         /// <summary>
-        /// Writes db_version only when the stored version is below the target and no setting row
-        /// exists yet. An existing row is not rewritten. In every other case it returns true.
+        /// Writes db_version when the stored version is below the target: a missing setting row
+        /// is added, an existing one is rewritten. In every other case it returns true.
         /// </summary>
         public static bool update_schema()
         {
@@ -209,10 +209,10 @@ namespace Obremex.LuckyDraw
                     ss = new Model.Setting();
                     ss.GroupCode = "system";
                     ss.Key = "db_version";
-                    ss.Value = _curDbVersion.ToString();
                     ss.Remark = "database version";
-                    return Setting.update_setting(ss);
                 }
+                ss.Value = _curDbVersion.ToString();
+                return Setting.update_setting(ss);
             }
             return true;
         }

@@ -11,7 +11,7 @@ namespace Obremex.LuckyDraw
             A cloneObj = new A();
 
 
-            cloneObj.a = 1;
+            cloneObj.a = a;
             return cloneObj;
         }
     }

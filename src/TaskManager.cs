@@ -73,7 +73,7 @@ namespace Obremex.LuckyDraw
         public TaskAction Action
         {
             get { return action; }
-            set { action = value; }
+            set { lock (lock_list) { action = value; } }
         }
         #endregion
 
@@ -103,7 +103,7 @@ namespace Obremex.LuckyDraw
 
 
         /// <summary>
-        /// Called on every worker pass; it runs at most one queued action, then clears it.
+        /// Called on every worker pass; it takes at most one queued action, clearing it, then runs it.
         /// </summary>
         public bool execute_task(object param)
         {
@@ -112,7 +112,16 @@ namespace Obremex.LuckyDraw
                 return false;
             }
 
-            switch (Action)
+            // Taken and cleared under the lock the setter takes, so an action set by another
+            // thread while this pass runs is kept for the next pass.
+            TaskAction current;
+            lock (lock_list)
+            {
+                current = Action;
+                Action = TaskAction.None;
+            }
+
+            switch (current)
             {
                 case TaskAction.SaveResult:
                     SaveResult();
@@ -126,10 +135,6 @@ namespace Obremex.LuckyDraw
                     break;
             }
 
-
-            // An action set by another thread while this pass runs is overwritten with None and
-            // lost.
-            Action=  TaskAction.None;
             return true;
         }
 

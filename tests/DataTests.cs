@@ -38,6 +38,23 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void NameRowReadWithLowerCaseColumnNamesKeepsItsShowOrder()
+        {
+            // A row keyed as the query helper names the columns, in lower case.
+            System.Collections.Hashtable row = new System.Collections.Hashtable { { "id", 7 }, { "group_id", -1 }, { "showorder", 3 } };
+            for (int i = 1; i <= 10; i++) row["col" + i] = "";
+            Assert.Equal(3, LuckyName.Hash2Model(row).ShowOrder);
+        }
+
+        [Fact]
+        public void HotKeySavedForAnActionWithNoRowIsAddedAndReportsSuccess()
+        {
+            TestDb.Fresh();
+            Assert.True(Obremex.LuckyDraw.BLL.ShortKey.update(new Obremex.LuckyDraw.Model.ShortKey { BizCode = "ShortKeyMuteSwitch", KeyCode = System.Windows.Forms.Keys.F7, Control = true }));
+            Assert.Equal("ShortKeyMuteSwitch", Obremex.LuckyDraw.BLL.ShortKey.query_by_keycode("F7", true, false, false).BizCode);
+        }
+
+        [Fact]
         public void WinnersAreConfirmedAndCancelledWithTheRightFlagOnEachRow()
         {
             TestDb.Fresh();

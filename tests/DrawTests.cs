@@ -11,6 +11,8 @@ namespace LuckyDraw.Tests
         // The start path of MainForm_Load: a fresh database with names, then the scheme loaded by name.
         internal static void StartWithNames(int count, string schemeName)
         {
+            // No worker left by an earlier test's shown MainForm takes the actions StopAndSave runs.
+            TaskManager.Instance.stop();
             TestDb.Fresh();
             System.IO.File.Delete(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "cache.json"));
             Obremex.CommonLib.App.Global.config.loadConfig();

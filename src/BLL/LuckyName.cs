@@ -99,9 +99,9 @@ namespace Obremex.LuckyDraw.BLL
             model.Col10 = ht["col10"].ToString(); 
             model.GroupId = int.Parse(ht["group_id"].ToString());
             // ShowOrder is optional; when it is absent, the default 0 is kept.
-            if (ht["ShowOrder"] != null)
+            if (ht["showorder"] != null)
             {
-                model.ShowOrder = int.Parse(ht["ShowOrder"].ToString());
+                model.ShowOrder = int.Parse(ht["showorder"].ToString());
             }
             return model;
         }
