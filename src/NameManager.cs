@@ -55,8 +55,12 @@ namespace Obremex.LuckyDraw
         /// </summary>
         public static bool Reload()
         {
-            // Photos are dropped before reloading, so only photos found by a fresh import stay
-            // mapped afterwards.
+            // Photos are dropped (and released) before reloading, so only photos found by a fresh
+            // import stay mapped afterwards.
+            foreach (Bitmap bmp in htImage.Values)
+            {
+                bmp.Dispose();
+            }
             htImage.Clear();
             List<Obremex.LuckyDraw.Model.Number> names = LoadNamesFromDB();
             // An empty database offers a one-time import from the default Excel file under the
@@ -403,9 +407,10 @@ namespace Obremex.LuckyDraw
             }
             catch (Exception ex)
             {
-                // Any exception is logged and swallowed. Whatever unique names were gathered
-                // before it are still returned.
+                // Any exception is logged and no names are returned, so a failed read saves no
+                // partial list over the group.
                 Log.OutputException(ex);
+                returnNames.Clear();
             }
 
             return returnNames;
@@ -532,7 +537,7 @@ namespace Obremex.LuckyDraw
 
         /// <summary>
         /// Returns false if the file is missing or cannot be decoded. On success, the bitmap
-        /// replaces any earlier one stored under the same KeyValue.
+        /// replaces (and releases) any earlier one stored under the same KeyValue.
         /// </summary>
         private static bool loadImageFromImageFile(Number name, string image_file)
         {
@@ -548,6 +553,7 @@ namespace Obremex.LuckyDraw
             }
             if (htImage.Contains(name.KeyValue))
             {
+                ((Bitmap)htImage[name.KeyValue]).Dispose();
                 htImage[name.KeyValue] = _image_file;
             }
             else

@@ -356,9 +356,8 @@ namespace Obremex.LuckyDraw
                         Global.CurSchema.CurrentLuckyItem.pre_generate_show_names();
                     }
                 }
-                // Returns true even when preparing candidates failed. Only the no-prize-found case
-                // returns false.
-                return true;
+                // False when no prize was found or preparing its candidates failed.
+                return ret;
             }
         }
         /// <summary>
@@ -468,8 +467,8 @@ namespace Obremex.LuckyDraw
         }
 
         /// <summary>
-        /// The li and mans arguments are not used. The cache is written before ResetResult, so it
-        /// holds the state from before the reset.
+        /// The cancelled mans leave li's entry in Results before the cache is written, so a restart
+        /// does not bring them back; ResetResult then shows the Results that remain.
         /// </summary>
         public bool CancelResult(LuckyItem li, List<Model.Goal> mans)
         {
@@ -546,9 +545,9 @@ namespace Obremex.LuckyDraw
             }
 
             string exName = Obremex.CommonLib.IO.Path.getExtName(filepath);
-            // Only an exact ".xlsx" extension gets the 2007 format. Any other extension, including
-            // upper case, is written as a 97-2003 file.
-            if (exName == ".xlsx")
+            // Only the ".xlsx" extension, in any case, gets the 2007 format. Any other extension is
+            // written as a 97-2003 file.
+            if (exName.ToLower() == ".xlsx")
             {
                 return ExcelIOHelper.Instance.Save07File(filepath, dt);
             }

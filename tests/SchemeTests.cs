@@ -54,6 +54,8 @@ namespace LuckyDraw.Tests
             s.GoalMusic.Name = "goal.mp3";
             s.LuckyItems[1].LuckyCount = 9;
             s.ResultScrollSpeed = 2;
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Resources", "Images", "Buttons", "round"));
+            s.Button.FolderName = "round";
             string file = Path.Combine(Path.GetTempPath(), "scheme_roundtrip.xml");
             Assert.True(s.SaveToXml(file));
 
@@ -69,6 +71,7 @@ namespace LuckyDraw.Tests
             Assert.Equal("goal.mp3", r.GoalMusic.Name);
             Assert.Equal(9, r.LuckyItems[1].LuckyCount);
             Assert.Equal(2, r.ResultScrollSpeed);
+            Assert.Equal("round", r.Button.FolderName);
         }
 
         [Fact]

@@ -616,7 +616,7 @@ namespace Obremex.LuckyDraw.Schema
                 float y = Description.Title.Layout.RectOccupy.Y;
                 if (!String.IsNullOrEmpty(strPrizeName))
                 {
-                    var size = D2DTools.MeasureString(Global.CurSchema.LuckyItemFont, strPrizeName);
+                    var size = D2DTools.MeasureString(Global.CurSchema.Description.Title.Font, strPrizeName);
                     var x = Description.Title.Layout.RectOccupy.X +
                             Description.Title.Layout.RectOccupy.Width/ 2 - size.Width/2f;
                     Manager.Instance.Controller.DrawText(strPrizeName, Global.CurSchema.Description.Title.Font, x, y,
@@ -1460,6 +1460,7 @@ namespace Obremex.LuckyDraw.Schema
             var form = new WaitForm();
             form.Begin(CallbackFunction_TestInnerFix);
             form.ShowDialog();
+            form.Dispose();
             // OutputParam holds the bool returned by CallbackFunction_TestInnerFix; the unboxing
             // cast requires it to be a bool.
             if ((bool) form.OutputParam == false)
