@@ -113,6 +113,30 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void ListsScreenReloadsFixedNamesWithNoRowSelected()
+        {
+            Ui.Run(() =>
+            {
+                DrawTests.StartWithNames(3, "lists_test.xml");
+                var lists = new Obremex.LuckyDraw.UI.InnerFixForm();
+                lists.Show();
+                // The fixed names' right-click menu item, with no name in the list.
+                Handler(lists, "tsmiPos_Click");
+
+                Obremex.LuckyDraw.Model.Number name = Obremex.LuckyDraw.BLL.LuckyName.query("001");
+                string prize = SchemaManager.Instance.CurrentSchema.LuckyItems[0].Title.Caption;
+                Obremex.LuckyDraw.BLL.CheatMan.batch_add(new List<Obremex.LuckyDraw.Model.CheatMan> { new Obremex.LuckyDraw.Model.CheatMan { LuckyItemNumber = prize, NumberId = name.Id, ShowNumber = name.KeyValue, Type = Obremex.LuckyDraw.Model.CheatType.Fix } });
+                // The prize row deselected (Ctrl+click), then another tab and back: the names reload.
+                Field<DataGridView>(lists, "dgvLuckyItem").ClearSelection();
+                TabControl tabs = Field<TabControl>(lists, "tcCheat");
+                tabs.SelectedIndex = 1;
+                tabs.SelectedIndex = 0;
+                Assert.Equal("001", Field<DataGridView>(lists, "dgvFixNames").Rows[0].Cells[0].Value);
+                lists.Dispose();
+            });
+        }
+
+        [Fact]
         public void HotKeySetInSystemSettingsFiresOnDrawScreen()
         {
             Ui.Run(() =>

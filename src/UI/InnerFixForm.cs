@@ -54,6 +54,8 @@ namespace Obremex.LuckyDraw.UI
 		private void refresh_LI()
 		{
 			dgvLuckyItem.Rows.Clear();
+			last_select_dgvr = null;
+			cur_select_li = null;
 			foreach (LuckyItem li in SchemaManager.Instance.CurrentSchema.LuckyItems)
 			{
 				UpdateLuckyItem(li);
@@ -237,7 +239,7 @@ namespace Obremex.LuckyDraw.UI
 						continue;
 					}
 					CheatMan cm = new CheatMan();
-					cm.Index = dgvFixNames.Rows.Count + 1;
+					cm.Index = dgvFixNames.Rows.Count + cheats.Count + 1;
 					cm.LuckyItemNumber = cur_select_li.Title.Caption;
 					cm.NumberId = n.Id;
 					cm.ShowNumber = n.KeyValue;
@@ -483,6 +485,7 @@ namespace Obremex.LuckyDraw.UI
 		private void reload_names(DataGridView dgv, List<CheatMan> cheatMans)
 		{
 			dgv.Rows.Clear();
+			bool stale = false;
 			foreach (CheatMan cheat in cheatMans)
 			{
 				DataGridViewRow dgvr = new DataGridViewRow();
@@ -490,14 +493,15 @@ namespace Obremex.LuckyDraw.UI
 				Number number = LuckyName.query(cheat.NumberId);
                 if (number != null )
                 {
-                    if (number.KeyValue != cheat.ShowNumber )
+                    if (stale || number.KeyValue != cheat.ShowNumber )
                     {
                         //修改过没有刷新到数据库
-                        dgvLuckyItem.SelectedRows[0].DefaultCellStyle.SelectionBackColor = Color.Red;
+                        stale = true;
+                        last_select_dgvr.DefaultCellStyle.SelectionBackColor = Color.Red;
                     }
                     else
                     {
-                        dgvLuckyItem.SelectedRows[0].DefaultCellStyle.SelectionBackColor = Color.Azure;
+                        last_select_dgvr.DefaultCellStyle.SelectionBackColor = Color.Azure;
                     }
                 }
 
@@ -601,7 +605,7 @@ namespace Obremex.LuckyDraw.UI
 
 		private void tsmiPos_Click(object sender, EventArgs e)
 		{
-			if (cur_select_li == null)
+			if (cur_select_li == null || dgvFixNames.SelectedRows.Count == 0)
 			{
 				return;
 			}
