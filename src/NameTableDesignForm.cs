@@ -25,13 +25,13 @@ namespace Obremex.LuckyDraw
             {
                 ExtendColumn ec = Global.CurSchema.ColumnHeaders.ExtendColumns[i];
 
-                // A null slot gets a fresh ExtendColumn for display only; it is not put back into
-                // ExtendColumns, so applying that row indexes the null slot and the row is
-                // skipped.
+                // A null slot gets a fresh ExtendColumn, put back into ExtendColumns so that applying
+                // the row stores its edits there.
                 if (ec == null)
                 {
                     ec = new ExtendColumn();
                     ec.Name = "列" + i;
+                    Global.CurSchema.ColumnHeaders.ExtendColumns[i] = ec;
                 }
                 if (string.IsNullOrEmpty(ec.DataFrom))
                 {
@@ -70,8 +70,7 @@ namespace Obremex.LuckyDraw
                 dgvr.Cells[5].Value = ec.IsShow;
 
                 // The key checkbox is ticked only when DataFrom holds "#Txt_F" + DBKey + ".Text#"; with
-                // no DBKey set, cell 6 stays null and the cast to bool on apply throws for that
-                // row.
+                // no DBKey set, cell 6 stays null and apply reads it as not ticked.
                 if (!string.IsNullOrEmpty(Setting.DBKey))
                 {
                      dgvr.Cells[6].Value = ec.DataFrom.Contains("#Txt_F" + Setting.DBKey + ".Text#");
@@ -131,7 +130,7 @@ namespace Obremex.LuckyDraw
                         Privacy = dgvColumn.Rows[i].Cells[4].Tag as Model.LuckyNameShow;
                     }
                     bool IsShow = (bool)dgvColumn.Rows[i].Cells[5].Value;
-                    bool IsDBKey = (bool)dgvColumn.Rows[i].Cells[6].Value;
+                    bool IsDBKey = Convert.ToBoolean(dgvColumn.Rows[i].Cells[6].Value);
                     ExtendColumn ec = Global.CurSchema.ColumnHeaders.ExtendColumns[i];
                     ec.Name = Name;
                     ec.Width = Width;
@@ -153,17 +152,16 @@ namespace Obremex.LuckyDraw
             // nothing is saved and the dialog stays open.
             if (string.IsNullOrEmpty(Setting.DBKey))
             { MessageBox.Show("请设置主键"); return; }
-            int RowHeight = 100;
-            // TryParse writes 0 on failure, so the 100 set above is lost when the text is empty or
-            // not a number.
-            int.TryParse(tbxRowHeight.Text, out RowHeight);
+            int RowHeight;
+            // TryParse writes 0 on failure, so an empty or non-numeric text falls back to 100.
+            if (!int.TryParse(tbxRowHeight.Text, out RowHeight)) RowHeight = 100;
             Global.CurSchema.ColumnHeaders.RowHeight = RowHeight;
             Global.CurSchema.ColumnHeaders.IsShowHeader = cbxIsShowHeader.Checked;
-            int rownum = 1;
-            // On failure rownum and colnum become 0, not 1.
-            int.TryParse(tbxRowSpace.Text, out rownum);
-            int colnum = 1;
-            int.TryParse(tbxColSpace.Text, out colnum);
+            int rownum;
+            // On failure rownum and colnum fall back to 1.
+            if (!int.TryParse(tbxRowSpace.Text, out rownum)) rownum = 1;
+            int colnum;
+            if (!int.TryParse(tbxColSpace.Text, out colnum)) colnum = 1;
             Global.CurSchema.ColumnHeaders.RowSpace = rownum;
             Global.CurSchema.ColumnHeaders.ColSpace = colnum;
             // Save runs before ResetResult, so the reset works on the settings just stored.

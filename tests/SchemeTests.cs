@@ -127,6 +127,22 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void ColumnEditedInAnEmptySlotIsStored()
+        {
+            TestDb.Fresh();
+            Scheme s = CurrentDefault();
+            s.ColumnHeaders.ExtendColumns.ForEach(c => c.DataFrom = "");
+            s.ColumnHeaders.ExtendColumns[9] = null;
+            NameTableDesignForm form = new NameTableDesignForm();
+            Call(form, "NameEffectForm_Load", form, System.EventArgs.Empty);
+            Field<DataGridView>(form, "dgvColumn").Rows[9].Cells[0].Value = "备注";
+
+            Call(form, "btnApply_Click", form, System.EventArgs.Empty);
+
+            Assert.Equal("备注", s.ColumnHeaders.ExtendColumns[9].Name);
+        }
+
+        [Fact]
         public void KeyColumnIsStoredAsItsColumnNumber()
         {
             TestDb.Fresh();
