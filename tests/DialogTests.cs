@@ -132,6 +132,20 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void WaitFormClosesWithTheResultItsCallbackReturns()
+        {
+            Ui.Run(() =>
+            {
+                WaitForm wait = new WaitForm();
+                // The callback sets IsOver as its last step and still has work to finish before it returns.
+                wait.Begin(f => { f.progress.IsOver = true; System.Threading.Thread.Sleep(500); return "names"; });
+                wait.ShowDialog();
+
+                Assert.Equal("names", wait.OutputParam);
+            });
+        }
+
+        [Fact]
         public void TicketsAreGeneratedWithPrefixZeroFillAndAnExcludedDigit()
         {
             Ui.Run(() =>

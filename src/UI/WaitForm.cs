@@ -31,6 +31,7 @@ namespace Obremex.LuckyDraw.UI
         public delegate object CallbackFunction(WaitForm form);
 
         private MultiThreadManager mtmExecute;
+        private volatile bool isReturned;
 
         private IContainer components;
         private Label lblText;
@@ -49,8 +50,9 @@ namespace Obremex.LuckyDraw.UI
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            // Polled on the UI thread while the background task writes progress.
-            if (progress.IsOver)
+            // Polled on the UI thread while the background task writes progress; the form closes
+            // once IsOver is set and the callback has returned into OutputParam.
+            if (progress.IsOver && isReturned)
             {
                 Close();
                 timer1.Stop();
@@ -97,6 +99,7 @@ namespace Obremex.LuckyDraw.UI
             // Runs on the background thread; OutputParam is meant to be read once the form has
             // closed.
             OutputParam = form.Function(form);
+            isReturned = true;
             return false;
         }
         #endregion
