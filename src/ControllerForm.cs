@@ -535,7 +535,7 @@ namespace Obremex.LuckyDraw
             {
                 // The folder is named to the minute. For example, "…\软件备份_2024年03月05日09时07分". A
                 // second backup in the same minute targets the same folder.
-                String destFolder = string.Format("{0}\\软件备份_{1}", fbd.SelectedPath, DateTime.Now.ToString("yyyy年MM月dd日hh时mm分"));
+                String destFolder = string.Format("{0}\\软件备份_{1}", fbd.SelectedPath, DateTime.Now.ToString("yyyy年MM月dd日HH时mm分"));
 
                 // Copies the whole program folder, including results and config stored under it.
                 Folder.Copy(Application.StartupPath, destFolder);

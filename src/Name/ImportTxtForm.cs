@@ -164,6 +164,7 @@ namespace Obremex.LuckyDraw.Name
                 this.DialogResult = DialogResult.OK;
                 this.Close();
             }
+            openfile.Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -103,6 +103,7 @@ namespace Obremex.LuckyDraw.UI
                     this.cf(this.usage);
                 }
             }
+            colorDialog.Dispose();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void cbxStyle_SelectedIndexChanged(object sender, EventArgs e)
@@ -164,6 +165,7 @@ namespace Obremex.LuckyDraw.UI
                 }
                 );
             }
+            installedFontCollection.Dispose();
             string name = "";
             if (this.luckyFont != null) {
                 name = this.luckyFont.Family;
