@@ -173,41 +173,47 @@ namespace Obremex.LuckyDraw
                 for (int b = 0; b < results.Count; b++)
                 {
                     LuckyResult lr1 = results[b];
+                    // The spacing above and below the caption is drawn even when the caption is not.
+                    rect_height += 2 * resultArea.SpaceCaptionName;
                     if (resultArea.IsShowCaption)
                     {
                         SizeF szCaptionText = (SizeF)D2DTools.MeasureString(titleFont, lr1.LuckyItem.Title.Caption);
-                        rect_height += 2 * resultArea.SpaceCaptionName + (int)szCaptionText.Height;
+                        rect_height += (int)szCaptionText.Height;
                     }
 
                     int pageRows = 0;
 
                     LuckyItem li = lr1.LuckyItem;
 
-                    if (getColCount(fixedColCount, li) > 0)
+                    // The column count the drawing below uses: with no fixed count, the smaller of
+                    // PerGroupCount and ColumnCount, and 1 in place of 0.
+                    int colCount = fixedColCount == 0 ? Math.Max(1, Math.Min(li.PerGroupCount, li.ColumnCount)) : fixedColCount;
+                    if (colCount > 0)
                     {
                         // Ceiling division. For example, 7 winners in 3 columns give 2 + 1 = 3
                         // rows.
-                        pageRows = lr1.LuckyMans.Count / getColCount(fixedColCount, li) + (lr1.LuckyMans.Count % getColCount(fixedColCount, li) == 0 ? 0 : 1);
+                        pageRows = lr1.LuckyMans.Count / colCount + (lr1.LuckyMans.Count % colCount == 0 ? 0 : 1);
                     }
                     // A prize with no winners still takes one row of height.
                     if (pageRows == 0)
                     {
                         pageRows = 1;
                     }
+                    // Each row and the column header row above them, with the row gaps drawn below;
+                    // gap_height adds 50 after the last prize.
                     for (int a = 0; a < pageRows; a++)
                     {
-                        rect_height += (int)scrollCellHeight;
+                        rect_height += (int)Math.Ceiling(scrollCellHeight) + 2 * Global.CurSchema.ColumnHeaders.RowSpace;
                     }
-                    // Fixed 50 px spacing after each prize; gap_height adds a further 50 after the
-                    // last one.
-                    rect_height += 50;
+                    rect_height += (int)Math.Ceiling(colHeadHeight) + 2 * Global.CurSchema.ColumnHeaders.RowSpace;
                 }
                 rect_height += gap_height;
                 result_real_height = rect_height;
                 rect_height += 10;
-                // The content sits between two blank bands, each one area tall. The top band lets
-                // the list scroll in from empty and the bottom band lets it scroll out to empty.
-                bmp = new Bitmap(r_result.Width, result_real_height + 2 * r_result.Height);  
+                // The content, with the 10 px the wrap check below allows, sits between two blank
+                // bands, each one area tall. The top band lets the list scroll in from empty and the
+                // bottom band lets it scroll out to empty.
+                bmp = new Bitmap(r_result.Width, rect_height + 2 * r_result.Height);  
                 #endregion
 
                 #region 绘制
@@ -289,6 +295,12 @@ namespace Obremex.LuckyDraw
                             }
                         }
 
+                        // Guards the divisions below.
+                        if (colCount == 0)
+                        {
+                            colCount = 1;
+                        }
+
                         int pageRows = lr.LuckyMans.Count / getColCount(colCount, li) + (lr.LuckyMans.Count % getColCount(colCount, li) == 0 ? 0 : 1);
                         if (pageRows == 0)
                         {
@@ -296,12 +308,6 @@ namespace Obremex.LuckyDraw
                         }
 
                         int gap_colheader_scrollarea = Global.CurSchema.ColumnHeaders.RowSpace;
-
-                        // Guards the division below.
-                        if (colCount == 0)
-                        {
-                            colCount = 1;
-                        }
                         // For example, width 800 with 4 columns and RowSpace 5 gives 800 / 4 - 5 =
                         // 195 px per column.
                         int perWidth = r_result.Width / colCount - gap_colheader_scrollarea;
@@ -388,9 +394,9 @@ namespace Obremex.LuckyDraw
                                 }
                             }
                         }
-                        // z holds the last drawn row's position, so the next prize starts one
-                        // SpaceName below it. If no extend column is shown, z stays 0.
-                        showTop = z + resultArea.SpaceName;
+                        // The next prize starts below the header row and all pageRows rows, where
+                        // a full column ends, even when the last column is short.
+                        showTop += colHeadHeight + 2 * gap_colheader_scrollarea + pageRows * (scrollCellHeight + 2 * gap_colheader_scrollarea);
                     }
                 }
                 #endregion

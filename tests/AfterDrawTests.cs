@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -16,10 +18,11 @@ namespace LuckyDraw.Tests
 {
     public class AfterDrawTests
     {
-        // A started program with the first prize (3 winners) drawn and confirmed.
-        static LuckyItem DrawFirstPrize()
+        // A started program with the first prize (3 winners unless told) drawn and confirmed.
+        static LuckyItem DrawFirstPrize(int winners = 3)
         {
             DrawTests.StartWithNames(10, "after_test.xml");
+            Global.CurSchema.LuckyItems[0].LuckyCount = winners;
             Assert.True(SchemaManager.Instance.BeginLucky());
             Assert.True(SchemaManager.Instance.Next());
             LuckyItem li = Global.CurSchema.CurrentLuckyItem;
@@ -82,6 +85,52 @@ namespace LuckyDraw.Tests
                 string txt = File.ReadAllText(Directory.GetFiles(Global.Instance.ResultFolder, "*.txt").Single(), System.Text.Encoding.GetEncoding("GB2312"));
                 Assert.Contains("中奖人级别：一等奖  3名(个)", txt);
                 Assert.Equal(3, txt.Split('\n').Count(l => l.Contains("得奖时间:")));
+            });
+        }
+
+        // The result overlay's pixels (ARGB, row after row) as Schema.DrawResultInOver draws them
+        // for the given prizes.
+        static int[] Overlay(NewResultScene scene, params LuckyItem[] prizes)
+        {
+            Obremex.LuckyDraw.UI.Manager.Instance.Init();
+            Obremex.LuckyDraw.UI.Manager.Instance.Controller.Reset(new Form { Width = 1280, Height = 800 });
+            Global.CurSchema.AutoLayout(1280, 800);
+            scene.ShowResults.AddRange(prizes.Select(li => new LuckyResult { LuckyItem = li }));
+            Bitmap bmp = null;
+            scene.Draw(ref bmp, 0, Global.CurSchema.ResultInOverArea);
+            BitmapData data = bmp.LockBits(new Rectangle(Point.Empty, bmp.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            var px = new int[bmp.Width * bmp.Height];
+            Marshal.Copy(data.Scan0, px, 0, px.Length);
+            bmp.UnlockBits(data);
+            return px;
+        }
+
+        [Fact]
+        public void ResultOverlayPutsEachPrizeBelowTheLastAndWithinTheScrolledHeight()
+        {
+            Ui.Run(() =>
+            {
+                LuckyItem li = DrawFirstPrize(4);
+                // 4 winners in 3 columns: 2, 2 and none. The next prize starts below all rows.
+                li.ColumnCount = 3;
+                int[] one = Overlay(new NewResultScene(), li);
+                int width = Global.CurSchema.ResultInOverArea.Layout.RectOccupy.Width;
+                int[] both = Overlay(new NewResultScene(), li, Global.CurSchema.LuckyItems[1]);
+                int inked = (Array.FindLastIndex(one, p => p != 0) / width + 1) * width;
+                Assert.True(one.Take(inked).SequenceEqual(both.Take(inked)));
+
+                // One column of 4 rows 20 apart: all drawn lies above the height the scroll wraps at.
+                li.ColumnCount = 1;
+                Global.CurSchema.ColumnHeaders.RowSpace = 20;
+                var scene = new NewResultScene();
+                int[] column = Overlay(scene, li);
+                int lastRow = Array.FindLastIndex(column, p => p != 0) / width;
+                int height = (int)typeof(NewResultScene).GetField("result_real_height", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene);
+                Assert.InRange(lastRow, 0, Global.CurSchema.ResultInOverArea.Layout.RectOccupy.Height + height);
+
+                // A column count of 0 is drawn as one column.
+                li.ColumnCount = 0;
+                Assert.True(column.SequenceEqual(Overlay(new NewResultScene(), li)));
             });
         }
 
