@@ -187,8 +187,8 @@ namespace Obremex.LuckyDraw
 
         public void DoPrint(PrintEntity pe)
         {
-            // Each document restarts from the first winner row.
-            _curRow = 0; this._pe = pe;
+            // Each document restarts from the first winner row and from page one.
+            _curRow = 0; _curPage = 1; this._pe = pe;
             int copy = Setting.get_int_value(EncryptedStrings.Get(16298), 1);
             // A copy count above 32767 wraps when cast to short.
             docToPrint.PrinterSettings.Copies = (short)copy;
@@ -280,18 +280,16 @@ namespace Obremex.LuckyDraw
                 if (Setting.get_value(EncryptedStrings.Get(16686)) != EncryptedStrings.Get(438))
                 {
                     e.Graphics.DrawString(goal.Time.ToString(EncryptedStrings.Get(704)), fontGoal, brush, colX, rowY);
-                    // Row height advances only when the time column is printed, so otherwise rows
-                    // overlap.
-                    rowY += 20;
                 }
+                rowY += 20;
                 colX = 0;
                 e.Graphics.DrawLine(pen, colX, rowY, e.PageBounds.Right, rowY);
                 rowY += 5;
                 //换行，这行结束
                 nextRow++;
-                // When less than 60 units remain, the next page continues from nextRow; header and
-                // page number repeat there.
-                if (rowY > (int)e.PageSettings.PrintableArea.Bottom - 60)//当前页剩余空间不足打印下一行数据；马上分页
+                // When less than 60 units remain and rows are left, the next page continues from
+                // nextRow; header and page number repeat there.
+                if (nextRow < _pe.goals.Count && rowY > (int)e.PageSettings.PrintableArea.Bottom - 60)//当前页剩余空间不足打印下一行数据；马上分页
                 {
                     _curRow = nextRow;
                     e.HasMorePages = true;
@@ -306,8 +304,7 @@ namespace Obremex.LuckyDraw
                 colX = (int)e.PageSettings.PrintableArea.Right - 100;
                 var text = String.Format(EncryptedStrings.Get(32362), _curPage);
                 e.Graphics.DrawString(text, fontGoal, brush, colX, rowY);
-                // The page counter is never reset in this class, so numbering carries across
-                // documents.
+                // DoPrint sets the counter back to 1 for each document.
                 _curPage++;
             }
         }//end of method

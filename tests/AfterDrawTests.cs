@@ -134,12 +134,15 @@ namespace LuckyDraw.Tests
             });
         }
 
-        [Fact]
-        public void PrintPageDrawsTheWinners()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PrintPageDrawsTheWinners(bool hideTime)
         {
             Ui.Run(() =>
             {
                 LuckyItem li = DrawFirstPrize();
+                if (hideTime) Obremex.LuckyDraw.BLL.Setting.set_setting(EncryptedStrings.Get(16686), EncryptedStrings.Get(438));
                 var pe = new PrintEntity { li = li };
                 pe.goals.AddRange(Rows(li.Title.Caption));
                 typeof(PrintManager).GetField("_pe", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PrintManager.Instance, pe);
@@ -147,15 +150,36 @@ namespace LuckyDraw.Tests
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.Clear(Color.Magenta);
-                    var args = new PrintPageEventArgs(g, new Rectangle(0, 0, 800, 1100), new Rectangle(0, 0, 800, 1100), new PageSettings());
+                    // With no printer here the page has no printable area: it is given the whole page.
+                    var page = new PageSettings();
+                    typeof(PageSettings).GetField("printableArea", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, new RectangleF(0, 0, 800, 1100));
+                    var args = new PrintPageEventArgs(g, new Rectangle(0, 0, 800, 1100), new Rectangle(0, 0, 800, 1100), page);
                     typeof(PrintManager).GetMethod("PrintPage_All", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(PrintManager.Instance, new object[] { null, args });
-                    int inked = 0;
-                    // The first winner's row, below the column names and the rule under them.
-                    for (int y = 86; y < 100; y++)
-                        for (int x = 0; x < 800; x += 2)
-                            if (bmp.GetPixel(x, y).ToArgb() != Color.Magenta.ToArgb()) inked++;
-                    Assert.True(inked > 100);
+                    // The first and second winners' rows, below the column names and the rules.
+                    foreach (int top in new[] { 86, 112 })
+                    {
+                        int inked = 0;
+                        for (int y = top; y < top + 14; y++)
+                            for (int x = 0; x < 800; x += 2)
+                                if (bmp.GetPixel(x, y).ToArgb() != Color.Magenta.ToArgb()) inked++;
+                        Assert.True(inked > 100);
+                    }
                 }
+            });
+        }
+
+        [Fact]
+        public void EachPrintedDocumentStartsAtPageOne()
+        {
+            Ui.Run(() =>
+            {
+                LuckyItem li = DrawFirstPrize();
+                FieldInfo page = typeof(PrintManager).GetField("_curPage", BindingFlags.NonPublic | BindingFlags.Instance);
+                // As after an earlier document of three pages.
+                page.SetValue(PrintManager.Instance, 4);
+                // There is no printer here: Print throws once the document is set up.
+                Assert.Throws<InvalidPrinterException>(() => PrintManager.Instance.DoPrint(new PrintEntity { li = li }));
+                Assert.Equal(1, page.GetValue(PrintManager.Instance));
             });
         }
 
