@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
@@ -16,10 +18,11 @@ namespace LuckyDraw.Tests
 {
     public class AfterDrawTests
     {
-        // A started program with the first prize (3 winners) drawn and confirmed.
-        static LuckyItem DrawFirstPrize()
+        // A started program with the first prize (3 winners unless told) drawn and confirmed.
+        static LuckyItem DrawFirstPrize(int winners = 3)
         {
             DrawTests.StartWithNames(10, "after_test.xml");
+            Global.CurSchema.LuckyItems[0].LuckyCount = winners;
             Assert.True(SchemaManager.Instance.BeginLucky());
             Assert.True(SchemaManager.Instance.Next());
             LuckyItem li = Global.CurSchema.CurrentLuckyItem;
@@ -85,12 +88,61 @@ namespace LuckyDraw.Tests
             });
         }
 
+        // The result overlay's pixels (ARGB, row after row) as Schema.DrawResultInOver draws them
+        // for the given prizes.
+        static int[] Overlay(NewResultScene scene, params LuckyItem[] prizes)
+        {
+            Obremex.LuckyDraw.UI.Manager.Instance.Init();
+            Obremex.LuckyDraw.UI.Manager.Instance.Controller.Reset(new Form { Width = 1280, Height = 800 });
+            Global.CurSchema.AutoLayout(1280, 800);
+            scene.ShowResults.AddRange(prizes.Select(li => new LuckyResult { LuckyItem = li }));
+            Bitmap bmp = null;
+            scene.Draw(ref bmp, 0, Global.CurSchema.ResultInOverArea);
+            BitmapData data = bmp.LockBits(new Rectangle(Point.Empty, bmp.Size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            var px = new int[bmp.Width * bmp.Height];
+            Marshal.Copy(data.Scan0, px, 0, px.Length);
+            bmp.UnlockBits(data);
+            return px;
+        }
+
         [Fact]
-        public void PrintPageDrawsTheWinners()
+        public void ResultOverlayPutsEachPrizeBelowTheLastAndWithinTheScrolledHeight()
+        {
+            Ui.Run(() =>
+            {
+                LuckyItem li = DrawFirstPrize(4);
+                // 4 winners in 3 columns: 2, 2 and none. The next prize starts below all rows.
+                li.ColumnCount = 3;
+                int[] one = Overlay(new NewResultScene(), li);
+                int width = Global.CurSchema.ResultInOverArea.Layout.RectOccupy.Width;
+                int[] both = Overlay(new NewResultScene(), li, Global.CurSchema.LuckyItems[1]);
+                int inked = (Array.FindLastIndex(one, p => p != 0) / width + 1) * width;
+                Assert.True(one.Take(inked).SequenceEqual(both.Take(inked)));
+
+                // One column of 4 rows 20 apart: all drawn lies above the height the scroll wraps at.
+                li.ColumnCount = 1;
+                Global.CurSchema.ColumnHeaders.RowSpace = 20;
+                var scene = new NewResultScene();
+                int[] column = Overlay(scene, li);
+                int lastRow = Array.FindLastIndex(column, p => p != 0) / width;
+                int height = (int)typeof(NewResultScene).GetField("result_real_height", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene);
+                Assert.InRange(lastRow, 0, Global.CurSchema.ResultInOverArea.Layout.RectOccupy.Height + height);
+
+                // A column count of 0 is drawn as one column.
+                li.ColumnCount = 0;
+                Assert.True(column.SequenceEqual(Overlay(new NewResultScene(), li)));
+            });
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PrintPageDrawsTheWinners(bool hideTime)
         {
             Ui.Run(() =>
             {
                 LuckyItem li = DrawFirstPrize();
+                if (hideTime) Obremex.LuckyDraw.BLL.Setting.set_setting(EncryptedStrings.Get(16686), EncryptedStrings.Get(438));
                 var pe = new PrintEntity { li = li };
                 pe.goals.AddRange(Rows(li.Title.Caption));
                 typeof(PrintManager).GetField("_pe", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(PrintManager.Instance, pe);
@@ -98,15 +150,36 @@ namespace LuckyDraw.Tests
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.Clear(Color.Magenta);
-                    var args = new PrintPageEventArgs(g, new Rectangle(0, 0, 800, 1100), new Rectangle(0, 0, 800, 1100), new PageSettings());
+                    // With no printer here the page has no printable area: it is given the whole page.
+                    var page = new PageSettings();
+                    typeof(PageSettings).GetField("printableArea", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(page, new RectangleF(0, 0, 800, 1100));
+                    var args = new PrintPageEventArgs(g, new Rectangle(0, 0, 800, 1100), new Rectangle(0, 0, 800, 1100), page);
                     typeof(PrintManager).GetMethod("PrintPage_All", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(PrintManager.Instance, new object[] { null, args });
-                    int inked = 0;
-                    // The first winner's row, below the column names and the rule under them.
-                    for (int y = 86; y < 100; y++)
-                        for (int x = 0; x < 800; x += 2)
-                            if (bmp.GetPixel(x, y).ToArgb() != Color.Magenta.ToArgb()) inked++;
-                    Assert.True(inked > 100);
+                    // The first and second winners' rows, below the column names and the rules.
+                    foreach (int top in new[] { 86, 112 })
+                    {
+                        int inked = 0;
+                        for (int y = top; y < top + 14; y++)
+                            for (int x = 0; x < 800; x += 2)
+                                if (bmp.GetPixel(x, y).ToArgb() != Color.Magenta.ToArgb()) inked++;
+                        Assert.True(inked > 100);
+                    }
                 }
+            });
+        }
+
+        [Fact]
+        public void EachPrintedDocumentStartsAtPageOne()
+        {
+            Ui.Run(() =>
+            {
+                LuckyItem li = DrawFirstPrize();
+                FieldInfo page = typeof(PrintManager).GetField("_curPage", BindingFlags.NonPublic | BindingFlags.Instance);
+                // As after an earlier document of three pages.
+                page.SetValue(PrintManager.Instance, 4);
+                // There is no printer here: Print throws once the document is set up.
+                Assert.Throws<InvalidPrinterException>(() => PrintManager.Instance.DoPrint(new PrintEntity { li = li }));
+                Assert.Equal(1, page.GetValue(PrintManager.Instance));
             });
         }
 
