@@ -27,8 +27,9 @@ namespace Obremex.LuckyDraw
         {
             //编辑界面
             InitEditForm frame = new InitEditForm();
-            // The edit form is parented to the given container before it is shown, so it appears
-            // inside that container.
+            // The edit form stops being top-level and is parented to the given container before it
+            // is shown, so it appears inside that container.
+            frame.TopLevel = false;
             frame.Parent = container;
             frame.Show();
         }

@@ -34,9 +34,10 @@ namespace Obremex.LuckyDraw
         /// </summary>
         public LuckyLogo()
         {
-            // Layout gets a default in the constructor, but Image stays null unless it is loaded
-            // from XML.
+            // Layout and Image get defaults in the constructor, so a logo can be saved without
+            // having been loaded from XML.
             this.Layout = new LuckyLayout();
+            this.Image = new LuckyImage();
         }
 
         /// <summary>
@@ -49,7 +50,7 @@ namespace Obremex.LuckyDraw
         {
             LuckyLogo instance = new LuckyLogo();
             XmlNode node = parentNode.SelectSingleNode(name);
-            // With no matching node, the logo keeps its default layout and a null Image.
+            // With no matching node, the logo keeps its default layout and an Image with no name.
             if (node != null)
             {
                 instance.Layout = LuckyLayout.LoadFromXml(node, "Layout");
@@ -72,8 +73,6 @@ namespace Obremex.LuckyDraw
             XmlNode node = this.Layout.SaveToXml(document, "Layout");
             element.AppendChild(node);
 
-            // Image is dereferenced here, so a logo created by the constructor, or loaded without
-            // a node, has to get an Image before saving.
             node = this.Image.SaveToXml(document, "Image");
             element.AppendChild(node);
 

@@ -82,6 +82,19 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void InitSceneShowsItsEditFormInsideTheContainer()
+        {
+            Ui.Run(() =>
+            {
+                using (Form host = new Form())
+                {
+                    new InitScene().ShowTemplate(host);
+                    Assert.IsType<InitEditForm>(host.Controls.Cast<Control>().Single());
+                }
+            });
+        }
+
+        [Fact]
         public void NamesAreImportedFromAnXlsx()
         {
             Ui.Run(() =>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using Obremex.LuckyDraw;
 using Obremex.LuckyDraw.Model;
@@ -75,6 +76,33 @@ namespace LuckyDraw.Tests
                 // Winner numbers count on across prizes.
                 Assert.Equal(8, winners.Select(g => g.Index).Distinct().Count());
                 Assert.Equal(3, winners.Count(g => g.LuckyItemNumber == "一等奖"));
+            });
+        }
+
+        [Fact]
+        public void PrizePictureIsDrawnToTheResultBufferWhenAsked()
+        {
+            Ui.Run(() =>
+            {
+                string folder = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Obremex", "IMAGE", "LuckItem");
+                System.IO.Directory.CreateDirectory(folder);
+                using (Bitmap red = new Bitmap(4, 4))
+                {
+                    using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                    red.Save(System.IO.Path.Combine(folder, "red_test.png"));
+                }
+                LuckyItem li = new LuckyItem();
+                li.Image.Name = "red_test.png";
+                Obremex.LuckyDraw.UI.Manager.Instance.Init();
+                var gdi = (Obremex.LuckyDraw.UI.GdiController)Obremex.LuckyDraw.UI.Manager.Instance.Controller;
+                using (var form = new System.Windows.Forms.Form())
+                using (Bitmap result = new Bitmap(10, 10))
+                {
+                    gdi.Reset(form);
+                    gdi.SetResultGraphics(Graphics.FromImage(result));
+                    gdi.DrawLuckyItemImage(li, new RectangleF(0, 0, 10, 10), Obremex.LuckyDraw.UI.GdiScence.Result);
+                    Assert.Equal(Color.Red.ToArgb(), result.GetPixel(5, 5).ToArgb());
+                }
             });
         }
 

@@ -72,6 +72,16 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void SchemeWithoutALogoIsSavedAgain()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "scheme_nologo.xml");
+            File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(SchemeFile("系统默认.xml")), "<Logo>.*?</Logo>", "", System.Text.RegularExpressions.RegexOptions.Singleline));
+
+            Assert.True(Scheme.LoadFromXml(file).SaveToXml(file));
+            Assert.NotNull(Scheme.LoadFromXml(file).Logo.Image);
+        }
+
+        [Fact]
         public void PrizeAddedAndBatchCopiedAreSavedFromTheGrid()
         {
             Scheme s = CurrentDefault();

@@ -332,7 +332,7 @@ namespace Obremex.LuckyDraw.UI
             }
             string cachekey = string.Format(@"LuckItem\{0}", li.Image.Name);
 
-            DrawImageByKey(cachekey, rect, resfilepath);
+            DrawImageByKey(cachekey, rect, resfilepath, scence);
         }
 
         public override void FillRectangle(Color color, RectangleF rect, GdiScence scence = GdiScence.Cache)
@@ -407,7 +407,10 @@ namespace Obremex.LuckyDraw.UI
             }
             // The width is measured without Weight, so that it matches the font used for the
             // marquee strip.
-            return TextRenderer.MeasureText(text, (new Font(lf.Family,lf.Size,lf.Style)));
+            using (Font font = new Font(lf.Family, lf.Size, lf.Style))
+            {
+                return TextRenderer.MeasureText(text, font);
+            }
         }
     }
 }
