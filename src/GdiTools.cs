@@ -28,23 +28,23 @@ namespace Obremex.LuckyDraw
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool IsIn(this Point point, System.Drawing.Rectangle rect, int offset)
         {
-            // The band starts one pixel before the edge and is 1+2*offset wide. For Left=10,
-            // offset 2, x from 10 to 13 match. With offset 0, nothing matches.
-            var rect1 = new System.Drawing.Rectangle(rect.Left - 1, rect.Top, 1 + offset * 2, rect.Height);
+            // The band is centred on the edge and reaches offset pixels to each side. For Left=10,
+            // offset 2, x from 8 to 12 match. With offset 0, only the edge itself matches.
+            var rect1 = new System.Drawing.Rectangle(rect.Left - offset - 1, rect.Top, 2 + offset * 2, rect.Height);
             if (point.IsIn(rect1)) {
                 return true;
             }
-            var rect2 = new System.Drawing.Rectangle(rect.Right - 1, rect.Top, 1 + offset * 2, rect.Height);
+            var rect2 = new System.Drawing.Rectangle(rect.Right - offset - 1, rect.Top, 2 + offset * 2, rect.Height);
             if (point.IsIn(rect2)) {
                 return true;
             }
             // Same for the top edge. Corners are excluded because the band spans only the
             // rectangle's width.
-            var rect3 = new System.Drawing.Rectangle(rect.Left, rect.Top - 1, rect.Width, 1 + offset * 2);
+            var rect3 = new System.Drawing.Rectangle(rect.Left, rect.Top - offset - 1, rect.Width, 2 + offset * 2);
             if (point.IsIn(rect3)) {
                 return true;
             }
-            var rect4 = new System.Drawing.Rectangle(rect.Left, rect.Bottom - 1, rect.Width, 1 + offset * 2);
+            var rect4 = new System.Drawing.Rectangle(rect.Left, rect.Bottom - offset - 1, rect.Width, 2 + offset * 2);
             if (point.IsIn(rect4)) {
                 return true;
             }

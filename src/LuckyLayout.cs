@@ -189,7 +189,7 @@ namespace Obremex.LuckyDraw
             {
                 return rtn = DragType.RightBottom;
             }
-            Rectangle rect_right_top = new Rectangle(rect0.Right - offset, rect0.Top, w, h);  //右上
+            Rectangle rect_right_top = new Rectangle(rect0.Right - offset, rect0.Top - offset, w, h);  //右上
             if (GdiTools.IsIn(ptMousePoint, rect_right_top))
             {
                 return rtn = DragType.RightTop;

@@ -85,18 +85,23 @@ namespace Obremex.LuckyDraw.ResourceCache
         /// </summary>
         public static Bitmap GetBitmap(string key, string filepath)
         {
-            Bitmap bmp = GetValue<Bitmap>(key);
-            if (bmp == null)
+            // The lookup and the store are one step under _lock, so two callers missing the same key
+            // do not each build a bitmap and dispose the other's.
+            lock (_lock)
             {
-                Bitmap tBmp = (Bitmap)LuckyDraw.UI.Manager.Instance.Controller.CreateBitmap(filepath);
-                bmp = new System.Drawing.Bitmap(ImageHelper.Zoom(tBmp, 0, Default.Layout.ButtonHeight));
-                // The loaded source is disposed only after the copy has been made from the scaled
-                // image.
-                tBmp.Dispose();
-                SetValue(key, bmp);
-            }
+                Bitmap bmp = GetValue<Bitmap>(key);
+                if (bmp == null)
+                {
+                    Bitmap tBmp = (Bitmap)LuckyDraw.UI.Manager.Instance.Controller.CreateBitmap(filepath);
+                    using (Image zoom = ImageHelper.Zoom(tBmp, 0, Default.Layout.ButtonHeight)) bmp = new System.Drawing.Bitmap(zoom);
+                    // The loaded source is disposed only after the copy has been made from the scaled
+                    // image.
+                    tBmp.Dispose();
+                    SetValue(key, bmp);
+                }
 
-            return bmp;
+                return bmp;
+            }
         }
 
         /// <summary>

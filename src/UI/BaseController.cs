@@ -137,19 +137,19 @@ namespace Obremex.LuckyDraw.UI
                                 // the zoom.
                                 if (size.Width == 0 && size.Height > 0)
                                 {
-                                    bmp = new Bitmap(ImageHelper.Zoom(bmpload, 0,size.Height));
+                                    using (Image zoom = ImageHelper.Zoom(bmpload, 0,size.Height)) bmp = new Bitmap(zoom);
                                 
                                 }
                                 else if (size.Width > 0 && size.Height == 0)
                                 {
-                                    bmp = new Bitmap(ImageHelper.Zoom(bmpload, size.Width,0));                                
+                                    using (Image zoom = ImageHelper.Zoom(bmpload, size.Width,0)) bmp = new Bitmap(zoom);                                
                                 }
                                 else if ((size.Width > 0 && size.Height > 0))
                                 {
                                     // If both dimensions are zero or negative, no branch runs and
                                     // bmp stays null; it is cached as null and the method returns
                                     // null.
-                                    bmp = new Bitmap(ImageHelper.Zoom(bmpload, size.Width, size.Height));
+                                    using (Image zoom = ImageHelper.Zoom(bmpload, size.Width, size.Height)) bmp = new Bitmap(zoom);
                                 }
                             }
                             else

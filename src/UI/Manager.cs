@@ -180,6 +180,7 @@ namespace Obremex.LuckyDraw.UI
 			{
 				System.Windows.Forms.Screen screen = System.Windows.Forms.Screen.FromPoint(pos);
 				pos.X -= screen.Bounds.X;
+				pos.Y -= screen.Bounds.Y;
 			}
 			else
 			{
