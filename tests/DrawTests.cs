@@ -82,7 +82,7 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
-        public void PrizePictureIsDrawnToTheResultBufferWhenAsked()
+        public void PicturesAreDrawnToTheResultBufferWhereAsked()
         {
             Ui.Run(() =>
             {
@@ -104,6 +104,15 @@ namespace LuckyDraw.Tests
                     gdi.SetResultGraphics(Graphics.FromImage(result));
                     gdi.DrawLuckyItemImage(li, new RectangleF(0, 0, 10, 10), Obremex.LuckyDraw.UI.GdiScence.Result);
                     Assert.Equal(Color.Red.ToArgb(), result.GetPixel(5, 5).ToArgb());
+                    // A part of an image goes from its source rectangle to the destination one.
+                    using (Graphics g = Graphics.FromImage(result)) g.Clear(Color.White);
+                    using (Bitmap red = new Bitmap(4, 4))
+                    {
+                        using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                        gdi.DrawImage(red, new RectangleF(0, 0, 4, 4), new RectangleF(6, 6, 4, 4), Obremex.LuckyDraw.UI.GdiScence.Result);
+                    }
+                    Assert.Equal(Color.Red.ToArgb(), result.GetPixel(8, 8).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), result.GetPixel(1, 1).ToArgb());
                 }
             });
         }
