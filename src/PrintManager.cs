@@ -176,6 +176,7 @@ namespace Obremex.LuckyDraw
                     _ps = (pq.QueueStatus.ToString());
                     break;
             }
+            pq.Dispose();
         }
         /// <summary>
         /// 外部调用检查打印机状态

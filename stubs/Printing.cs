@@ -13,7 +13,7 @@ namespace System.Printing
         NotAvailable = 4096
     }
 
-    public class PrintQueue
+    public class PrintQueue : IDisposable
     {
         private readonly string name;
 
@@ -43,6 +43,10 @@ namespace System.Printing
                 }
                 return PrintQueueStatus.NotAvailable;
             }
+        }
+
+        public void Dispose()
+        {
         }
     }
 
