@@ -1027,7 +1027,7 @@ namespace Obremex.LuckyDraw
             }
             else
             {
-                if (screen.Bounds.X > 0)
+                if (this.WindowState == FormWindowState.Normal)
                 {
                     last_form_left = this.Left - screen.Bounds.X;
                     last_form_top = this.Top - screen.Bounds.Y;
@@ -1782,10 +1782,12 @@ namespace Obremex.LuckyDraw
 
         }
 
+        // The desktop work area before full screen, put back when full screen ends.
+        Rectangle oldRectangle = Rectangle.Empty;
+
         public bool SetFormFullScreen(bool fullscreen)
         {
             Screen currentMonitor = Screen.FromPoint(new Point(this.Left, this.Top));
-            Rectangle oldRectangle = Rectangle.Empty;
             int hwnd = 0;
             hwnd = FindWindow("Shell_TrayWnd", null);
 

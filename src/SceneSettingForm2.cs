@@ -53,15 +53,15 @@ namespace Obremex.LuckyDraw
             // Rebuilds the schema's item list from the grid, so the grid's row order becomes the
             // saved order. Moves, batch copies and deletes shown in the grid only reach the schema
             // here. Each row's Tag holds its LuckyItem.
-            SchemaManager.Instance.CurrentSchema.LuckyItems.Clear();
+            List<LuckyItem> items = new List<LuckyItem>();
             LuckyItem item;
             foreach (DataGridViewRow row in dgvLuckyItem.Rows)
             {
                 item = row.Tag as LuckyItem;
-                // Each item is checked only against items already re-added, so the first of two
+                // Each item is checked only against items already taken, so the first of two
                 // equal titles passes and the second stops the save. When that happens the schema
-                // list keeps only the rows before the clash, and nothing is written to disk.
-                foreach (LuckyItem _item in SchemaManager.Instance.CurrentSchema.LuckyItems)
+                // keeps its list as it was, and nothing is written to disk.
+                foreach (LuckyItem _item in items)
                 {
                     if (item.Title.Caption == _item.Title.Caption)
                     {
@@ -70,8 +70,10 @@ namespace Obremex.LuckyDraw
                     }
                         
                 }
-                SchemaManager.Instance.CurrentSchema.LuckyItems.Add(item);
+                items.Add(item);
             }
+            SchemaManager.Instance.CurrentSchema.LuckyItems.Clear();
+            SchemaManager.Instance.CurrentSchema.LuckyItems.AddRange(items);
 
 
             SchemaManager.Instance.CurrentSchema.ResultScrollSpeed = tbResultScrollSpeed.Value;
@@ -236,9 +238,22 @@ namespace Obremex.LuckyDraw
         }
 
         /// <summary>
-        /// Rebinds the box from the music folder and preselects the chosen file's name, but the
-        /// preview plays from the path the user picked. When the file is not in that folder, the
-        /// name matches no entry.
+        /// Copies a chosen music file into its folder, unless a file of that name is already there,
+        /// and returns the name it has there.
+        /// </summary>
+        private string ImportMusicFile(string file, string folder)
+        {
+            string name = Path.getFullFileName(file);
+            if (!System.IO.File.Exists(string.Format("{0}\\{1}", folder, name)))
+            {
+                System.IO.File.Copy(file, string.Format("{0}\\{1}", folder, name));
+            }
+            return name;
+        }
+
+        /// <summary>
+        /// Imports the chosen file into the music folder, rebinds the box from that folder and
+        /// preselects its name. The preview plays from the path the user picked.
         /// </summary>
         private void btnImportBGMusic_Click(object sender, EventArgs e)
         {
@@ -246,7 +261,7 @@ namespace Obremex.LuckyDraw
             List<string> sPath = UIHelper.OpenFileDialog4Foloder("", "音乐文件(mp3、wav)|*.mp3;*.wav|所有文件|*.*", "请选择音乐文件", true, initDir);
             if (sPath.Count > 0)
             {
-                string name = Path.getFullFileName(sPath[0]);
+                string name = ImportMusicFile(sPath[0], initDir);
                 UIHelper.BindFolder4ComboBox(cbxBackgroundMusic, initDir, "", cbxBackgroundMusic_SelectedIndexChanged, name);
                 Mp3Manager.Instance.AsynPlay(sPath[0]); 
             }
@@ -267,7 +282,7 @@ namespace Obremex.LuckyDraw
             List<string> sPath = UIHelper.OpenFileDialog4Foloder("", "音乐文件(mp3、wav)|*.mp3;*.wav|所有文件|*.*", "请选择音乐文件", true, initDir);
             if (sPath.Count > 0)
             {
-                string name = Path.getFullFileName(sPath[0]);
+                string name = ImportMusicFile(sPath[0], initDir);
                 UIHelper.BindFolder4ComboBox(cbxScrollStartMusic, initDir, "", cbxScrollStartMusic_SelectedIndexChanged,name );
                 Mp3Manager.Instance.AsynPlay(sPath[0]);
             }
@@ -279,7 +294,7 @@ namespace Obremex.LuckyDraw
             List<string> sPath = UIHelper.OpenFileDialog4Foloder("", "音乐文件(mp3、wav)|*.mp3;*.wav|所有文件|*.*", "请选择音乐文件", true, initDir);
             if (sPath.Count > 0)
             {
-                string name = Path.getFullFileName(sPath[0]);
+                string name = ImportMusicFile(sPath[0], initDir);
                 UIHelper.BindFolder4ComboBox(cbxGoalMusic, initDir, "", cbxGoalMusic_SelectedIndexChanged, name);
                 Mp3Manager.Instance.AsynPlay(sPath[0]);
             }
@@ -291,7 +306,7 @@ namespace Obremex.LuckyDraw
             List<string> sPath = UIHelper.OpenFileDialog4Foloder("", "音乐文件(mp3、wav)|*.mp3;*.wav|所有文件|*.*", "请选择音乐文件", true, initDir);
             if (sPath.Count > 0)
             {
-                string name = Path.getFullFileName(sPath[0]);
+                string name = ImportMusicFile(sPath[0], initDir);
                 UIHelper.BindFolder4ComboBox(cbxResultMusic, initDir, "", cbxResultMusic_SelectedIndexChanged, name);
                 Mp3Manager.Instance.AsynPlay(sPath[0]);
             }
@@ -912,9 +927,9 @@ namespace Obremex.LuckyDraw
         }
 
         /// <summary>
-        /// Applies the form's values to the current schema file first, then writes the same schema
-        /// to the chosen path. The schema list is reloaded so that a file exported into the schema
-        /// folder shows up.
+        /// Applies the form's values to the current schema file first and, only when that save
+        /// succeeds, writes the same schema to the chosen path. The schema list is reloaded so
+        /// that a file exported into the schema folder shows up.
         /// </summary>
         private void btnSchemaExport_Click(object sender, EventArgs e)
         {
@@ -924,9 +939,8 @@ namespace Obremex.LuckyDraw
             saveFileDialog1.DefaultExt = ".xml";
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                Save2CurrentSchema();
                 string path = saveFileDialog1.FileName;
-                if (Obremex.LuckyDraw.SchemaManager.Instance.CurrentSchema.SaveToXml(path))
+                if (Save2CurrentSchema() && Obremex.LuckyDraw.SchemaManager.Instance.CurrentSchema.SaveToXml(path))
                 {
                     MessageBox.Show("导出成功。");
                     ReloadSchemaList ();
@@ -1139,12 +1153,15 @@ namespace Obremex.LuckyDraw
 
         /// <summary>
         /// Builds the display text for a shortcut and records it on the shared modelShortKey, which
-        /// save_short_key later stores under the given bizcode. Modifier names are appended with no
-        /// separator, so Ctrl+Shift+A shows as "CtrlShiftA".
+        /// save_short_key later stores under the given bizcode. Ctrl+Shift+A shows as "Ctrl+Shift+A",
+        /// as ShortKey.toString writes it, and a bare modifier as "Ctrl+".
         /// </summary>
         private string convert2Key(string bizcode, KeyEventArgs e)
         {
             modelShortKey.BizCode = bizcode;
+            modelShortKey.Control = false;
+            modelShortKey.Alt = false;
+            modelShortKey.Shift = false;
             StringBuilder tbKeyBoard = new StringBuilder();
 
             tbKeyBoard.Length = 0;
@@ -1154,17 +1171,17 @@ namespace Obremex.LuckyDraw
                 if (e.Control)
                 {
                     modelShortKey.Control = true;
-                    tbKeyBoard.Append("Ctrl");
+                    tbKeyBoard.Append("Ctrl+");
                 }
                 if (e.Alt)
                 {
                     modelShortKey.Alt = true;
-                    tbKeyBoard.Append("Alt");
+                    tbKeyBoard.Append("Alt+");
                 }
                 if (e.Shift)
                 {
                     modelShortKey.Shift = true;
-                    tbKeyBoard.Append("Shift");
+                    tbKeyBoard.Append("Shift+");
                 }
 
             }
@@ -1179,7 +1196,7 @@ namespace Obremex.LuckyDraw
             {
                 tbKeyBoard.Append(e.KeyCode.ToString().Substring(1));
             }
-            else
+            else if (e.KeyCode != Keys.ControlKey && e.KeyCode != Keys.Menu && e.KeyCode != Keys.ShiftKey)
             {
                 tbKeyBoard.Append((e.KeyCode.ToString()));
             }
@@ -1383,7 +1400,7 @@ namespace Obremex.LuckyDraw
             List<string> sPath = UIHelper.OpenFileDialog4Foloder("", "音乐文件(mp3、wav)|*.mp3;*.wav|所有文件|*.*", "请选择音乐文件", true, initDir);
             if (sPath.Count > 0)
             {
-                string name = Path.getFullFileName(sPath[0]);
+                string name = ImportMusicFile(sPath[0], initDir);
                 UIHelper.BindFolder4ComboBox(cbxBanJiangMusic, initDir, "", cbxBanJiangMusic_SelectedIndexChanged, name);
                 Mp3Manager.Instance.AsynPlay(sPath[0]);
             }

@@ -212,10 +212,10 @@ namespace Obremex.LuckyDraw
 
             }
 
-            else
+            else if (e.KeyCode != Keys.ControlKey && e.KeyCode != Keys.Menu && e.KeyCode != Keys.ShiftKey)
             {
-                // Any other key, including a bare modifier, is printed by its enum name, so
-                // holding only Ctrl yields "CTRL+ControlKey".
+                // Any other key is printed by its enum name. A bare modifier adds nothing, so
+                // holding only Ctrl yields "CTRL+", which save_short_key wipes.
                 sb.Append(e.KeyCode.ToString());
             }
 

@@ -32,8 +32,8 @@ namespace LuckyDraw.Tests
             return new MainForm();
         }
 
-        // Plays the user at each modal dialog the action opens: fills its text boxes and presses its
-        // OK button, or closes it when it has none (message boxes).
+        // Plays the user at each modal dialog the action opens: fills its text boxes (a file dialog's
+        // name box too) and presses its OK button, or closes it when it has none (message boxes).
         internal static List<Form> Answer(string text, Action action)
         {
             var answered = new List<Form>();
@@ -44,6 +44,7 @@ namespace LuckyDraw.Tests
                 {
                     answered.Add(f);
                     f.Controls.OfType<TextBox>().ToList().ForEach(t => t.Text = text);
+                    f.Controls.OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown).ToList().ForEach(c => c.Text = text);
                     if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.Close();
                 }
             };
@@ -144,7 +145,8 @@ namespace LuckyDraw.Tests
                 MainForm main = Fresh();
                 SystemSettingForm settings = Field<SystemSettingForm>(main, "formSystemSetting");
                 settings.ActiveControl = Field<TextBox>(settings, "txtShortKeyMuteSwitch");
-                foreach (Keys key in new[] { Keys.Control | Keys.F7, Keys.Control | Keys.F6 })
+                // Ctrl pressed alone last is not stored over Ctrl+F6.
+                foreach (Keys key in new[] { Keys.Control | Keys.F7, Keys.Control | Keys.F6, Keys.Control | Keys.ControlKey })
                 {
                     Handler(settings, "txtShortKeyMuteSwitch_KeyDown", new KeyEventArgs(key));
                     Handler(settings, "txtShortKeyMuteSwitch_KeyUp", new KeyEventArgs(key));

@@ -52,6 +52,37 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void PrizeInsertedAtTheVeryBeginningComesFirst()
+        {
+            Ui.Run(() =>
+            {
+                DrawTests.StartWithNames(3, "insert_test.xml");
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        if (f is SelectLuckyItemForm)
+                        {
+                            ListBox list = Field<ListBox>(f, "lbxItems");
+                            list.SelectedIndex = list.Items.Count - 1; // 最开始
+                        }
+                        else
+                        {
+                            Field<TextBox>(f, "tbxCaption").Text = "特等奖";
+                        }
+                        Handler(f, "btnOK_Click");
+                    }
+                };
+                answer.Start();
+                new MainForm().add_lucky();
+                answer.Dispose();
+
+                Assert.Equal(new[] { "特等奖", "一等奖", "二等奖" }, Global.CurSchema.LuckyItems.Select(li => li.Title.Caption));
+            });
+        }
+
+        [Fact]
         public void BatchCopyMakesNUniquelyNamedPrizes()
         {
             Ui.Run(() =>

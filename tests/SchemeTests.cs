@@ -112,6 +112,61 @@ namespace LuckyDraw.Tests
         }
 
         [Fact]
+        public void ExportWithTwoEqualPrizeTitlesIsRefusedAndKeepsThePrizes()
+        {
+            Ui.Run(() =>
+            {
+                Scheme s = CurrentDefault();
+                SceneSettingForm2 form = new SceneSettingForm2();
+                // 一等奖 batch copied twice, the copies moved above the prizes already there.
+                LuckyItem copy = s.LuckyItems[0].Clone();
+                copy.Title.Caption = "一等奖-1";
+                Call(form, "UpdateDGVR", copy, null);
+                Call(form, "UpdateDGVR", copy.Clone(), null);
+                foreach (LuckyItem li in s.LuckyItems)
+                {
+                    Call(form, "UpdateDGVR", li, null);
+                }
+                string file = Path.Combine(Path.GetTempPath(), "scheme_export_test.xml");
+                File.Delete(file);
+
+                CommandTests.Answer(file, () => Call(form, "btnSchemaExport_Click", form, System.EventArgs.Empty));
+
+                Assert.False(File.Exists(file));
+                Assert.Equal(new[] { "一等奖", "二等奖" }, s.LuckyItems.Select(i => i.Title.Caption));
+            });
+        }
+
+        [Fact]
+        public void ImagesAndMusicChosenInAnotherFolderAreCopiedIn()
+        {
+            Ui.Run(() =>
+            {
+                CurrentDefault();
+                SceneSettingForm2 form = new SceneSettingForm2();
+                string image = Path.Combine(Path.GetTempPath(), "import_test.png");
+                using (Bitmap bmp = new Bitmap(8, 8))
+                {
+                    bmp.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                string music = Path.Combine(Path.GetTempPath(), "import_test.mp3");
+                File.WriteAllText(music, "");
+                string pictures = Path.Combine(Application.StartupPath, "picture");
+                string musics = Path.Combine(Application.StartupPath, "config", "music", "background");
+                Directory.CreateDirectory(musics);
+                File.Delete(Path.Combine(pictures, "import_test.png"));
+                File.Delete(Path.Combine(musics, "import_test.mp3"));
+
+                CommandTests.Answer(image, () => Call(form, "btnImportBGImage_Click", form, System.EventArgs.Empty));
+                CommandTests.Answer(music, () => Call(form, "btnImportBGMusic_Click", form, System.EventArgs.Empty));
+
+                Assert.True(File.Exists(Path.Combine(pictures, "import_test.png")));
+                Assert.True(File.Exists(Path.Combine(musics, "import_test.mp3")));
+                Assert.Equal("import_test.mp3", Field<ComboBox>(form, "cbxBackgroundMusic").SelectedValue);
+            });
+        }
+
+        [Fact]
         public void DraggingTheInsideMovesTheAreaByTheMouseOffsetAndSaves()
         {
             Scheme s = CurrentDefault();
