@@ -124,7 +124,7 @@ namespace Obremex.LuckyDraw.UI
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ResetButton()
 		{
-			string[] array = new string[]
+			string[] names = new string[]
 			{
 				"au",
 				"da",
@@ -134,12 +134,11 @@ namespace Obremex.LuckyDraw.UI
 			};
 			// Images are looked up as RootPath/FolderName/<name>.png, for example
 			// RootPath/FolderName/au.png.
-			string text = string.Format("{0}/{1}", Global.Instance.RootPath, SchemaManager.Instance.CurrentSchema.Button.FolderName);
-			string[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			string folder = string.Format("{0}/{1}", Global.Instance.RootPath, SchemaManager.Instance.CurrentSchema.Button.FolderName);
+			for (int i = 0; i < names.Length; i++)
 			{
-				string text2 = array2[i];
-				string file = string.Format("{0}/{1}.png", text, text2);
+				string name = names[i];
+				string file = string.Format("{0}/{1}.png", folder, name);
 				// A missing image file is skipped silently, and any cache entry stored earlier
 				// under that key is left as it was.
 				if (System.IO.File.Exists(file))
@@ -154,18 +153,18 @@ namespace Obremex.LuckyDraw.UI
 						SchemaManager.Instance.CurrentSchema.Button.Layout.OrigHeight = bitmap.Height;
 						// Cache keys are "btn_" plus the base name, for example "btn_focus". The
 						// pressed variant adds "_hit", as in "btn_focus_hit".
-						string text3 = string.Format("btn_{0}", text2);
-						ResourceCache.Manager.SetValue(text3, bitmap);
+						string key = string.Format("btn_{0}", name);
+						ResourceCache.Manager.SetValue(key, bitmap);
 					}
 				}
-				string file2 = string.Format("{0}/{1}_hit.png", text, text2);
-				if (System.IO.File.Exists(file2))
+				string hitFile = string.Format("{0}/{1}_hit.png", folder, name);
+				if (System.IO.File.Exists(hitFile))
 				{
-					Bitmap bitmap2 = Manager.Instance.Controller.LoadImageFromFile(file2);
-					if (bitmap2 != null)
+					Bitmap hitBitmap = Manager.Instance.Controller.LoadImageFromFile(hitFile);
+					if (hitBitmap != null)
 					{
-						string text4 = string.Format("btn_{0}_hit", text2);
-						ResourceCache.Manager.SetValue(text4, bitmap2);
+						string hitKey = string.Format("btn_{0}_hit", name);
+						ResourceCache.Manager.SetValue(hitKey, hitBitmap);
 					}
 				}
 			}
@@ -455,27 +454,27 @@ namespace Obremex.LuckyDraw.UI
 				{
 					LuckyFont luckyFont = new LuckyFont();
 					PointF point = default(PointF);
-					long num = (long)(DateTime.Now - this.debugDateTimeBegin).TotalMilliseconds;
+					long elapsedMs = (long)(DateTime.Now - this.debugDateTimeBegin).TotalMilliseconds;
 					// Elapsed time under one millisecond would make the rate below divide by zero,
 					// so it is clamped to 1 ms. For example, a 16 ms frame shows "FPS: 62,16ms"
 					// because the division is integer.
-					if (num == 0L)
+					if (elapsedMs == 0L)
 					{
-						num = 1L;
+						elapsedMs = 1L;
 					}
 					// The overlay lines are stacked 20 units apart from the top-left corner: rate
 					// first, mouse position second, then the debug messages.
-					string text = string.Format("FPS: {0},{1}ms", 1000L / num, num);
-					PointF pointF = GdiTools.AddY(point, 0f);
-					Instance.Controller.DrawText(text, luckyFont, pointF.X, pointF.Y, GdiScence.Screen);
-					string text2 = string.Format("X:{0} Y:{1}", this.MousePoint.X, this.MousePoint.Y);
-					PointF point2 = GdiTools.AddY(point, 20f);
-					Instance.Controller.DrawText(text2, luckyFont, point2.X, point2.Y, GdiScence.Screen);
-					point = GdiTools.AddY(point2, 20f);
-					List<string> valueByGroup = Global.Instance.mqDebug.GetValueByGroup(99);
-					foreach (string current in valueByGroup)
+					string fpsText = string.Format("FPS: {0},{1}ms", 1000L / elapsedMs, elapsedMs);
+					PointF fpsPoint = GdiTools.AddY(point, 0f);
+					Instance.Controller.DrawText(fpsText, luckyFont, fpsPoint.X, fpsPoint.Y, GdiScence.Screen);
+					string mouseText = string.Format("X:{0} Y:{1}", this.MousePoint.X, this.MousePoint.Y);
+					PointF mouseTextPoint = GdiTools.AddY(point, 20f);
+					Instance.Controller.DrawText(mouseText, luckyFont, mouseTextPoint.X, mouseTextPoint.Y, GdiScence.Screen);
+					point = GdiTools.AddY(mouseTextPoint, 20f);
+					List<string> debugMessages = Global.Instance.mqDebug.GetValueByGroup(99);
+					foreach (string message in debugMessages)
 					{
-						Instance.Controller.DrawText(current, luckyFont, point.X, point.Y, GdiScence.Screen);
+						Instance.Controller.DrawText(message, luckyFont, point.X, point.Y, GdiScence.Screen);
 						point = GdiTools.AddY(point, 20f);
 					}
 					if (Global.Instance.gTestFlag)
