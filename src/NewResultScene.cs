@@ -415,11 +415,11 @@ namespace Obremex.LuckyDraw
             }
 
 
-            // Only rf_dst, the window read from the bitmap, carries show_y; rf_src, where it is drawn,
+            // Only rf_window, the window read from the bitmap, carries show_y; rf_area, where it is drawn,
             // stays fixed at the area's position.
-            RectangleF rf_src = new RectangleF(r_result.Left, r_result.Top, r_result.Width, r_result.Height);
-            RectangleF rf_dst = new RectangleF(0, show_y, r_result.Width, r_result.Height);
-            Manager.Instance.Controller.DrawImage(bmp, rf_dst, rf_src, GdiScence.Cache);
+            RectangleF rf_area = new RectangleF(r_result.Left, r_result.Top, r_result.Width, r_result.Height);
+            RectangleF rf_window = new RectangleF(0, show_y, r_result.Width, r_result.Height);
+            Manager.Instance.Controller.DrawImage(bmp, rf_window, rf_area, GdiScence.Cache);
             if (!StopScroll)
             {
                 // Advances at least 1 px per frame. For example, speed 3 gives 1 + 6 = 7 px.
