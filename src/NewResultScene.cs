@@ -150,8 +150,8 @@ namespace Obremex.LuckyDraw
                 LuckyFont titleFont = SchemaManager.Instance.CurrentSchema.LuckyItemTitle.Font;
                 LuckyFont colHeadFont = SchemaManager.Instance.CurrentSchema.ColumnHeaders.Font;
 
-                SizeF szColHead = (SizeF)D2DTools.MeasureString(colHeadFont, SchemaEnum.L("010022#1901#19-12"));
-                SizeF szScrollCell = (SizeF)D2DTools.MeasureString(scrollFont, SchemaEnum.L("010022#1901#19-12"));
+                SizeF szColHead = D2DTools.MeasureString(colHeadFont, SchemaEnum.L("010022#1901#19-12"));
+                SizeF szScrollCell = D2DTools.MeasureString(scrollFont, SchemaEnum.L("010022#1901#19-12"));
 
                 float scrollCellHeight = szScrollCell.Height + resultArea.SpaceName;
                 float colHeadHeight = szColHead.Height + resultArea.SpaceName;
@@ -177,7 +177,7 @@ namespace Obremex.LuckyDraw
                     rect_height += 2 * resultArea.SpaceCaptionName;
                     if (resultArea.IsShowCaption)
                     {
-                        SizeF szCaptionText = (SizeF)D2DTools.MeasureString(titleFont, lr1.LuckyItem.Title.Caption);
+                        SizeF szCaptionText = D2DTools.MeasureString(titleFont, lr1.LuckyItem.Title.Caption);
                         rect_height += (int)szCaptionText.Height;
                     }
 
@@ -274,7 +274,7 @@ namespace Obremex.LuckyDraw
                         if (resultArea.IsShowCaption)
                         {
                             string captionText = string.Format("{0}", lr.LuckyItem.Title.Caption);
-                            SizeF szCaptionText = (SizeF)D2DTools.MeasureString(titleFont, captionText);
+                            SizeF szCaptionText = D2DTools.MeasureString(titleFont, captionText);
                             float captionCellLeft = (int)(r_result.Width / 2 - szCaptionText.Width / 2f);
                             gs.DrawString(captionText, fontCaption, brushCaption, captionCellLeft, showTop);
                             showTop += (int)szCaptionText.Height;
@@ -331,7 +331,7 @@ namespace Obremex.LuckyDraw
                                 if (ec.IsShow)
                                 {
                                     z = showTop;
-                                    SizeF szColHeadCell = (SizeF)D2DTools.MeasureString(colHeadFont, ec.Name);
+                                    SizeF szColHeadCell = D2DTools.MeasureString(colHeadFont, ec.Name);
 
                                     // Share of the column width. For example, Width 100 of a 400
                                     // total with perWidth 195 and gap 5 gives 48.75 - 10 = 38.75.
@@ -367,7 +367,7 @@ namespace Obremex.LuckyDraw
 
                                             string cellText = ec.getGoalText(goal);
 
-                                            SizeF szScrollCell1 = (SizeF)D2DTools.MeasureString(scrollFont, cellText);
+                                            SizeF szScrollCell1 = D2DTools.MeasureString(scrollFont, cellText);
                                             z = headCellRectF.Bottom + 2 * gap_colheader_scrollarea + rr * (scrollCellHeight + 2 * gap_colheader_scrollarea);
 
                                             if (ec.Alignment == SchemaEnum.L("010033#1901#19-12"))
