@@ -16,10 +16,10 @@ namespace Obremex.LuckyDraw.UI
     {
 
         #region GDI互操作
-        public const int SRCCOY = 0xCC0020;
+        public const int SRCCOPY = 0xCC0020;
 
         [System.Runtime.InteropServices.DllImport("gdi32.dll")]
-        public static extern int BitBlt(IntPtr hdcTest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, int dwRop);
+        public static extern int BitBlt(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, int dwRop);
 
         [System.Runtime.InteropServices.DllImport("gdi32.dll")]
         public static extern IntPtr SelectObject(IntPtr hdc, IntPtr obj);
