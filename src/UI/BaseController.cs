@@ -102,16 +102,14 @@ namespace Obremex.LuckyDraw.UI
                 case "Bitmap":
                     {
                         string filepath = param1.ToString();
-                        // The name is inverted: the flag is true when a size was passed, and then
-                        // the bitmap is scaled.
-                        bool isParam2Null = false;
+                        bool isScaled = false;
                         if (param2 == null)
                         {
                             cachekey = UIControllerTools.get_bitmap_key(filepath);
                         }
                         else
                         {
-                            isParam2Null = true;
+                            isScaled = true;
                             // A size is part of the cache key, so one file drawn at two sizes is
                             // cached as two bitmaps.
                             Size size = (System.Drawing.Size)param2;
@@ -129,7 +127,7 @@ namespace Obremex.LuckyDraw.UI
                             }
                             //调用底层运行时环境创建该资源：
                             //1）从资源文件夹内加载图片，并且根据缩放参数param2，生成最终创建的资源
-                            if (isParam2Null)
+                            if (isScaled)
                             {
                                 Size size = (System.Drawing.Size)param2;
                                 // A zero in one dimension asks for scaling to the other dimension
