@@ -53,8 +53,7 @@ namespace Obremex.LuckyDraw
 
         public static Size MeasureString(this LuckyFont lf, string text)
         {
-            var undrwDC = Manager.Instance.Controller;
-            return undrwDC.MeasureString(lf, text);
+            return Manager.Instance.Controller.MeasureString(lf, text);
         }
 
         /// <summary>
