@@ -41,7 +41,7 @@ namespace Obremex.LuckyDraw
         MultiThreadManager mtmExecute = new MultiThreadManager();
         private bool EnableRunTask;
         private bool isCheckStatus = false;
-        string _ps = "print queue 加载";
+        string _printerStatus = "print queue 加载";
         /// <summary>
         /// 表示是手动操作打印，不是文件到达自动打印
         /// </summary>
@@ -106,7 +106,7 @@ namespace Obremex.LuckyDraw
         }
         public string getStatus()
         {
-            return _ps.ToString();
+            return _printerStatus.ToString();
         }
         /// <summary>
         /// 执行打印任务
@@ -150,8 +150,8 @@ namespace Obremex.LuckyDraw
         /// <summary>
         /// 检验检验打印页打印机状态
         /// </summary>
-        /// <param name="PrinterDevice"></param>
-        private void CheckPrinterStat(string PrinterDevice)
+        /// <param name="printerName"></param>
+        private void CheckPrinterStat(string printerName)
         {
             // Reads the default queue, not the named printer, which is used only in the error
             // text.
@@ -161,19 +161,19 @@ namespace Obremex.LuckyDraw
                 case PrintQueueStatus.None://表示当前打印机Ready
                     if (pq.NumberOfJobs > 0)
                     {
-                        _ps = (EncryptedStrings.Get(32224));
+                        _printerStatus = (EncryptedStrings.Get(32224));
                     }
                     else
                     {
-                        _ps = (EncryptedStrings.Get(32242));
+                        _printerStatus = (EncryptedStrings.Get(32242));
                     }
                     break;
                 case PrintQueueStatus.Error:
-                    _ps = (String.Format(EncryptedStrings.Get(32254), PrinterDevice));
+                    _printerStatus = (String.Format(EncryptedStrings.Get(32254), printerName));
                     break;
                 case PrintQueueStatus.Paused:
                 default:
-                    _ps = (pq.QueueStatus.ToString());
+                    _printerStatus = (pq.QueueStatus.ToString());
                     break;
             }
             pq.Dispose();
