@@ -28,10 +28,10 @@ namespace Obremex.LuckyDraw
                 return music;
             }
 
-            XmlAttribute musicAtribute = n.Attributes["Name"];
-            if (musicAtribute != null)
+            XmlAttribute musicAttribute = n.Attributes["Name"];
+            if (musicAttribute != null)
             {
-                music.Name = musicAtribute.Value;
+                music.Name = musicAttribute.Value;
             }
 
             return music;
@@ -44,9 +44,9 @@ namespace Obremex.LuckyDraw
         {
             XmlNode node = document.CreateElement(name);
 
-            XmlAttribute musicAtribute = document.CreateAttribute("Name");
-            musicAtribute.Value = this.Name;
-            node.Attributes.Append(musicAtribute);
+            XmlAttribute musicAttribute = document.CreateAttribute("Name");
+            musicAttribute.Value = this.Name;
+            node.Attributes.Append(musicAttribute);
 
             return node;
         }
