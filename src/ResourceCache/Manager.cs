@@ -24,11 +24,11 @@ namespace Obremex.LuckyDraw.ResourceCache
         }
 
         /// <summary>
-        /// Example: type "Button", prefix "Start" gives "Button_Start".
+        /// Example: type "Button", name "Start" gives "Button_Start".
         /// </summary>
-        public static string combine_key(string type, string prefix)
+        public static string combine_key(string type, string name)
         {
-            return type + "_" + prefix;
+            return type + "_" + name;
         }
 
         /// <summary>
