@@ -30,22 +30,22 @@ namespace Obremex.LuckyDraw
         {
             // The band is centred on the edge and reaches offset pixels to each side. For Left=10,
             // offset 2, x from 8 to 12 match. With offset 0, only the edge itself matches.
-            var rect1 = new System.Drawing.Rectangle(rect.Left - offset - 1, rect.Top, 2 + offset * 2, rect.Height);
-            if (point.IsIn(rect1)) {
+            var leftBand = new System.Drawing.Rectangle(rect.Left - offset - 1, rect.Top, 2 + offset * 2, rect.Height);
+            if (point.IsIn(leftBand)) {
                 return true;
             }
-            var rect2 = new System.Drawing.Rectangle(rect.Right - offset - 1, rect.Top, 2 + offset * 2, rect.Height);
-            if (point.IsIn(rect2)) {
+            var rightBand = new System.Drawing.Rectangle(rect.Right - offset - 1, rect.Top, 2 + offset * 2, rect.Height);
+            if (point.IsIn(rightBand)) {
                 return true;
             }
             // Same for the top edge. Corners are excluded because the band spans only the
             // rectangle's width.
-            var rect3 = new System.Drawing.Rectangle(rect.Left, rect.Top - offset - 1, rect.Width, 2 + offset * 2);
-            if (point.IsIn(rect3)) {
+            var topBand = new System.Drawing.Rectangle(rect.Left, rect.Top - offset - 1, rect.Width, 2 + offset * 2);
+            if (point.IsIn(topBand)) {
                 return true;
             }
-            var rect4 = new System.Drawing.Rectangle(rect.Left, rect.Bottom - offset - 1, rect.Width, 2 + offset * 2);
-            if (point.IsIn(rect4)) {
+            var bottomBand = new System.Drawing.Rectangle(rect.Left, rect.Bottom - offset - 1, rect.Width, 2 + offset * 2);
+            if (point.IsIn(bottomBand)) {
                 return true;
             }
             return false;
