@@ -84,11 +84,10 @@ namespace Obremex.LuckyDraw
         {
             get
             {
-                Rectangle rect = RectOwn;
                 // The occupied box grows the border box by the four margins. For example,
                 // (15,17,100,50) with left 2, top 3, right 4 and bottom 5 gives (13,14,106,58).
                 // Negative margins shrink it.
-                return new Rectangle(rect.Left - SpaceLeft, RectOwn.Top - SpaceTop, RectOwn.Width + SpaceLeft + SpaceRight, RectOwn.Height + SpaceTop + SpaceBottom);
+                return new Rectangle(RectOwn.Left - SpaceLeft, RectOwn.Top - SpaceTop, RectOwn.Width + SpaceLeft + SpaceRight, RectOwn.Height + SpaceTop + SpaceBottom);
             }
         }
         public static LuckyLayout LoadFromXml(XmlNode parentNode, string name = "Layout")
@@ -430,12 +429,11 @@ namespace Obremex.LuckyDraw
                     this.YOffset += offsety;
                     break;
             }
-            Rectangle rect0 = RectOccupy;
             // A drag that leaves the occupied box under 10 pixels wide or high is rolled back to
             // the margins captured before the switch, and the schema is not saved. For example,
             // SpaceLeft 2 and SpaceRight 3 on an 8-pixel RectOwn give a width of 13. Dragging the
             // left edge 5 pixels right makes it 8, so the old margins come back.
-            if ( rect0.Width < 10 || RectOccupy.Height < 10)
+            if ( RectOccupy.Width < 10 || RectOccupy.Height < 10)
             {
                 this.SpaceLeft = left;
                 this.SpaceRight = right;

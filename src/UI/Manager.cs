@@ -78,8 +78,7 @@ namespace Obremex.LuckyDraw.UI
 		public Rectangle GetCanvasCopy()
 		{
 			// Rectangle is a struct, so callers get a value they cannot use to change Canvas.
-			Rectangle canvas = this.Canvas;
-			return new Rectangle(canvas.Left, this.Canvas.Top, this.Canvas.Width, this.Canvas.Height);
+			return new Rectangle(this.Canvas.Left, this.Canvas.Top, this.Canvas.Width, this.Canvas.Height);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
