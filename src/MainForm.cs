@@ -1799,14 +1799,14 @@ namespace Obremex.LuckyDraw
             if (fullscreen)
             {
                 ShowWindow(hwnd, SW_HIDE);
-                SystemParametersInfo(SPI_GETWORKAREA, 0, ref oldRectangle, 0x01);
+                SystemParametersInfo(SPI_GETWORKAREA, 0, ref oldRectangle, SPIF_UPDATEINIFILE);
                 Rectangle newRectangle = currentMonitor.WorkingArea;
-                SystemParametersInfo(SPI_SETWORKAREA, 0, ref newRectangle, 0x01);
+                SystemParametersInfo(SPI_SETWORKAREA, 0, ref newRectangle, SPIF_UPDATEINIFILE);
             }
             else
             {
                 ShowWindow(hwnd, SW_SHOW);
-                SystemParametersInfo(SPI_SETWORKAREA, 0, ref oldRectangle, 0x01);
+                SystemParametersInfo(SPI_SETWORKAREA, 0, ref oldRectangle, SPIF_UPDATEINIFILE);
             }
             return true;
         }
