@@ -1944,16 +1944,16 @@ namespace Obremex.LuckyDraw
             int iWidth = 0, iHeight = 0, iLeft = 0, iTop = 0;
             int.TryParse(width, out iWidth);
             int.TryParse(height, out iHeight);
-            int.TryParse(top, out iLeft);
-            int.TryParse(left, out iTop);
-            if (iTop > 5000)
+            int.TryParse(top, out iTop);
+            int.TryParse(left, out iLeft);
+            if (iLeft > 5000)
             {
-                iTop = 0;
+                iLeft = 0;
             }
             if (iWidth > 0 && iHeight > 0)
             {
-                this.Left = iTop;
-                this.Top = iLeft;
+                this.Left = iLeft;
+                this.Top = iTop;
                 this.Width = iWidth;
                 this.Height = iHeight;
             }
