@@ -1631,9 +1631,8 @@ namespace Obremex.LuckyDraw
                 }
                 return;
             }
-            string str_key = sk.BizCode;
 
-            switch (str_key)
+            switch (sk.BizCode)
             {
                 case "action_key_start":
                 case "action_key_next":
@@ -2350,8 +2349,7 @@ namespace Obremex.LuckyDraw
             {
                 return false;
             }
-            LuckyItem li2 = si.item;
-            return this.DoAppendAction(li2);
+            return this.DoAppendAction(si.item);
         }
 
         public void UserLogin()
