@@ -1515,7 +1515,7 @@ namespace Obremex.LuckyDraw
             if (this.isLaunchUpdate)
             {
                 this.stmUpdate.EnableRun = true;
-                this.stmUpdate.CreateThread(null, new ExecuteCallbackFunction(ExecuteCallbackFunction), this, null);
+                this.stmUpdate.CreateThread(null, new ExecuteCallbackFunction(DownloadAndStartUpdate), this, null);
                 this.stmUpdate.Start();
             }
             this.formController.Close();
@@ -1527,7 +1527,7 @@ namespace Obremex.LuckyDraw
         }
 
         #region 升级版本
-        private bool ExecuteCallbackFunction(object param)
+        private bool DownloadAndStartUpdate(object param)
         {
             string downloadUrl = string.Format("{0}/update/抽奖机.exe", Obremex.CommonLib.App.Global.DownloadDomain);
             string saveFile = string.Format(@"{0}\抽奖机.exe", System.Windows.Forms.Application.StartupPath);

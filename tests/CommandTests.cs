@@ -204,7 +204,7 @@ namespace LuckyDraw.Tests
                 {
                     MainForm main = Fresh();
                     // The update thread's body, run as MainForm_FormClosed starts it after 检查更新.
-                    List<Form> shown = Answer("", () => main.GetType().GetMethod("ExecuteCallbackFunction", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null }));
+                    List<Form> shown = Answer("", () => main.GetType().GetMethod("DownloadAndStartUpdate", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null }));
                     Assert.True(System.IO.File.Exists(saved));
                     Assert.Single(shown); // the 更新失败 message, and the download is not started
                 });
