@@ -1983,16 +1983,16 @@ namespace Obremex.LuckyDraw
                 string key = lr.LuckyItem.Title.Caption;
                 if (hs.Contains(key))
                 {
-                    LuckyResult result1 = hs[key] as LuckyResult;
-                    result1.LuckyMans.AddRange(lr.LuckyMans);
+                    LuckyResult merged = hs[key] as LuckyResult;
+                    merged.LuckyMans.AddRange(lr.LuckyMans);
                 }
                 else
                 {
-                    LuckyResult result1 = new LuckyResult();
-                    result1.LuckyItem = lr.LuckyItem;
-                    result1.LuckyMans.AddRange(lr.LuckyMans);
-                    listResult.Add(result1);
-                    hs.Add(key, result1);
+                    LuckyResult merged = new LuckyResult();
+                    merged.LuckyItem = lr.LuckyItem;
+                    merged.LuckyMans.AddRange(lr.LuckyMans);
+                    listResult.Add(merged);
+                    hs.Add(key, merged);
                 }
             }
             return listResult;
@@ -2020,8 +2020,8 @@ namespace Obremex.LuckyDraw
                     foreach (LuckyResult lr in listMergeResult)
                     {
                         LuckyItem li = lr.LuckyItem;
-                        string tmp = string.Format("{0}", li.Title.Caption);
-                        listItems.Add(new Dictionary() { Name = tmp, Value = tmp });
+                        string caption = string.Format("{0}", li.Title.Caption);
+                        listItems.Add(new Dictionary() { Name = caption, Value = caption });
                     }
 
                     SelectLuckyItemForm si = new SelectLuckyItemForm();
@@ -2464,15 +2464,15 @@ namespace Obremex.LuckyDraw
 
             LuckyItemEditForm lief = new LuckyItemEditForm();
             lief.SaveAndClose = true;
-            LuckyItem li2 = new LuckyItem();
-            li2.IsTemp = true;
-            li2.LuckyCount = 1;
-            lief.item = li2;
+            LuckyItem newItem = new LuckyItem();
+            newItem.IsTemp = true;
+            newItem.LuckyCount = 1;
+            lief.item = newItem;
             if (lief.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            this.add_li(index, li2);
+            this.add_li(index, newItem);
 
         }
 
@@ -2862,7 +2862,7 @@ namespace Obremex.LuckyDraw
             string banJiangFile = string.Format(@"{0}\config\music\banjiang\{1}", Application.StartupPath, SchemaManager.Instance.CurrentSchema.BanJiangMusic.Name);
             Mp3Manager.Instance.AsynPlay(banJiangFile, true);
         }
-        public void DoCmd(string cmd, object param1 = null)
+        public void DoCmd(string cmd, object param = null)
         {
             switch (cmd)
             {
@@ -2882,7 +2882,7 @@ namespace Obremex.LuckyDraw
                 case "CmdChangeFullScreen":
                 case "ChangeScreen":
                     {
-                        Screen screen = param1 as Screen;
+                        Screen screen = param as Screen;
                         this.ResizeForm(screen);
                         this.DesktopLocation = new Point(screen.Bounds.X + last_form_left, screen.Bounds.Y + last_form_top);
                         break;
