@@ -409,8 +409,8 @@ namespace Obremex.LuckyDraw
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "系统设置";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SceneSettingForm_FormClosing);
-            this.Load += new System.EventHandler(this.SceneSettingForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SystemSettingForm_FormClosing);
+            this.Load += new System.EventHandler(this.SystemSettingForm_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.tabPage1.PerformLayout();

@@ -33,7 +33,7 @@ namespace Obremex.LuckyDraw
             this.Close();
         }
 
-        private void SceneSettingForm_Load(object sender, EventArgs e)
+        private void SystemSettingForm_Load(object sender, EventArgs e)
         {
             // Printer status refreshes every 2000 ms while the form exists, including while
             // hidden.
@@ -141,7 +141,7 @@ namespace Obremex.LuckyDraw
         /// and its running timer stay alive for the next opening; other close reasons dispose it as
         /// usual.
         /// </summary>
-        private void SceneSettingForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void SystemSettingForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)
             {
