@@ -575,8 +575,7 @@ namespace Obremex.LuckyDraw
         /// </summary>
         private void dgvLuckyItem_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            Rectangle indexRect = e.RowBounds;
-            Rectangle hr = new Rectangle(indexRect.Location.X, e.RowBounds.Location.Y, dgvLuckyItem.RowHeadersWidth - 4, e.RowBounds.Height);
+            Rectangle hr = new Rectangle(e.RowBounds.Location.X, e.RowBounds.Location.Y, dgvLuckyItem.RowHeadersWidth - 4, e.RowBounds.Height);
 
             TextRenderer.DrawText(e.Graphics, (e.RowIndex + 1).ToString(), dgvLuckyItem.RowHeadersDefaultCellStyle.Font, hr, dgvLuckyItem.RowHeadersDefaultCellStyle.ForeColor, TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
         }
@@ -1049,9 +1048,8 @@ namespace Obremex.LuckyDraw
             if (dgvr != null)
             {
                 dgvr.Selected = false;
-                DataGridViewRow item = dgvr;
                 dgvLuckyItem.Rows.Remove(dgvr);
-                dgvLuckyItem.Rows.Insert(index - 1, item);
+                dgvLuckyItem.Rows.Insert(index - 1, dgvr);
                 dgvLuckyItem.ClearSelection();
                 dgvLuckyItem.Rows[index-1].Selected = true;
             }
@@ -1078,9 +1076,8 @@ namespace Obremex.LuckyDraw
             if (dgvr != null)
             {
                 dgvr.Selected = false;
-                DataGridViewRow item = dgvr;
                 dgvLuckyItem.Rows.Remove(dgvr);
-                dgvLuckyItem.Rows.Insert(index + 1, item);
+                dgvLuckyItem.Rows.Insert(index + 1, dgvr);
                 dgvLuckyItem.ClearSelection();
                 dgvLuckyItem.Rows[index+1].Selected = true;
             }
@@ -1218,8 +1215,7 @@ namespace Obremex.LuckyDraw
 
             //判断只有ctrl的情况
             string str = string.IsNullOrEmpty(this.ActiveControl.Text) ? "" : this.ActiveControl.Text.TrimEnd(new char[] { });
-            int length = str.Length;
-            if (length >= 1 && str.Substring(str.Length - 1) == "+")
+            if (str.Length >= 1 && str.Substring(str.Length - 1) == "+")
             {
                 this.ActiveControl.Text = "";
                 return;

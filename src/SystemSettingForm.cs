@@ -237,8 +237,7 @@ namespace Obremex.LuckyDraw
             // A trailing "+" means the KeyDown saw only modifiers; that half-typed combination is
             // wiped and nothing is stored.
             String s = this.ActiveControl.Text.TrimEnd();//删除字符串后边@"\n"处理方法
-            int l = s.Length;
-            if (l >= 1)
+            if (s.Length >= 1)
             {
                 if (s.Substring(s.Length - 1) == "+")
                 {
