@@ -146,12 +146,12 @@ namespace AssemblyLoading {
         [MethodImpl( MethodImplOptions.NoInlining )]
         private static string GetShortName( string assemblyName ) {
 
-            string e = assemblyName.Trim();
-            int i = e.IndexOf( ',' );
+            string name = assemblyName.Trim();
+            int i = name.IndexOf( ',' );
             if ( i >= 0 ) {
-                e = e.Substring( 0, i );
+                name = name.Substring( 0, i );
             }
-            return e;
+            return name;
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
