@@ -469,7 +469,7 @@ namespace Obremex.LuckyDraw
         }
     }
 
-    public class DummyClass
+    public class EntityHolder
     {
         private object m_entity = null;
 

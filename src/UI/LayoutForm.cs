@@ -39,7 +39,7 @@ namespace Obremex.LuckyDraw.UI
         public LayoutForm(LuckyLayout layout)
         {
             // Layout reads the layout back from dummy.entity with an "as" cast.
-            this.dummy = new DummyClass();
+            this.dummy = new EntityHolder();
             this.dummy.entity = layout;
             this.InitializeComponent();
         }
@@ -319,7 +319,7 @@ namespace Obremex.LuckyDraw.UI
         }
 
         // Properties
-        protected DummyClass dummy
+        protected EntityHolder dummy
         {
             get;
             set;
