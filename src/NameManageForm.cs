@@ -70,7 +70,7 @@ namespace Obremex.LuckyDraw
 
         private void names_changed(bool success)
         {
-            LuckyName.ClearCahce();
+            LuckyName.ClearCache();
             reload_names();
             MessageBox.Show(success ? "名单导入成功！" : "名单导入失败！");
         }

@@ -24,7 +24,7 @@ namespace LuckyDraw.Tests
             Assert.True(Obremex.LuckyDraw.DBController.connect_db());
             // Settings and name lookups are cached in memory for the life of the program.
             ((System.Collections.Hashtable)typeof(Obremex.LuckyDraw.BLL.Setting).GetField("htCache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-            Obremex.LuckyDraw.BLL.LuckyName.ClearCahce();
+            Obremex.LuckyDraw.BLL.LuckyName.ClearCache();
         }
 
         // An .xlsx in the temp folder: one sheet, Sheet1, with a row for each array of cells.

@@ -293,7 +293,7 @@ namespace Obremex.LuckyDraw.BLL
             }
             return sqlFormat;
         }
-        public static void ClearCahce()
+        public static void ClearCache()
         {
             htNumberCache.Clear();
             cacheNames.Clear();
