@@ -35,19 +35,19 @@ namespace Obremex.LuckyDraw.BLL
         {
             string sql = string.Format("select * from {0}", Obremex.LuckyDraw.Model.NameGroup.TableName);
             List<Hashtable> list = SqlLiteHelper.Instance.query(sql);
-            List<Obremex.LuckyDraw.Model.NameGroup> off = new List<Obremex.LuckyDraw.Model.NameGroup>();
+            List<Obremex.LuckyDraw.Model.NameGroup> groups = new List<Obremex.LuckyDraw.Model.NameGroup>();
             Obremex.LuckyDraw.Model.NameGroup temp = null;
-            foreach (Hashtable htAttribute in list)
+            foreach (Hashtable row in list)
             {
 
                 temp = new Obremex.LuckyDraw.Model.NameGroup();
                 // Assumes every row has a non-null Id that parses as an int and a non-null
                 // GroupName. Otherwise this throws.
-                temp.Id = int.Parse(htAttribute["Id"].ToString());
-                temp.GroupName = htAttribute["GroupName"].ToString();
-                off.Add(temp);
+                temp.Id = int.Parse(row["Id"].ToString());
+                temp.GroupName = row["GroupName"].ToString();
+                groups.Add(temp);
             }
-            return off;
+            return groups;
         }
 
         /// <summary>
