@@ -387,8 +387,8 @@ namespace Obremex.LuckyDraw.BLL
             {
                 Number model = Hash2Model(ht);
                 models.Add(model);
-                pi.Cur=(i);
-                pi.Message=(string.Format("{0}/{1}", i, hts.Count));
+                pi.Cur=i;
+                pi.Message=string.Format("{0}/{1}", i, hts.Count);
                 i++;
             }
             return models;
