@@ -4,9 +4,6 @@ using System.Collections;
 
 namespace Obremex.LuckyDraw.BLL
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Collections;
     using System.Linq;
     using Obremex.CommonLib.Util;
 
