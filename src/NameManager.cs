@@ -160,10 +160,10 @@ namespace Obremex.LuckyDraw
         /// <summary>
         /// 加载人员名单 
         /// </summary>
-        public static List<Number> LoadNamesFromExcel(string fileapth,int groupId)
+        public static List<Number> LoadNamesFromExcel(string filepath,int groupId)
         {
             WaitForm progress = new WaitForm();
-            progress.InputParam1 = fileapth;
+            progress.InputParam1 = filepath;
             progress.InputParam2 = groupId;
             progress.Begin(new WaitForm.CallbackFunction(CallbackFunction_ImportExcel));
             progress.ShowDialog();
@@ -448,7 +448,7 @@ namespace Obremex.LuckyDraw
                     encoding = System.Text.Encoding.GetEncoding(encodingType);
                 }
 
-                string tingsText = Obremex.CommonLib.IO.File.readEntireFileContent(filepath, encoding);
+                string fileText = Obremex.CommonLib.IO.File.readEntireFileContent(filepath, encoding);
                 if (progressInfo != null)
                 {
                     progressInfo.Message = "匹配文本数据...";
@@ -456,20 +456,20 @@ namespace Obremex.LuckyDraw
 
                 // The text is split on '\n' only, so a trailing '\r' remains in each line. Trim
                 // removes it, because the "\r\n" replace can never match after this split.
-                string[] arrayTings = tingsText.Split(new char[] { '\n' }); ;
+                string[] lines = fileText.Split(new char[] { '\n' }); ;
 
-                foreach (string line in arrayTings)
+                foreach (string line in lines)
                 {
                     string formatLine = line.Replace("\r\n","");
                     formatLine = formatLine.Trim();
-                    Number ting = new Number();
-                    ting.Col1 = formatLine;
-                    ting.GroupId = groupId;
-                    loadImage(ting, filepath);
+                    Number name = new Number();
+                    name.Col1 = formatLine;
+                    name.GroupId = groupId;
+                    loadImage(name, filepath);
 
-                    if (!string.IsNullOrEmpty(ting.Col1))
+                    if (!string.IsNullOrEmpty(name.Col1))
                     {
-                        names.Add(ting);
+                        names.Add(name);
                     }
                 }
 
@@ -541,24 +541,24 @@ namespace Obremex.LuckyDraw
         /// </summary>
         private static bool loadImageFromImageFile(Number name, string image_file)
         {
-            Bitmap _image_file = null;
+            Bitmap image = null;
             if (!System.IO.File.Exists(image_file))
             {
                 return false;
             }
-            _image_file = Manager.Instance.Controller.LoadImageFromFile(image_file);
-            if (_image_file == null)
+            image = Manager.Instance.Controller.LoadImageFromFile(image_file);
+            if (image == null)
             {
                 return false;
             }
             if (htImage.Contains(name.KeyValue))
             {
                 ((Bitmap)htImage[name.KeyValue]).Dispose();
-                htImage[name.KeyValue] = _image_file;
+                htImage[name.KeyValue] = image;
             }
             else
             {
-                htImage.Add(name.KeyValue, _image_file);
+                htImage.Add(name.KeyValue, image);
             }
             return true;
         }
