@@ -105,7 +105,6 @@ namespace Obremex.LuckyDraw
 
         private static object CallbackFunction_FromDB(WaitForm form)
         {
-            List<Number> names = new List<Number>();
             int groupId = (int)form.InputParam1;
             // The empty string is passed as the third query argument unchanged. The list found is
             // both stored on the form and returned.
@@ -456,7 +455,7 @@ namespace Obremex.LuckyDraw
 
                 // The text is split on '\n' only, so a trailing '\r' remains in each line. Trim
                 // removes it, because the "\r\n" replace can never match after this split.
-                string[] lines = fileText.Split(new char[] { '\n' }); ;
+                string[] lines = fileText.Split(new char[] { '\n' });
 
                 foreach (string line in lines)
                 {
