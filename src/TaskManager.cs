@@ -161,11 +161,11 @@ namespace Obremex.LuckyDraw
         }
         #endregion
 
-        private bool IsSaveResult;
-        public bool isSaveResult
+        private bool isSaveResult;
+        public bool IsSaveResult
         {
-            get { return IsSaveResult; }
-            set { IsSaveResult = value; }
+            get { return isSaveResult; }
+            set { isSaveResult = value; }
         }
 
         private void update_cache()
@@ -239,7 +239,7 @@ namespace Obremex.LuckyDraw
                 // The cache file is written directly here, not through the queued UpdateCache
                 // action.
                 update_cache();
-                isSaveResult = false;
+                IsSaveResult = false;
                 return true;
             }
         }
