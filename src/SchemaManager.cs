@@ -437,18 +437,18 @@ namespace Obremex.LuckyDraw
         /// </summary>
         public bool GenerateResult(LuckyResult result)
         {
-            bool result_isnew = false;
+            bool result_exists = false;
             for (int i = Instance.Results.Count - 1; i >= 0; i--)
             {
                 LuckyResult lr = Instance.Results[i];
                 if (lr.LuckyItem.Number == result.LuckyItem.Number)
                 {
-                    result_isnew = true;
+                    result_exists = true;
                     lr.AddLuckyNames(result.LuckyMans);
                     break;
                 }
             }
-            if (result_isnew == false)
+            if (result_exists == false)
             {
                 Instance.Results.Add(result);
             }
