@@ -341,7 +341,7 @@ namespace Obremex.LuckyDraw.Schema
         public void Draw(float width, float height)
         {
             //1.绘制背景图片
-            DrawBackGroud(width, height);
+            DrawBackground(width, height);
 
             //2.绘制首页自定义图片
             DrawCustomImage(width, height);
@@ -406,7 +406,7 @@ namespace Obremex.LuckyDraw.Schema
         /// <summary>
         /// 绘制背图片
         /// </summary>
-        public void DrawBackGroud(float width, float height)
+        public void DrawBackground(float width, float height)
         {
             var strFilePath = "";
             if (SchemaManager.Instance.IsShowResult||SchemaManager.Instance.CurrentSchema.CurrentLuckyItem==null)
@@ -1530,14 +1530,14 @@ namespace Obremex.LuckyDraw.Schema
                             LuckyItems.Insert(Math.Min(cache.LuckyItems.IndexOf(luck), LuckyItems.Count), luck);
                             continue;
                         }
-                        foreach (var scheamLuckyItem in LuckyItems)
+                        foreach (var schemaLuckyItem in LuckyItems)
                         {
-                            if (luck.Number == scheamLuckyItem.Number)
+                            if (luck.Number == schemaLuckyItem.Number)
                             {
                                 //还原状态
-                                scheamLuckyItem.Status = luck.Status;
+                                schemaLuckyItem.Status = luck.Status;
                                 //还原已经抽取成员
-                                scheamLuckyItem.Luckys.AddRange(luck.Luckys);
+                                schemaLuckyItem.Luckys.AddRange(luck.Luckys);
                             }
                         }
                     }
@@ -2000,9 +2000,9 @@ namespace Obremex.LuckyDraw.Schema
 
         public void AutoLuckyItemTitleLayout(int scrWidth, int scrHeight)
         {
-            double realWidthPercenage = 1;
+            double realWidthPercentage = 1;
 
-            var realWidth = (int) (scrWidth*realWidthPercenage);
+            var realWidth = (int) (scrWidth*realWidthPercentage);
 
             var width = (int) (realWidth*0.9);
 
@@ -2084,9 +2084,9 @@ namespace Obremex.LuckyDraw.Schema
         /// </summary>
         public void AutoLuckyScrollArea(int scrWidth, int scrHeight)
         {
-            float realWidthPercenage = 1;
+            float realWidthPercentage = 1;
 
-            var realWidth = (int) (scrWidth*realWidthPercenage);
+            var realWidth = (int) (scrWidth*realWidthPercentage);
             
             // Reads RectOccupy rather than RectAuto, so a position the user has dragged takes part
             // here.
@@ -2209,7 +2209,7 @@ namespace Obremex.LuckyDraw.Schema
         /// <summary>
         /// 恢复默认控件布局
         /// </summary>
-        public void DefaulTitleLayout()
+        public void DefaultTitleLayout()
         {
             Title.Layout.CopyFrom(Default.Layout.Title);
         }
