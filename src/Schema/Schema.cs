@@ -1120,7 +1120,6 @@ namespace Obremex.LuckyDraw.Schema
                     pt.X = pt.X -((int) SchemaManager.Instance.Bounds.Left);
                     pt.Y = pt.Y -((int) SchemaManager.Instance.Bounds.Top);
                 }
-                var mousePtOldLocal = Manager.Instance.MousePoint;
                 if (pt.X < Button.Layout.RectOwn.Right)
                 {
                     if (pt.X > Button.Layout.RectOwn.Left)
@@ -1226,7 +1225,6 @@ namespace Obremex.LuckyDraw.Schema
                     pt.X = pt.X -((int) SchemaManager.Instance.Bounds.Left);
                     pt.Y = pt.Y -((int) SchemaManager.Instance.Bounds.Top);
                 }
-                var mousePtOldLocal = Manager.Instance.MousePoint;
                 if (pt.X < Button.Layout.RectOwn.Right)
                 {
                     if (pt.X > Button.Layout.RectOwn.Left)
