@@ -234,8 +234,8 @@ namespace Obremex.LuckyDraw
                 return;
             }
 
-            Rectangle rectTitle = Global.CurSchema.SubTitle.Layout.RectOccupy;
-            Rectangle rectSubTitle = Global.CurSchema.Title.Layout.RectOccupy;
+            Rectangle rectSubTitle = Global.CurSchema.SubTitle.Layout.RectOccupy;
+            Rectangle rectTitle = Global.CurSchema.Title.Layout.RectOccupy;
             // btmBanner is the lower edge of the title and subtitle areas. It is not used for the
             // placement below.
             int btmBanner = Math.Max(rectTitle.Bottom, rectSubTitle.Bottom);
@@ -549,14 +549,14 @@ namespace Obremex.LuckyDraw
                     {
                         // Vertical position that centres the header text in the header band above
                         // _scrollTop.
-                        int mm = (int)(_scrollTop - (headHeight - intervalSize.Height) / 2 - (int)(headerNameSize.Height / 2f));
+                        int headerTextTop = (int)(_scrollTop - (headHeight - intervalSize.Height) / 2 - (int)(headerNameSize.Height / 2f));
                         RectangleF headRect = new RectangleF(oldLeft, _top, _col_width, headHeight);
                         if (SchemaManager.Instance.CurrentSchema.BGEffect.IsShowBGAlpha)
                         {
                             UI.Manager.Instance.Controller.FillRectangle(appearColor, headRect, GdiScence.Cache);
                         }
 
-                        UI.Manager.Instance.Controller.DrawText(col.Name, headerFont, oldLeft + stringOffsetOfColWidth, mm, GdiScence.Cache);
+                        UI.Manager.Instance.Controller.DrawText(col.Name, headerFont, oldLeft + stringOffsetOfColWidth, headerTextTop, GdiScence.Cache);
                     }
 
                     #endregion
@@ -655,14 +655,14 @@ namespace Obremex.LuckyDraw
             // when the two counts match; otherwise nothing is replaced and nothing is logged.
             if (this.IsAppendMode)
             {
-                List<Goal> canceGoals = Obremex.LuckyDraw.BLL.Goal.query(this.Number, Goal.get_list_status(3), -1);
-                if (canceGoals.Count == preGoals.Count)
+                List<Goal> cancelGoals = Obremex.LuckyDraw.BLL.Goal.query(this.Number, Goal.get_list_status(3), -1);
+                if (cancelGoals.Count == preGoals.Count)
                 {
                     List<string> logContent = new List<string>();
                     for (int cIdx = 0; cIdx < preGoals.Count; cIdx++)
                     {
-                        Obremex.LuckyDraw.BLL.Goal.append(preGoals[cIdx], canceGoals[cIdx]);
-                        string replaced = string.Format("{0}:将({1})替换为({2})", this.Title.Caption, canceGoals[cIdx].ShowNumber, preGoals[cIdx].ShowNumber);
+                        Obremex.LuckyDraw.BLL.Goal.append(preGoals[cIdx], cancelGoals[cIdx]);
+                        string replaced = string.Format("{0}:将({1})替换为({2})", this.Title.Caption, cancelGoals[cIdx].ShowNumber, preGoals[cIdx].ShowNumber);
                         logContent.Add(replaced);
                     }
                     Obremex.LuckyDraw.BLL.Log.batch_add(LogType.Result, logContent);
@@ -778,16 +778,16 @@ namespace Obremex.LuckyDraw
 
                     if (this.IsAppendMode)
                     {
-                        List<Goal> canceGoals = Obremex.LuckyDraw.BLL.Goal.query(this.Title.Caption, Goal.get_list_status(3), -1);
+                        List<Goal> cancelGoals = Obremex.LuckyDraw.BLL.Goal.query(this.Title.Caption, Goal.get_list_status(3), -1);
                         // Replacement happens only when the cancelled and prepared counts match.
                         // Otherwise nothing is written for append mode.
-                        if (canceGoals.Count == showGoals.Count)
+                        if (cancelGoals.Count == showGoals.Count)
                         {
                             List<string> logContent = new List<string>();
                             for (int cIdx = 0; cIdx < showGoals.Count; cIdx++)
                             {
-                                Obremex.LuckyDraw.BLL.Goal.append(showGoals[cIdx], canceGoals[cIdx]);
-                                string replaced = string.Format("{0}:将({1})替换为({2})", this.Title.Caption, canceGoals[cIdx].ShowNumber, showGoals[cIdx].ShowNumber);
+                                Obremex.LuckyDraw.BLL.Goal.append(showGoals[cIdx], cancelGoals[cIdx]);
+                                string replaced = string.Format("{0}:将({1})替换为({2})", this.Title.Caption, cancelGoals[cIdx].ShowNumber, showGoals[cIdx].ShowNumber);
                                 logContent.Add(replaced);
                             }
                             Obremex.LuckyDraw.BLL.Log.batch_add(LogType.Result, logContent);
@@ -1151,15 +1151,15 @@ namespace Obremex.LuckyDraw
             int start = 0;
             List<Num> removedList = new List<Num>();
             Random rd = new Random((int)DateTime.Now.Ticks);
-            List<Num> nemeClone = new List<Num>();
-            nemeClone.AddRange(this.prepare_show_names);
+            List<Num> nameClone = new List<Num>();
+            nameClone.AddRange(this.prepare_show_names);
             for (int delCnt = 1; delCnt <= count; delCnt++)
             {
                 int randomIndex = rd.Next(start, total);
-                Num num = nemeClone[randomIndex];
+                Num num = nameClone[randomIndex];
                 // Moves the entry at start into the picked slot, so later picks come only from
                 // positions after start and never repeat.
-                nemeClone[randomIndex] = nemeClone[start];
+                nameClone[randomIndex] = nameClone[start];
                 removedList.Add(num);
                 start++;
             }
@@ -1607,9 +1607,9 @@ namespace Obremex.LuckyDraw
         public void pre_generate_show_names()
         {
             //从数据库中查询
-            List<CheatMan> cms1 = Obremex.LuckyDraw.BLL.CheatMan.query_by_number(Title.Caption, CheatType.Fix);
-            List<CheatMan> cms2 = Obremex.LuckyDraw.BLL.CheatMan.query_by_number(Title.Caption, CheatType.Range);
-            List<CheatMan> cms3 = Obremex.LuckyDraw.BLL.CheatMan.query_by_number(Title.Caption, CheatType.Black);
+            List<CheatMan> fixs = Obremex.LuckyDraw.BLL.CheatMan.query_by_number(Title.Caption, CheatType.Fix);
+            List<CheatMan> ranges = Obremex.LuckyDraw.BLL.CheatMan.query_by_number(Title.Caption, CheatType.Range);
+            List<CheatMan> blacks = Obremex.LuckyDraw.BLL.CheatMan.query_by_number(Title.Caption, CheatType.Black);
             int query_count = 0;
             if (this.IsAppendMode)
             {
@@ -1624,7 +1624,7 @@ namespace Obremex.LuckyDraw
 
             if (Global.Instance.IsRunCheatMode)
             {
-                if (cms1.Count == 0 && cms2.Count == 0)
+                if (fixs.Count == 0 && ranges.Count == 0)
                 {
                     // exceptIds is always empty here, so scrolling never leaves anyone out.
                     this.prepare_show_names = Obremex.LuckyDraw.BLL.LuckyName.query_random(this.max_cache_count, this.IsAllowRepeatGoal, false, exceptIds, "", "");
@@ -1634,11 +1634,11 @@ namespace Obremex.LuckyDraw
                     //定妆了
                     string goalIds = "";
 
-                    if (cms1.Count > 0)
+                    if (fixs.Count > 0)
                     {
-                        if (cms1.Count <= query_count)
+                        if (fixs.Count <= query_count)
                         {
-                            foreach (CheatMan cm in cms1)
+                            foreach (CheatMan cm in fixs)
                             {
                                 goalIds += string.Format("{0},", cm.NumberId);
                             }
@@ -1649,10 +1649,10 @@ namespace Obremex.LuckyDraw
                             }
 
                             //fix的个数小于要取的个数-再利用定妆指定的条件查1次
-                            int getCount = query_count - cms1.Count;
+                            int getCount = query_count - fixs.Count;
                             string addedIds = "";
 
-                            foreach (CheatMan cm in cms1)
+                            foreach (CheatMan cm in fixs)
                             {
                                 addedIds += string.Format("{0},", cm.NumberId);
                             }
@@ -1678,7 +1678,7 @@ namespace Obremex.LuckyDraw
                         }
                         else
                         {
-                            foreach (CheatMan cm in cms1)
+                            foreach (CheatMan cm in fixs)
                             {
                                 goalIds += string.Format("{0},", cm.NumberId);
                             }
@@ -1689,9 +1689,9 @@ namespace Obremex.LuckyDraw
                             }
                         }
                     }
-                    else if (cms2.Count > 0 && cms2.Count > query_count)
+                    else if (ranges.Count > 0 && ranges.Count > query_count)
                     {
-                        foreach (CheatMan cm in cms2)
+                        foreach (CheatMan cm in ranges)
                         {
                             goalIds += string.Format("{0},", cm.NumberId);
                         }
@@ -1811,17 +1811,17 @@ namespace Obremex.LuckyDraw
 
             li.PrizeName = Xml.ReadStringAttributeValue(node, "PrizeName", "");
 
-            XmlAttribute xa = node.Attributes["count"];
-            if (xa != null)
+            XmlAttribute countAttr = node.Attributes["count"];
+            if (countAttr != null)
             {
-                li.LuckyCount = int.Parse(xa.Value);
+                li.LuckyCount = int.Parse(countAttr.Value);
             }
 
-            XmlAttribute xatl = node.Attributes["allowRepeat"];
-            if (xatl != null)
+            XmlAttribute allowRepeatAttr = node.Attributes["allowRepeat"];
+            if (allowRepeatAttr != null)
             {
                 // Only "1" enables repeats. Any other value disables them.
-                li.IsAllowRepeatGoal = xatl.Value == "1";
+                li.IsAllowRepeatGoal = allowRepeatAttr.Value == "1";
             }
             else
             {
@@ -1853,13 +1853,13 @@ namespace Obremex.LuckyDraw
                 Xml.WriteStringAttributeValue(document, xn, "PrizeName", this.PrizeName);
             }
 
-            XmlAttribute xa3 = document.CreateAttribute("count");
-            xa3.Value = this.LuckyCount.ToString();
-            xn.Attributes.Append(xa3);
+            XmlAttribute countAttr = document.CreateAttribute("count");
+            countAttr.Value = this.LuckyCount.ToString();
+            xn.Attributes.Append(countAttr);
 
-            XmlAttribute xapgc = document.CreateAttribute("groupCount");
-            xapgc.Value = this.GroupCount.ToString();
-            xn.Attributes.Append(xapgc);
+            XmlAttribute groupCountAttr = document.CreateAttribute("groupCount");
+            groupCountAttr.Value = this.GroupCount.ToString();
+            xn.Attributes.Append(groupCountAttr);
 
             XmlNode image;
             if (Image != null)
@@ -1871,9 +1871,9 @@ namespace Obremex.LuckyDraw
 
             Xml.WriteIntAttributeValue(document, xn, "ColumnCount", ColumnCount);
 
-            XmlAttribute xatl = document.CreateAttribute("allowRepeat");
-            xatl.Value = this.IsAllowRepeatGoal ? "1" : "0";
-            xn.Attributes.Append(xatl);
+            XmlAttribute allowRepeatAttr = document.CreateAttribute("allowRepeat");
+            allowRepeatAttr.Value = this.IsAllowRepeatGoal ? "1" : "0";
+            xn.Attributes.Append(allowRepeatAttr);
 
             Xml.WriteBoolAttributeValue(document, xn, "IsGoalByOrderInWhiteNames", this.IsGoalByOrderInWhiteNames);
             Xml.WriteBoolAttributeValue(document, xn, "IsScrollOnlyInWhiteNames", this.IsScrollOnlyInWhiteNames);
