@@ -397,7 +397,7 @@ namespace Obremex.LuckyDraw
             {
                 // Only a zero value triggers a recount. Once it is nonzero, the stored value is
                 // returned until CountCurLuckyCount or an assignment changes it.
-                if (_CurLuckyCount == 0 && _CurLuckyCount == 0)
+                if (_CurLuckyCount == 0)
                 {
                     CountCurLuckyCount();
                 }
@@ -618,8 +618,6 @@ namespace Obremex.LuckyDraw
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void transferNames()
         {
-            DateTime dtmStart = DateTime.Now;
-
             //从对象中产生Model.Goal的集合,保存到数据库
             //保证抽数时能及时返回当前的抽取情况
             //batch相当于抽了多少次
@@ -748,7 +746,6 @@ namespace Obremex.LuckyDraw
                     Global.Instance.mqDebug.SetValue("Lucky", string.Format("need take out count:{0}", getCount));
                     Global.Instance.gDateTime = DateTime.Now;
                     Global.Instance.gTestFlag = true;
-                    DateTime dtmStart = DateTime.Now;
 
                     //从对象中产生Model.Goal的集合,保存到数据库
                     //保证抽数时能及时返回当前的抽取情况
@@ -973,9 +970,6 @@ namespace Obremex.LuckyDraw
             }
 
             //取得后面还未开始抽的奖
-            List<LuckyItem> sortedLi = new List<LuckyItem>();
-            sortedLi.AddRange(Global.CurSchema.LuckyItems);
-
             Hashtable addedList = new Hashtable();
 
             List<LuckyItem> copyed = new List<LuckyItem>();
