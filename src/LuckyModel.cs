@@ -64,9 +64,7 @@ namespace Obremex.LuckyDraw
             // "no quotas saved" from "saved with zero quotas".
             if (nodeQuotas == null) return null;
 
-            string name2 = "Quota";
-
-            XmlNodeList nodes = nodeQuotas.SelectNodes(name2);
+            XmlNodeList nodes = nodeQuotas.SelectNodes("Quota");
 
             if (nodes == null) return null;
 
@@ -98,11 +96,9 @@ namespace Obremex.LuckyDraw
         {
             XmlNode result = document.CreateElement(name);
 
-            string name2 = "Quota";
-
             foreach (var quota in quotas)
             {
-                var nodeQuota = document.CreateElement(name2);
+                var nodeQuota = document.CreateElement("Quota");
 
                 Obremex.CommonLib.IO.Xml.WriteStringAttributeValue
                     (document, nodeQuota,
