@@ -11,14 +11,14 @@ namespace Obremex.LuckyDraw
     /// </summary>
     public class ColumnHeader
     {
-        private List<ExtendColumn> extendOrientColumns;
+        private List<ExtendColumn> extendColumns;
         /// <summary>
         /// 扩展栏位
         /// </summary>
         public List<ExtendColumn> ExtendColumns
         {
-            get { return extendOrientColumns; }
-            set { extendOrientColumns = value; }
+            get { return extendColumns; }
+            set { extendColumns = value; }
         }
 
         private int rowHeight;
