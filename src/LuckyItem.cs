@@ -958,9 +958,9 @@ namespace Obremex.LuckyDraw
                 exceptId += string.Format("{0},", fixer.NumberId);
             }
 
-            foreach (CheatMan range in blacks)
+            foreach (CheatMan black in blacks)
             {
-                exceptId += string.Format("{0},", range.NumberId);
+                exceptId += string.Format("{0},", black.NumberId);
             }
 
             foreach (CheatMan gfi in goalFixList)
