@@ -953,9 +953,9 @@ namespace Obremex.LuckyDraw
             //该条带走的id
             //fix 入围定义
             List<Goal> lastGoal = Obremex.LuckyDraw.BLL.Goal.query(Title.Caption, Goal.get_list_status(0), -1);
-            foreach (Goal fixer in lastGoal)
+            foreach (Goal goal in lastGoal)
             {
-                exceptId += string.Format("{0},", fixer.NumberId);
+                exceptId += string.Format("{0},", goal.NumberId);
             }
 
             foreach (CheatMan black in blacks)
