@@ -1515,7 +1515,7 @@ namespace Obremex.LuckyDraw
             if (this.isLaunchUpdate)
             {
                 this.stmUpdate.EnableRun = true;
-                this.stmUpdate.CreateThread(null, new ExecuteCallbackFunction(ExecuteCallbackFunction), this, null);
+                this.stmUpdate.CreateThread(null, new ExecuteCallbackFunction(DownloadAndStartUpdate), this, null);
                 this.stmUpdate.Start();
             }
             this.formController.Close();
@@ -1527,7 +1527,7 @@ namespace Obremex.LuckyDraw
         }
 
         #region 升级版本
-        private bool ExecuteCallbackFunction(object param)
+        private bool DownloadAndStartUpdate(object param)
         {
             string downloadUrl = string.Format("{0}/update/抽奖机.exe", Obremex.CommonLib.App.Global.DownloadDomain);
             string saveFile = string.Format(@"{0}\抽奖机.exe", System.Windows.Forms.Application.StartupPath);
@@ -1631,9 +1631,8 @@ namespace Obremex.LuckyDraw
                 }
                 return;
             }
-            string str_key = sk.BizCode;
 
-            switch (str_key)
+            switch (sk.BizCode)
             {
                 case "action_key_start":
                 case "action_key_next":
@@ -1799,14 +1798,14 @@ namespace Obremex.LuckyDraw
             if (fullscreen)
             {
                 ShowWindow(hwnd, SW_HIDE);
-                SystemParametersInfo(SPI_GETWORKAREA, 0, ref oldRectangle, 0x01);
+                SystemParametersInfo(SPI_GETWORKAREA, 0, ref oldRectangle, SPIF_UPDATEINIFILE);
                 Rectangle newRectangle = currentMonitor.WorkingArea;
-                SystemParametersInfo(SPI_SETWORKAREA, 0, ref newRectangle, 0x01);
+                SystemParametersInfo(SPI_SETWORKAREA, 0, ref newRectangle, SPIF_UPDATEINIFILE);
             }
             else
             {
                 ShowWindow(hwnd, SW_SHOW);
-                SystemParametersInfo(SPI_SETWORKAREA, 0, ref oldRectangle, 0x01);
+                SystemParametersInfo(SPI_SETWORKAREA, 0, ref oldRectangle, SPIF_UPDATEINIFILE);
             }
             return true;
         }
@@ -1944,16 +1943,16 @@ namespace Obremex.LuckyDraw
             int iWidth = 0, iHeight = 0, iLeft = 0, iTop = 0;
             int.TryParse(width, out iWidth);
             int.TryParse(height, out iHeight);
-            int.TryParse(top, out iLeft);
-            int.TryParse(left, out iTop);
-            if (iTop > 5000)
+            int.TryParse(top, out iTop);
+            int.TryParse(left, out iLeft);
+            if (iLeft > 5000)
             {
-                iTop = 0;
+                iLeft = 0;
             }
             if (iWidth > 0 && iHeight > 0)
             {
-                this.Left = iTop;
-                this.Top = iLeft;
+                this.Left = iLeft;
+                this.Top = iTop;
                 this.Width = iWidth;
                 this.Height = iHeight;
             }
@@ -1984,16 +1983,16 @@ namespace Obremex.LuckyDraw
                 string key = lr.LuckyItem.Title.Caption;
                 if (hs.Contains(key))
                 {
-                    LuckyResult result1 = hs[key] as LuckyResult;
-                    result1.LuckyMans.AddRange(lr.LuckyMans);
+                    LuckyResult merged = hs[key] as LuckyResult;
+                    merged.LuckyMans.AddRange(lr.LuckyMans);
                 }
                 else
                 {
-                    LuckyResult result1 = new LuckyResult();
-                    result1.LuckyItem = lr.LuckyItem;
-                    result1.LuckyMans.AddRange(lr.LuckyMans);
-                    listResult.Add(result1);
-                    hs.Add(key, result1);
+                    LuckyResult merged = new LuckyResult();
+                    merged.LuckyItem = lr.LuckyItem;
+                    merged.LuckyMans.AddRange(lr.LuckyMans);
+                    listResult.Add(merged);
+                    hs.Add(key, merged);
                 }
             }
             return listResult;
@@ -2021,8 +2020,8 @@ namespace Obremex.LuckyDraw
                     foreach (LuckyResult lr in listMergeResult)
                     {
                         LuckyItem li = lr.LuckyItem;
-                        string tmp = string.Format("{0}", li.Title.Caption);
-                        listItems.Add(new Dictionary() { Name = tmp, Value = tmp });
+                        string caption = string.Format("{0}", li.Title.Caption);
+                        listItems.Add(new Dictionary() { Name = caption, Value = caption });
                     }
 
                     SelectLuckyItemForm si = new SelectLuckyItemForm();
@@ -2350,8 +2349,7 @@ namespace Obremex.LuckyDraw
             {
                 return false;
             }
-            LuckyItem li2 = si.item;
-            return this.DoAppendAction(li2);
+            return this.DoAppendAction(si.item);
         }
 
         public void UserLogin()
@@ -2466,15 +2464,15 @@ namespace Obremex.LuckyDraw
 
             LuckyItemEditForm lief = new LuckyItemEditForm();
             lief.SaveAndClose = true;
-            LuckyItem li2 = new LuckyItem();
-            li2.IsTemp = true;
-            li2.LuckyCount = 1;
-            lief.item = li2;
+            LuckyItem newItem = new LuckyItem();
+            newItem.IsTemp = true;
+            newItem.LuckyCount = 1;
+            lief.item = newItem;
             if (lief.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            this.add_li(index, li2);
+            this.add_li(index, newItem);
 
         }
 
@@ -2864,7 +2862,7 @@ namespace Obremex.LuckyDraw
             string banJiangFile = string.Format(@"{0}\config\music\banjiang\{1}", Application.StartupPath, SchemaManager.Instance.CurrentSchema.BanJiangMusic.Name);
             Mp3Manager.Instance.AsynPlay(banJiangFile, true);
         }
-        public void DoCmd(string cmd, object param1 = null)
+        public void DoCmd(string cmd, object param = null)
         {
             switch (cmd)
             {
@@ -2884,7 +2882,7 @@ namespace Obremex.LuckyDraw
                 case "CmdChangeFullScreen":
                 case "ChangeScreen":
                     {
-                        Screen screen = param1 as Screen;
+                        Screen screen = param as Screen;
                         this.ResizeForm(screen);
                         this.DesktopLocation = new Point(screen.Bounds.X + last_form_left, screen.Bounds.Y + last_form_top);
                         break;
