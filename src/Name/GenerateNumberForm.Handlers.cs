@@ -33,77 +33,77 @@ namespace Obremex.LuckyDraw.Name
         private void GenerateNumberForm_Load(object sender, EventArgs e)
         {
             //生成数字 1 100 1000 10000
-            List<Dictionary> num1 = new List<Dictionary>();
-            int[] nums = { 1, 100, 1000, 10000 };
-            foreach (int num in nums)
+            List<Dictionary> beginItems = new List<Dictionary>();
+            int[] beginValues = { 1, 100, 1000, 10000 };
+            foreach (int value in beginValues)
             {
-                num1.Add(new Dictionary { Name = num.ToString(), Value = num.ToString() });
+                beginItems.Add(new Dictionary { Name = value.ToString(), Value = value.ToString() });
             }
-            cbxNumBegin.DataSource = num1;
+            cbxNumBegin.DataSource = beginItems;
             cbxNumBegin.ValueMember = "Value";
             cbxNumBegin.DisplayMember = "Name";
             // A missing or empty stored value falls back to the default, here "1".
-            string ss = Global.config.getValue(CONFIG.GENERATE_NUMBER_START);
-            if (string.IsNullOrEmpty(ss))
+            string storedBegin = Global.config.getValue(CONFIG.GENERATE_NUMBER_START);
+            if (string.IsNullOrEmpty(storedBegin))
             {
-                ss = "1"; ;
+                storedBegin = "1";
             }
             // The combos accept typed text, so a stored value outside the list still shows as
             // typed.
-            cbxNumBegin.Text = ss;
+            cbxNumBegin.Text = storedBegin;
             //生成数字 50 100 200 300 500 1000 10000
-            int[] numm1 = { 50, 100, 200, 300, 500, 1000, 10000 };
+            int[] endValues = { 50, 100, 200, 300, 500, 1000, 10000 };
             {
-                List<Dictionary> num = new List<Dictionary>();
-                foreach (int nummm in numm1)
+                List<Dictionary> items = new List<Dictionary>();
+                foreach (int value in endValues)
                 {
-                    num.Add(new Dictionary { Name = nummm.ToString(), Value = nummm.ToString() });
+                    items.Add(new Dictionary { Name = value.ToString(), Value = value.ToString() });
                 }
-                cbxNumEnd.DataSource = num;
+                cbxNumEnd.DataSource = items;
                 cbxNumEnd.ValueMember = "Value";
                 cbxNumEnd.DisplayMember = "Name";
             }
-            string sss = Global.config.getValue(CONFIG.GENERATE_NUMBER_END);
-            if (string.IsNullOrEmpty(sss))
+            string storedEnd = Global.config.getValue(CONFIG.GENERATE_NUMBER_END);
+            if (string.IsNullOrEmpty(storedEnd))
             {
-                sss = "50";
+                storedEnd = "50";
             }
-            cbxNumEnd.Text = sss;
+            cbxNumEnd.Text = storedEnd;
             //补齐位数 1~9
-            int[] nums2 = { 1, 2, 3, 4, 5, 6, 7, 8, 9 };
+            int[] fillValues = { 1, 2, 3, 4, 5, 6, 7, 8, 9 };
             {
-                List<Dictionary> num = new List<Dictionary>();
-                foreach (int nummm in nums2)
+                List<Dictionary> items = new List<Dictionary>();
+                foreach (int value in fillValues)
                 {
-                    num.Add(new Dictionary { Name = nummm.ToString(), Value = nummm.ToString() });
+                    items.Add(new Dictionary { Name = value.ToString(), Value = value.ToString() });
                 }
-                cbxFillNumber.DataSource = num;
+                cbxFillNumber.DataSource = items;
                 cbxFillNumber.ValueMember = "Value";
                 cbxFillNumber.DisplayMember = "Name";
             }
-            string ssss = Global.config.getValue(CONFIG.GENERATE_FILLNUMBER);
-            if (string.IsNullOrEmpty(ssss))
+            string storedFill = Global.config.getValue(CONFIG.GENERATE_FILLNUMBER);
+            if (string.IsNullOrEmpty(storedFill))
             {
-                ssss = "4";
+                storedFill = "4";
             }
-            cbxFillNumber.Text = ssss;
+            cbxFillNumber.Text = storedFill;
             //期望数
-            List<Dictionary> num2 = new List<Dictionary>();
-            string[] numss = { "1", "3", "4", "5", "6", "7", "8", "9"};
-            num2.Add(new Dictionary { Name = "无", Value = "无" });
-            foreach (string nummm in numss)
+            List<Dictionary> expectItems = new List<Dictionary>();
+            string[] expectValues = { "1", "3", "4", "5", "6", "7", "8", "9"};
+            expectItems.Add(new Dictionary { Name = "无", Value = "无" });
+            foreach (string value in expectValues)
             {
-                num2.Add(new Dictionary { Name = nummm.ToString(), Value = nummm.ToString() });
+                expectItems.Add(new Dictionary { Name = value, Value = value });
             }
-            cbxExpectNumber.DataSource = num2;
+            cbxExpectNumber.DataSource = expectItems;
             cbxExpectNumber.ValueMember = "Value";
             cbxExpectNumber.DisplayMember = "Name";
-            string sssss = Global.config.getValue(CONFIG.GENERATE_EXPECT);
-            if (string.IsNullOrEmpty(sssss))
+            string storedExpect = Global.config.getValue(CONFIG.GENERATE_EXPECT);
+            if (string.IsNullOrEmpty(storedExpect))
             {
-                sssss = "无";
+                storedExpect = "无";
             }
-            cbxExpectNumber.Text = sssss;
+            cbxExpectNumber.Text = storedExpect;
 
             //补齐0
             string fill0 = Global.config.getValue(CONFIG.GENERATE_IS_FILL);
