@@ -56,47 +56,47 @@ namespace Obremex.LuckyDraw.UI
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            int num = 0;
-            if (!ControlTools.ToInt(this.tbxWidth, ref num, false))
+            int value = 0;
+            if (!ControlTools.ToInt(this.tbxWidth, ref value, false))
             {
                 return;
             }
-            this.Layout.RectAuto.Width = num;
-            if (!ControlTools.ToInt(this.tbxHeight, ref num, false))
+            this.Layout.RectAuto.Width = value;
+            if (!ControlTools.ToInt(this.tbxHeight, ref value, false))
             {
                 return;
             }
-            this.Layout.RectAuto.Height = num;
-            if (!ControlTools.ToInt(this.tbxOffsetX, ref num, false))
+            this.Layout.RectAuto.Height = value;
+            if (!ControlTools.ToInt(this.tbxOffsetX, ref value, false))
             {
                 return;
             }
-            this.Layout.XOffset = num;
-            if (!ControlTools.ToInt(this.tbxOffsetY, ref num, false))
+            this.Layout.XOffset = value;
+            if (!ControlTools.ToInt(this.tbxOffsetY, ref value, false))
             {
                 return;
             }
-            this.Layout.YOffset = num;
-            if (!ControlTools.ToInt(this.tbxSpaceUp, ref num, true))
+            this.Layout.YOffset = value;
+            if (!ControlTools.ToInt(this.tbxSpaceUp, ref value, true))
             {
                 return;
             }
-            this.Layout.SpaceTop = num;
-            if (!ControlTools.ToInt(this.tbxSpaceDown, ref num, true))
+            this.Layout.SpaceTop = value;
+            if (!ControlTools.ToInt(this.tbxSpaceDown, ref value, true))
             {
                 return;
             }
-            this.Layout.SpaceBottom = num;
-            if (!ControlTools.ToInt(this.tbxSpaceLeft, ref num, true))
+            this.Layout.SpaceBottom = value;
+            if (!ControlTools.ToInt(this.tbxSpaceLeft, ref value, true))
             {
                 return;
             }
-            this.Layout.SpaceLeft = num;
-            if (!ControlTools.ToInt(this.tbxSpaceRight, ref num, true))
+            this.Layout.SpaceLeft = value;
+            if (!ControlTools.ToInt(this.tbxSpaceRight, ref value, true))
             {
                 return;
             }
-            this.Layout.SpaceRight = num;
+            this.Layout.SpaceRight = value;
             this.Layout.IsShow = this.cbxIsShow.Checked;
             // This saves the whole current schema, not only this layout. The dialog stays open
             // afterwards.
@@ -296,14 +296,14 @@ namespace Obremex.LuckyDraw.UI
             this.groupBox3.PerformLayout();
             base.ResumeLayout(false);
             base.PerformLayout();
-            base.Load += new System.EventHandler(this.PositionForm_Load);
+            base.Load += new System.EventHandler(this.LayoutForm_Load);
         }
 
         /// <summary>
         /// The fields are filled from the layout on every load. Closing through btnClose leaves the
         /// layout as it was.
         /// </summary>
-        private void PositionForm_Load(object sender, EventArgs e)
+        private void LayoutForm_Load(object sender, EventArgs e)
         {
             this.tbxOffsetX.Text = this.Layout.XOffset.ToString();
             this.tbxOffsetY.Text = this.Layout.YOffset.ToString();
