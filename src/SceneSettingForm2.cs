@@ -441,7 +441,7 @@ namespace Obremex.LuckyDraw
         private void btnSubTitleFont_Click(object sender, EventArgs e)
         { 
             UI.FontForm ff = new UI.FontForm(SchemaManager.Instance.CurrentSchema.SubTitle.Font);
-            ff.cf = ResetResource;
+            ff.callback = ResetResource;
             ff.usage = "副标题";
             if (ff.ShowDialog() == DialogResult.OK)
             {

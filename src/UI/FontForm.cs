@@ -10,14 +10,14 @@ using System.Runtime.CompilerServices;
 namespace Obremex.LuckyDraw.UI
 {
     /// <summary>
-    /// Edits are written into luckyFont as they happen and cf is called after each one. Neither
+    /// Edits are written into luckyFont as they happen and callback is called after each one. Neither
     /// button copies or restores the font, so Save only sets DialogResult.
     /// </summary>
     public class FontForm : Form
     {
-        public FontForm.CallbackFunction cf;
+        public FontForm.CallbackFunction callback;
         /// <summary>
-        /// Passed unchanged to cf on every change. The form never reads it otherwise.
+        /// Passed unchanged to callback on every change. The form never reads it otherwise.
         /// </summary>
         public string usage;
 
@@ -50,8 +50,8 @@ namespace Obremex.LuckyDraw.UI
                 MessageBox.Show("字号必须指定");
                 return;
             }
-            float single = 0f;
-            if (float.TryParse(this.cbxSize.Text, out single) && single <= 0f) {
+            float size = 0f;
+            if (float.TryParse(this.cbxSize.Text, out size) && size <= 0f) {
                 MessageBox.Show("字号必须大于0");
                 return;
             }
@@ -74,8 +74,8 @@ namespace Obremex.LuckyDraw.UI
             string text = this.cbxFont.SelectedValue.ToString();
             if (!string.IsNullOrEmpty(text)) {
                 this.luckyFont.Family = text;
-                if (this.cf != null) {
-                    this.cf(this.usage);
+                if (this.callback != null) {
+                    this.callback(this.usage);
                 }
             }
         }
@@ -99,8 +99,8 @@ namespace Obremex.LuckyDraw.UI
             colorDialog.Color = this.luckyFont.Color;
             if (colorDialog.ShowDialog() == DialogResult.OK) {
                 this.luckyFont.Color = colorDialog.Color;
-                if (this.cf != null) {
-                    this.cf(this.usage);
+                if (this.callback != null) {
+                    this.callback(this.usage);
                 }
             }
             colorDialog.Dispose();
@@ -110,8 +110,8 @@ namespace Obremex.LuckyDraw.UI
         {
             // The combo values are FontStyle names built in FontForm_Load ("Regular", "Bold").
             this.luckyFont.Style = D2DTools.ToFontStyle(this.cbxStyle.SelectedValue.ToString());
-            if (this.cf != null) {
-                this.cf(this.usage);
+            if (this.callback != null) {
+                this.callback(this.usage);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,8 +120,8 @@ namespace Obremex.LuckyDraw.UI
             // The weight list also holds FontStyle names, so ToFontWeight receives "Regular" or
             // "Bold".
             this.luckyFont.Weight = D2DTools.ToFontWeight(this.cbxWeight.SelectedValue.ToString());
-            if (this.cf != null) {
-                this.cf(this.usage);
+            if (this.callback != null) {
+                this.callback(this.usage);
             }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -129,19 +129,19 @@ namespace Obremex.LuckyDraw.UI
         {
             // Only whole numbers are applied. Text like "12.5" or "" changes nothing and raises no
             // callback.
-            int num = 0;
-            if (int.TryParse(this.cbxSize.Text, out num)) {
+            int size = 0;
+            if (int.TryParse(this.cbxSize.Text, out size)) {
                 // A value of zero or below keeps the previous size.
-                if (num <= 0) {
+                if (size <= 0) {
                     MessageBox.Show("字号必须大于0");
                     return;
                 }
                 else {
                     if (this.luckyFont != null) {
-                        this.luckyFont.Size = (float)num;
+                        this.luckyFont.Size = size;
                     }
-                    if (this.cf != null) {
-                        this.cf(this.usage);
+                    if (this.callback != null) {
+                        this.callback(this.usage);
                         return;
                     }
                 }
@@ -151,14 +151,14 @@ namespace Obremex.LuckyDraw.UI
         private void FontForm_Load(object sender, EventArgs e)
         {
             InstalledFontCollection installedFontCollection = new InstalledFontCollection();
-            List<Dictionary> dictionary = new List<Dictionary>();
+            List<Dictionary> familyItems = new List<Dictionary>();
             // Families without a Regular style are left out. The name serves as both label and
             // value, so it matches luckyFont.Family.
             foreach (System.Drawing.FontFamily family in installedFontCollection.Families) {
                 if (!family.IsStyleAvailable(System.Drawing.FontStyle.Regular)) {
                     continue;
                 }
-                dictionary.Add(new Dictionary()
+                familyItems.Add(new Dictionary()
                 {
                     Name = family.Name,
                     Value =family.Name
@@ -170,12 +170,12 @@ namespace Obremex.LuckyDraw.UI
             if (this.luckyFont != null) {
                 name = this.luckyFont.Family;
             }
-            UIHelper.BindDictionaryComboBox(this.cbxFont, dictionary, new UIHelper.IndexChangeFunction(this.cbxFont_SelectedIndexChanged), name);
-            List<Dictionary> dictionaries = new List<Dictionary>();
+            UIHelper.BindDictionaryComboBox(this.cbxFont, familyItems, new UIHelper.IndexChangeFunction(this.cbxFont_SelectedIndexChanged), name);
+            List<Dictionary> sizeItems = new List<Dictionary>();
             // These are presets only. cbxSize is editable, so any positive integer can be typed.
             int[] sizes = {9, 10, 11, 12, 14, 15, 16, 18, 20, 21, 22, 24, 28, 32, 36, 48, 64, 96, 128, 256};
             foreach (int i in sizes) {
-                dictionaries.Add(new Dictionary { Name = i.ToString(), Value = i.ToString() });
+                sizeItems.Add(new Dictionary { Name = i.ToString(), Value = i.ToString() });
             }
             // Defaults to 14 when no font was given.
             int size = 14;
@@ -183,33 +183,33 @@ namespace Obremex.LuckyDraw.UI
                 // The cast drops the fraction, so a stored 12.5 shows as 12.
                 size = (int)this.luckyFont.Size;
             }
-            UIHelper.BindDictionaryComboBox(this.cbxSize, dictionaries, new UIHelper.IndexChangeFunction(this.cbxSize_SelectedIndexChanged), size.ToString());
+            UIHelper.BindDictionaryComboBox(this.cbxSize, sizeItems, new UIHelper.IndexChangeFunction(this.cbxSize_SelectedIndexChanged), size.ToString());
             // Setting Text directly lets a size outside the presets, such as 13, still appear.
             this.cbxSize.Text = size.ToString();
-            List<Dictionary> dictionaries1 = new List<Dictionary>();
-            dictionaries1.Add(new Dictionary()
+            List<Dictionary> styleItems = new List<Dictionary>();
+            styleItems.Add(new Dictionary()
             {
                 Name = "正常",
                 Value = FontStyle.Regular.ToString()
             });
-            dictionaries1.Add(new Dictionary()
+            styleItems.Add(new Dictionary()
             {
                 Name = "粗体",
                 Value = FontStyle.Bold.ToString()
             });
             // The key uses the same enum-name form as the list values.
-            string str = FontStyle.Regular.ToString();
+            string style = FontStyle.Regular.ToString();
             if (this.luckyFont != null) {
-                str = this.luckyFont.Style.ToString();
+                style = this.luckyFont.Style.ToString();
             }
-            UIHelper.BindDictionaryComboBox(this.cbxStyle, dictionaries1, new UIHelper.IndexChangeFunction(this.cbxStyle_SelectedIndexChanged), str);
-            List<Dictionary> dictionaries2 = new List<Dictionary>();
-            dictionaries2.Add(new Dictionary()
+            UIHelper.BindDictionaryComboBox(this.cbxStyle, styleItems, new UIHelper.IndexChangeFunction(this.cbxStyle_SelectedIndexChanged), style);
+            List<Dictionary> weightItems = new List<Dictionary>();
+            weightItems.Add(new Dictionary()
             {
                 Name = "正常",
                 Value = FontStyle.Regular.ToString()
             });
-            dictionaries2.Add(new Dictionary()
+            weightItems.Add(new Dictionary()
             {
                 Name = "粗体",
                 Value = FontStyle.Bold.ToString()
@@ -219,7 +219,7 @@ namespace Obremex.LuckyDraw.UI
             if (this.luckyFont != null) {
                 key = this.luckyFont.Weight.ToString();
             }
-            UIHelper.BindDictionaryComboBox(this.cbxWeight, dictionaries2, new UIHelper.IndexChangeFunction(this.cbxWeight_SelectedIndexChanged), key);
+            UIHelper.BindDictionaryComboBox(this.cbxWeight, weightItems, new UIHelper.IndexChangeFunction(this.cbxWeight_SelectedIndexChanged), key);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
