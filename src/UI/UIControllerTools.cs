@@ -32,8 +32,8 @@ namespace Obremex.LuckyDraw.UI
             {
                 return "";
             }
-            string str2 = string.Format("{0}{1}{2}{3}{4}", new object[] { lf.Family, lf.Size, lf.Style, lf.Weight, lf.Color.ToString() });
-            return ResourceCache.Manager.combine_key("font", str2);
+            string key = string.Format("{0}{1}{2}{3}{4}", new object[] { lf.Family, lf.Size, lf.Style, lf.Weight, lf.Color.ToString() });
+            return ResourceCache.Manager.combine_key("font", key);
         }
 
         public static string get_marquee_key(string usage, string text, LuckyFont lf)
