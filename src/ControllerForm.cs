@@ -118,21 +118,21 @@ namespace Obremex.LuckyDraw
 
             // ------------- 选择抽奖屏幕
             // 得到数据源
-            List<Dictionary> obj = new List<Dictionary>();
+            List<Dictionary> screenItems = new List<Dictionary>();
             int i = 1;
             foreach (Screen s in Screen.AllScreens)
             {
                 // Screens are numbered from 1 in the order of Screen.AllScreens. For example,
                 // "屏幕1: 1920*1080 (主屏幕)".
-                string str1 = string.Format("屏幕{0}: {1}*{2} {3}", i, s.Bounds.Width, s.Bounds.Height, s.Primary ? "(主屏幕)" : "");
+                string caption = string.Format("屏幕{0}: {1}*{2} {3}", i, s.Bounds.Width, s.Bounds.Height, s.Primary ? "(主屏幕)" : "");
 
-                obj.Add(new Dictionary() { Name = str1, Value = s.DeviceName });
+                screenItems.Add(new Dictionary() { Name = caption, Value = s.DeviceName });
 
                 i++;
             }
 
             // 绑定
-            cbxScreen.DataSource = obj;
+            cbxScreen.DataSource = screenItems;
             cbxScreen.ValueMember = "Value";
             cbxScreen.DisplayMember = "Name";
             // 设置当前值
