@@ -209,9 +209,7 @@ namespace Obremex.LuckyDraw
 
         private void btnRestart_Click(object sender, EventArgs e)
         {
-            MainForm controllerForm = this.ParentForm;
-
-            controllerForm.Restart();
+            this.ParentForm.Restart();
         }
 
         /// <summary>

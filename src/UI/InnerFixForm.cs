@@ -911,8 +911,7 @@ namespace Obremex.LuckyDraw.UI
 
 		private void btnClearAll_Click(object sender, EventArgs e)
 		{
-			MainForm parent_form = ParentForm;
-			parent_form.DoCmd("clear_fix", null);
+			ParentForm.DoCmd("clear_fix", null);
 			reload_all();
 		}
 
