@@ -286,13 +286,13 @@ namespace Obremex.LuckyDraw.UI
 
 			foreach (LuckyItem li in Global.CurSchema.LuckyItems)
 			{
-				var cheatMans1 = BLL.CheatMan.query_by_number(li.Title.Caption, CheatType.Fix);
-				foreach (var cheatMan in cheatMans1)
+				var itemFixes = BLL.CheatMan.query_by_number(li.Title.Caption, CheatType.Fix);
+				foreach (var fix in itemFixes)
 				{
-					var cheatMans2 = BLL.CheatMan.query_by_nameId(cheatMan.NumberId, CheatType.Fix);
-					foreach (var cheatMan1 in cheatMans2)
+					var samePersonFixes = BLL.CheatMan.query_by_nameId(fix.NumberId, CheatType.Fix);
+					foreach (var otherFix in samePersonFixes)
 					{
-						if (cheatMan.LuckyItemNumber != cheatMan1.LuckyItemNumber)
+						if (fix.LuckyItemNumber != otherFix.LuckyItemNumber)
 						{
 							MessageBox.Show("注意：灌水名单中有重复项，请检查。");
 							return;
