@@ -306,7 +306,7 @@ namespace Obremex.LuckyDraw
             this.Name = "NameTableDesignForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "名单表格设计";
-            this.Load += new System.EventHandler(this.NameEffectForm_Load);
+            this.Load += new System.EventHandler(this.NameTableDesignForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.dgvColumn)).EndInit();
             this.cmsGrid.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -16,7 +16,7 @@ namespace Obremex.LuckyDraw
         }
 
       
-        private void NameEffectForm_Load(object sender, EventArgs e)
+        private void NameTableDesignForm_Load(object sender, EventArgs e)
         {
 
             // Exactly ten rows are built, and btnApply_Click reads rows 0 to 9 by index, so the
@@ -157,13 +157,13 @@ namespace Obremex.LuckyDraw
             if (!int.TryParse(tbxRowHeight.Text, out RowHeight)) RowHeight = 100;
             Global.CurSchema.ColumnHeaders.RowHeight = RowHeight;
             Global.CurSchema.ColumnHeaders.IsShowHeader = cbxIsShowHeader.Checked;
-            int rownum;
-            // On failure rownum and colnum fall back to 1.
-            if (!int.TryParse(tbxRowSpace.Text, out rownum)) rownum = 1;
-            int colnum;
-            if (!int.TryParse(tbxColSpace.Text, out colnum)) colnum = 1;
-            Global.CurSchema.ColumnHeaders.RowSpace = rownum;
-            Global.CurSchema.ColumnHeaders.ColSpace = colnum;
+            int rowSpace;
+            // On failure rowSpace and colSpace fall back to 1.
+            if (!int.TryParse(tbxRowSpace.Text, out rowSpace)) rowSpace = 1;
+            int colSpace;
+            if (!int.TryParse(tbxColSpace.Text, out colSpace)) colSpace = 1;
+            Global.CurSchema.ColumnHeaders.RowSpace = rowSpace;
+            Global.CurSchema.ColumnHeaders.ColSpace = colSpace;
             // Save runs before ResetResult, so the reset works on the settings just stored.
             Global.CurSchema.Save();
             Global.CurSchema.ResetResult(true);

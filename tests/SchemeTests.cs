@@ -202,7 +202,7 @@ namespace LuckyDraw.Tests
             s.ColumnHeaders.ExtendColumns.ForEach(c => c.DataFrom = "");
             s.ColumnHeaders.ExtendColumns[9] = null;
             NameTableDesignForm form = new NameTableDesignForm();
-            Call(form, "NameEffectForm_Load", form, System.EventArgs.Empty);
+            Call(form, "NameTableDesignForm_Load", form, System.EventArgs.Empty);
             Field<DataGridView>(form, "dgvColumn").Rows[9].Cells[0].Value = "备注";
 
             Call(form, "btnApply_Click", form, System.EventArgs.Empty);
@@ -216,7 +216,7 @@ namespace LuckyDraw.Tests
             TestDb.Fresh();
             CurrentDefault().ColumnHeaders.ExtendColumns.ForEach(c => c.DataFrom = "");
             NameTableDesignForm form = new NameTableDesignForm();
-            Call(form, "NameEffectForm_Load", form, System.EventArgs.Empty);
+            Call(form, "NameTableDesignForm_Load", form, System.EventArgs.Empty);
             DataGridView grid = Field<DataGridView>(form, "dgvColumn");
             grid.Rows[0].Cells[6].Value = false;
             grid.Rows[2].Cells[6].Value = true;
@@ -227,7 +227,7 @@ namespace LuckyDraw.Tests
 
                 Assert.Equal("3", Setting.DBKey);
                 NameTableDesignForm again = new NameTableDesignForm();
-                Call(again, "NameEffectForm_Load", again, System.EventArgs.Empty);
+                Call(again, "NameTableDesignForm_Load", again, System.EventArgs.Empty);
                 Assert.True((bool)Field<DataGridView>(again, "dgvColumn").Rows[2].Cells[6].Value);
             }
             finally
