@@ -103,12 +103,11 @@ namespace Obremex.LuckyDraw
                 // ExtendColumn keeps its old values while the other rows are still applied.
                 try
                 {
-                    int _Width = 0;
+                    int width = 0;
                     if (dgvColumn.Rows[i].Cells[1].Value != null)
                     {
-                        int.TryParse(dgvColumn.Rows[i].Cells[1].Value.ToString(), out _Width);
+                        int.TryParse(dgvColumn.Rows[i].Cells[1].Value.ToString(), out width);
                     }
-                    int Width = _Width;
                     string Name = "";
                     if (dgvColumn.Rows[i].Cells[0].Value != null)
                     {
@@ -133,7 +132,7 @@ namespace Obremex.LuckyDraw
                     bool IsDBKey = Convert.ToBoolean(dgvColumn.Rows[i].Cells[6].Value);
                     ExtendColumn ec = Global.CurSchema.ColumnHeaders.ExtendColumns[i];
                     ec.Name = Name;
-                    ec.Width = Width;
+                    ec.Width = width;
                     ec.DataFrom = DataFrom;
                     ec.IsShow = IsShow;
                     ec.Alignment = alignment;
