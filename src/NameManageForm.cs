@@ -207,16 +207,16 @@ namespace Obremex.LuckyDraw
             List<Number> names = new List<Number>();
             for (int i = form.begin; i <= form.end; i++)
             {
-                string num = i.ToString();
+                string digits = i.ToString();
                 if (form.isFill0)
                 {
-                    num = num.PadLeft(form.fill_num, '0');
+                    digits = digits.PadLeft(form.fill_num, '0');
                 }
                 bool except = false;
                 foreach (string expect in form.expects)
                 {
                     string digit = expect.Trim();
-                    if (digit.Length > 0 && digit != "无" && num.Contains(digit))
+                    if (digit.Length > 0 && digit != "无" && digits.Contains(digit))
                     {
                         except = true;
                         break;
@@ -232,7 +232,7 @@ namespace Obremex.LuckyDraw
                     break;
                 }
                 Number name = new Number();
-                name.Col1 = form.prefix + num + form.suffix;
+                name.Col1 = form.prefix + digits + form.suffix;
                 name.GroupId = groupId;
                 names.Add(name);
             }
