@@ -150,8 +150,8 @@ namespace Obremex.LuckyDraw
                 LuckyFont titleFont = SchemaManager.Instance.CurrentSchema.LuckyItemTitle.Font;
                 LuckyFont colHeadFont = SchemaManager.Instance.CurrentSchema.ColumnHeaders.Font;
 
-                SizeF szColHead = (SizeF)D2DTools.MeasureString(colHeadFont, SchemaEnum.L("010022#1901#19-12"));
-                SizeF szScrollCell = (SizeF)D2DTools.MeasureString(scrollFont, SchemaEnum.L("010022#1901#19-12"));
+                SizeF szColHead = D2DTools.MeasureString(colHeadFont, SchemaEnum.L("010022#1901#19-12"));
+                SizeF szScrollCell = D2DTools.MeasureString(scrollFont, SchemaEnum.L("010022#1901#19-12"));
 
                 float scrollCellHeight = szScrollCell.Height + resultArea.SpaceName;
                 float colHeadHeight = szColHead.Height + resultArea.SpaceName;
@@ -177,7 +177,7 @@ namespace Obremex.LuckyDraw
                     rect_height += 2 * resultArea.SpaceCaptionName;
                     if (resultArea.IsShowCaption)
                     {
-                        SizeF szCaptionText = (SizeF)D2DTools.MeasureString(titleFont, lr1.LuckyItem.Title.Caption);
+                        SizeF szCaptionText = D2DTools.MeasureString(titleFont, lr1.LuckyItem.Title.Caption);
                         rect_height += (int)szCaptionText.Height;
                     }
 
@@ -274,7 +274,7 @@ namespace Obremex.LuckyDraw
                         if (resultArea.IsShowCaption)
                         {
                             string captionText = string.Format("{0}", lr.LuckyItem.Title.Caption);
-                            SizeF szCaptionText = (SizeF)D2DTools.MeasureString(titleFont, captionText);
+                            SizeF szCaptionText = D2DTools.MeasureString(titleFont, captionText);
                             float captionCellLeft = (int)(r_result.Width / 2 - szCaptionText.Width / 2f);
                             gs.DrawString(captionText, fontCaption, brushCaption, captionCellLeft, showTop);
                             showTop += (int)szCaptionText.Height;
@@ -331,7 +331,7 @@ namespace Obremex.LuckyDraw
                                 if (ec.IsShow)
                                 {
                                     z = showTop;
-                                    SizeF szColHeadCell = (SizeF)D2DTools.MeasureString(colHeadFont, ec.Name);
+                                    SizeF szColHeadCell = D2DTools.MeasureString(colHeadFont, ec.Name);
 
                                     // Share of the column width. For example, Width 100 of a 400
                                     // total with perWidth 195 and gap 5 gives 48.75 - 10 = 38.75.
@@ -367,7 +367,7 @@ namespace Obremex.LuckyDraw
 
                                             string cellText = ec.getGoalText(goal);
 
-                                            SizeF szScrollCell1 = (SizeF)D2DTools.MeasureString(scrollFont, cellText);
+                                            SizeF szScrollCell1 = D2DTools.MeasureString(scrollFont, cellText);
                                             z = headCellRectF.Bottom + 2 * gap_colheader_scrollarea + rr * (scrollCellHeight + 2 * gap_colheader_scrollarea);
 
                                             if (ec.Alignment == SchemaEnum.L("010033#1901#19-12"))
@@ -415,11 +415,11 @@ namespace Obremex.LuckyDraw
             }
 
 
-            // Only rf_dst, the window read from the bitmap, carries show_y; rf_src, where it is drawn,
+            // Only rf_window, the window read from the bitmap, carries show_y; rf_area, where it is drawn,
             // stays fixed at the area's position.
-            RectangleF rf_src = new RectangleF(r_result.Left, r_result.Top, r_result.Width, r_result.Height);
-            RectangleF rf_dst = new RectangleF(0, show_y, r_result.Width, r_result.Height);
-            Manager.Instance.Controller.DrawImage(bmp, rf_dst, rf_src, GdiScence.Cache);
+            RectangleF rf_area = new RectangleF(r_result.Left, r_result.Top, r_result.Width, r_result.Height);
+            RectangleF rf_window = new RectangleF(0, show_y, r_result.Width, r_result.Height);
+            Manager.Instance.Controller.DrawImage(bmp, rf_window, rf_area, GdiScence.Cache);
             if (!StopScroll)
             {
                 // Advances at least 1 px per frame. For example, speed 3 gives 1 + 6 = 7 px.
