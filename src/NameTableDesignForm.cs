@@ -16,7 +16,7 @@ namespace Obremex.LuckyDraw
         }
 
       
-        private void NameEffectForm_Load(object sender, EventArgs e)
+        private void NameTableDesignForm_Load(object sender, EventArgs e)
         {
 
             // Exactly ten rows are built, and btnApply_Click reads rows 0 to 9 by index, so the
@@ -103,12 +103,11 @@ namespace Obremex.LuckyDraw
                 // ExtendColumn keeps its old values while the other rows are still applied.
                 try
                 {
-                    int _Width = 0;
+                    int width = 0;
                     if (dgvColumn.Rows[i].Cells[1].Value != null)
                     {
-                        int.TryParse(dgvColumn.Rows[i].Cells[1].Value.ToString(), out _Width);
+                        int.TryParse(dgvColumn.Rows[i].Cells[1].Value.ToString(), out width);
                     }
-                    int Width = _Width;
                     string Name = "";
                     if (dgvColumn.Rows[i].Cells[0].Value != null)
                     {
@@ -133,7 +132,7 @@ namespace Obremex.LuckyDraw
                     bool IsDBKey = Convert.ToBoolean(dgvColumn.Rows[i].Cells[6].Value);
                     ExtendColumn ec = Global.CurSchema.ColumnHeaders.ExtendColumns[i];
                     ec.Name = Name;
-                    ec.Width = Width;
+                    ec.Width = width;
                     ec.DataFrom = DataFrom;
                     ec.IsShow = IsShow;
                     ec.Alignment = alignment;
@@ -157,13 +156,13 @@ namespace Obremex.LuckyDraw
             if (!int.TryParse(tbxRowHeight.Text, out RowHeight)) RowHeight = 100;
             Global.CurSchema.ColumnHeaders.RowHeight = RowHeight;
             Global.CurSchema.ColumnHeaders.IsShowHeader = cbxIsShowHeader.Checked;
-            int rownum;
-            // On failure rownum and colnum fall back to 1.
-            if (!int.TryParse(tbxRowSpace.Text, out rownum)) rownum = 1;
-            int colnum;
-            if (!int.TryParse(tbxColSpace.Text, out colnum)) colnum = 1;
-            Global.CurSchema.ColumnHeaders.RowSpace = rownum;
-            Global.CurSchema.ColumnHeaders.ColSpace = colnum;
+            int rowSpace;
+            // On failure rowSpace and colSpace fall back to 1.
+            if (!int.TryParse(tbxRowSpace.Text, out rowSpace)) rowSpace = 1;
+            int colSpace;
+            if (!int.TryParse(tbxColSpace.Text, out colSpace)) colSpace = 1;
+            Global.CurSchema.ColumnHeaders.RowSpace = rowSpace;
+            Global.CurSchema.ColumnHeaders.ColSpace = colSpace;
             // Save runs before ResetResult, so the reset works on the settings just stored.
             Global.CurSchema.Save();
             Global.CurSchema.ResetResult(true);
