@@ -1598,7 +1598,7 @@ namespace Obremex.LuckyDraw.Schema
                 // The recorded goal count read through BLL.Goal replaces the in-memory Luckys
                 // count, so progress is judged from stored goals rather than from the restored
                 // list.
-                hisCount = BLL.Goal.get_goal_count(item.Title.Caption, Model.Goal.get_list_status(10));
+                hisCount = BLL.Goal.get_goal_count(item.Title.Caption, Model.Goal.get_list_status((int)GoalStatus.Winning));
                 
                 //已抽取数量少于计划数量
                 if (hisCount < item.LuckyCount)
