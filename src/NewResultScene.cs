@@ -83,7 +83,7 @@ namespace Obremex.LuckyDraw
                 {
                     LuckyResult newRs = new LuckyResult();
                     newRs.LuckyItem = lr.LuckyItem;
-                    newRs.LuckyMans = BLL.Goal.query(number, Model.Goal.get_list_status(10), -1);
+                    newRs.LuckyMans = BLL.Goal.query(number, Model.Goal.get_list_status((int)GoalStatus.Winning), -1);
                     list.Add(newRs);
                     table.Add(number, newRs);
                 }
