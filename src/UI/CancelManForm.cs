@@ -105,7 +105,7 @@ namespace Obremex.LuckyDraw.UI
             }
             // The winner grid is cleared only after the query returns, and then refilled with the
             // new prize's winners.
-            List<Model.Goal> goals = BLL.Goal.query(item.Number, Model.Goal.get_list_status(10), -1);
+            List<Model.Goal> goals = BLL.Goal.query(item.Number, Model.Goal.get_list_status((int)GoalStatus.Winning), -1);
             dgvSelectedName.Rows.Clear();
             foreach (Model.Goal goal in goals)
             {
