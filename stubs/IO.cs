@@ -111,17 +111,20 @@ namespace Obremex.CommonLib.IO
 
     public static class Folder
     {
-        // Copies every file and subfolder of source into dest, overwriting files.
+        // Copies every file and subfolder of source into dest, overwriting files. The whole tree is listed
+        // before dest is made, so a dest inside source is not copied into itself.
         public static void Copy(string source, string dest)
         {
+            string[] folders = Directory.GetDirectories(source, "*", SearchOption.AllDirectories);
+            string[] files = Directory.GetFiles(source, "*", SearchOption.AllDirectories);
             Directory.CreateDirectory(dest);
-            foreach (string file in Directory.GetFiles(source))
+            foreach (string folder in folders)
             {
-                System.IO.File.Copy(file, System.IO.Path.Combine(dest, System.IO.Path.GetFileName(file)), true);
+                Directory.CreateDirectory(dest + folder.Substring(source.Length));
             }
-            foreach (string folder in Directory.GetDirectories(source))
+            foreach (string file in files)
             {
-                Copy(folder, System.IO.Path.Combine(dest, System.IO.Path.GetFileName(folder)));
+                System.IO.File.Copy(file, dest + file.Substring(source.Length), true);
             }
         }
     }

@@ -33,7 +33,8 @@ namespace LuckyDraw.Tests
         }
 
         // Plays the user at each modal dialog the action opens: fills its text boxes (a file dialog's
-        // name box too) and presses its OK button, or closes it when it has none (message boxes).
+        // name box too), points a folder dialog's tree at the text, and presses its OK button, or
+        // closes it when it has none (message boxes).
         internal static List<Form> Answer(string text, Action action)
         {
             var answered = new List<Form>();
@@ -45,6 +46,7 @@ namespace LuckyDraw.Tests
                     answered.Add(f);
                     f.Controls.OfType<TextBox>().ToList().ForEach(t => t.Text = text);
                     f.Controls.OfType<ComboBox>().Where(c => c.DropDownStyle == ComboBoxStyle.DropDown).ToList().ForEach(c => c.Text = text);
+                    f.Controls.OfType<TreeView>().ToList().ForEach(t => SelectFolder(t.Nodes, text));
                     if (f.AcceptButton != null) f.AcceptButton.PerformClick(); else f.Close();
                 }
             };
@@ -52,6 +54,26 @@ namespace LuckyDraw.Tests
             action();
             timer.Dispose();
             return answered;
+        }
+
+        // Mono's folder dialog tree: opens Desktop, My Computer and each folder on the way to path, and selects it.
+        static void SelectFolder(TreeNodeCollection nodes, string path)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                string folder = n.Tag as string ?? "";
+                if (folder == path)
+                {
+                    n.TreeView.SelectedNode = n;
+                    return;
+                }
+                if (folder == "Desktop://" || folder == "MyComputer://" || folder.StartsWith("/") && path.StartsWith(folder.TrimEnd('/') + "/"))
+                {
+                    n.Expand();
+                    SelectFolder(n.Nodes, path);
+                    return;
+                }
+            }
         }
 
         [Fact]
@@ -64,6 +86,29 @@ namespace LuckyDraw.Tests
                 Handler(Field<ControllerForm>(main, "formController"), "tsmiDesignMode_Click");
                 Assert.Equal(!before, Obremex.LuckyDraw.UI.Manager.Instance.IsDesignMode);
             });
+        }
+
+        [Fact]
+        public void BackupIntoAFolderInsideTheProgramFolderMakesOneCopy()
+        {
+            string chosen = System.IO.Path.Combine(Application.StartupPath, "backup_test");
+            System.IO.Directory.CreateDirectory(chosen);
+            try
+            {
+                Ui.Run(() =>
+                {
+                    MainForm main = Fresh();
+                    List<Form> shown = Answer(chosen, () => Handler(Field<ControllerForm>(main, "formController"), "tsmiBak_Click"));
+                    string backup = System.IO.Directory.GetDirectories(chosen).Single();
+                    Assert.True(System.IO.File.Exists(System.IO.Path.Combine(backup, "LuckyDraw.exe")));
+                    Assert.Empty(System.IO.Directory.GetDirectories(backup, "软件备份_*", System.IO.SearchOption.AllDirectories));
+                    Assert.Equal("备份成功", Field<string>(shown.Last(), "msgbox_text"));
+                });
+            }
+            finally
+            {
+                System.IO.Directory.Delete(chosen, true);
+            }
         }
 
         [Fact]
